@@ -1,4 +1,3 @@
-using Utils;
 using LogicNP.CryptoLicensing;
 using System;
 using System.IO;

@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using LogicNP.CryptoLicensing;
-using System.Management;
 
 namespace DesktopDockUI
 {

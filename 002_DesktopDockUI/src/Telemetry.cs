@@ -11,7 +11,6 @@ using System.Windows.Forms;
 using System.Management;
 using System.Runtime.InteropServices;
 using Jalmetro.ApplicationServices;
-using LogicNP.CryptoLicensing;
 using Microsoft.Win32;
 using System.Threading;
 

@@ -4,12 +4,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
-using JalmetroCentralDSkin;
 
 
 using DesktopDockUI.Controls;
-using DesktopDockUI.Dialogs.Panes.FencesPane;
-using DesktopDockUI.Dialogs.Panes.FencesPane.OEM;
 
 using DesktopDockUI.OEMLayouts;
 

@@ -6,8 +6,6 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 
-using Jalmetro.CorePackages;
-using Jalmetro.Licensing;
 using Jalmetro.ApplicationServices;
 
 using DesktopDockUI.NewUI.Base;

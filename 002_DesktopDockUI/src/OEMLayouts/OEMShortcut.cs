@@ -1,15 +1,12 @@
 using System;
-using System.Management;
 using System.Drawing;
 using System.Collections.Generic;
-using LogicNP;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 
 using DesktopDockUI.Simulation;
 using DesktopDockUI.Helpers;
 
-using Configuration;
 
 namespace DesktopDockUI.OEMLayouts
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using DesktopDockUI.Simulation;
-using DesktopDockUI.Shell.ShellStuff;
 
 namespace DesktopDockUI.Dialogs.Panes
 {

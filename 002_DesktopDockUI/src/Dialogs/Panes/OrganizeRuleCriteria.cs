@@ -1,11 +1,9 @@
 #region
 
-using DesktopDockUI.Commands;
 using DesktopDockUI.Helpers;
 using DesktopDockUI.Helpers.Controls;
 using DesktopDockUI.Properties;
 using DesktopDockUI.Simulation;
-using Jalmetro.Core;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

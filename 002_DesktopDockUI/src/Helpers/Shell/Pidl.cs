@@ -8,7 +8,6 @@ using System.Media;
 using System.Text;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using LogicNP.CryptoLicensing;
 using Microsoft.Win32;
 using FileTypeAndIcon;
 using FileTypeAndIcon.Thumbnail;

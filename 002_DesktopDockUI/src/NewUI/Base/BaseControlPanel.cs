@@ -4,10 +4,8 @@ using System.Linq;
 using System.Windows.Forms;
 
 using System.Drawing;
-using DesktopDockUI.Core;
 using DesktopDockUI.NewUI.Base;
 using DesktopDockUI.NewUI.Panels;
-using DesktopDockUI.Base;
 
 namespace DesktopDockUI.NewUI.Base
 {

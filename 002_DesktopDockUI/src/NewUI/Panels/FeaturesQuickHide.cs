@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Imaging;
-using Jalmetro.Utilities;
 using DesktopDockUI.NewUI;
 using DesktopDockUI.NewUI.Base;
 

@@ -1,0 +1,6 @@
+namespace DesktopDockUI.Dialogs.Panes
+{
+    public static class EffectsPane
+    {
+    }
+}

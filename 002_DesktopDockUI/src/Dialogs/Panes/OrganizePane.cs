@@ -1,0 +1,8 @@
+using DesktopDockUI.NewUI.Base;
+
+namespace DesktopDockUI.Dialogs.Panes
+{
+    public class OrganizePane : BaseControlPanel
+    {
+    }
+}

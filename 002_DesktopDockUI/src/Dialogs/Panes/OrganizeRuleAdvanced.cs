@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace DesktopDockUI.Dialogs.Panes
+{
+    public class OrganizeRuleAdvanced : UserControl
+    {
+    }
+}

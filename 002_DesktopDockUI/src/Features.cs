@@ -1,0 +1,10 @@
+namespace DesktopDockUI
+{
+    public static class Features
+    {
+    }
+
+    public static class SASWelcomeScreen
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace DesktopDockUI
+{
+    public static class FencesVersion
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace FileTypeAndIcon
+{
+    public class RegisteredFileType
+    {
+    }
+}
+
+namespace FileTypeAndIcon.Thumbnail
+{
+}

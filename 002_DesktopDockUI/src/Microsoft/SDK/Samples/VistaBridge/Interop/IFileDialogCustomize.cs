@@ -1,0 +1,6 @@
+namespace Microsoft.SDK.Samples.VistaBridge.Interop
+{
+    internal interface IFileDialogCustomize
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace DesktopDockUI.NewUI.Controls
+{
+    public class FullWidthTablePanel : TableLayoutPanel
+    {
+    }
+}

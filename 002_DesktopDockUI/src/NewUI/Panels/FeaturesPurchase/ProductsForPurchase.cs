@@ -1,0 +1,13 @@
+namespace DesktopDockUI.NewUI.Panels.FeaturesPurchase
+{
+    public enum ProductsForPurchase
+    {
+        NA,
+        FeatureQuickhide,
+        FeatureFolderView,
+        FeatureSwipe,
+        FeatureOrganization,
+        FeatureCustomization,
+        FeatureLayoutTools
+    }
+}

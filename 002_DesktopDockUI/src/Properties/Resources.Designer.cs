@@ -1,0 +1,6 @@
+namespace DesktopDockUI.Properties
+{
+    internal class Resources
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace DesktopDockUI
+{
+    public static partial class Settings
+    {
+    }
+}

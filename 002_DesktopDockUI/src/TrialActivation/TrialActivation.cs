@@ -1,0 +1,10 @@
+namespace DesktopDockUI.TrialActivation
+{
+    public static class TrialActivation
+    {
+    }
+
+    public static class HttpUtils
+    {
+    }
+}

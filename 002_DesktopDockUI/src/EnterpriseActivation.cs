@@ -190,44 +190,42 @@ namespace DesktopDockUI
                                 }
                             }
                         }
-                        else
-                        {
-                            if (license.Status == LicenseStatus.Revoked)
-                            {
-                                try
-                                {
-                                    license.Deactivate();
-                                }
-                                catch (Exception e)
-                                {
-                                    Error.Log("ENTERPRISE LICENSING: Deactivate failed", e);
-                                }
-                                try
-                                {
-                                    license.DeactivateLocally();
-                                }
-                                catch (Exception e)
-                                {
-                                    Error.Log("ENTERPRISE LICENSING: DeactivateLocally failed", e);
-                                }
-
-                                try
-                                {
-                                    if (File.Exists(licenseDataFile))
-                                        File.Delete(licenseDataFile);
-                                }
-                                catch (Exception e)
-                                {
-                                    Error.Log("ENTERPRISE LICENSING: Deactivate/Save failed", e);
-                                }
-                            }
-                        }
                         var currentLicenseCode = license.LicenseCode; if (currentLicenseCode == null) currentLicenseCode = "";
                         Error.Log("ENTERPRISE LICENSING: Success! " + MaskLicenseCode(currentLicenseCode) + "(Generic: " + MaskLicenseCode(Code) + ")");
                         break;
                     }
                     else
                     {
+                        if (license.Status == LicenseStatus.Revoked)
+                        {
+                            try
+                            {
+                                license.Deactivate();
+                            }
+                            catch (Exception e)
+                            {
+                                Error.Log("ENTERPRISE LICENSING: Deactivate failed", e);
+                            }
+                            try
+                            {
+                                license.DeactivateLocally();
+                            }
+                            catch (Exception e)
+                            {
+                                Error.Log("ENTERPRISE LICENSING: DeactivateLocally failed", e);
+                            }
+
+                            try
+                            {
+                                if (File.Exists(licenseDataFile))
+                                    File.Delete(licenseDataFile);
+                            }
+                            catch (Exception e)
+                            {
+                                Error.Log("ENTERPRISE LICENSING: Deactivate/Save failed", e);
+                            }
+                        }
+
                         Error.Log("ENTERPRISE LICENSING: Failure validating license - " + GetLicenseErrorString(license) + " (Index: " + i.ToString() + ", Key: " + MaskLicenseCode(Code) + ", Server: " + ServerName + ")");
 
                         if (verbose)
@@ -236,12 +234,12 @@ namespace DesktopDockUI
                     }
                 }
 
-                // This message box is shown even when verbose is false.
                 if (licenseValid == false && bAtLeastOneEntry == false)
                 {
                     Error.Log(string.Format("No license codes found in license settings file {0}", settingsFile));
 
-                    MessageBox.Show(null, string.Format("No license codes found in license settings file {0}", settingsFile), "Fences", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    if (verbose)
+                        MessageBox.Show(null, string.Format("No license codes found in license settings file {0}", settingsFile), "Fences", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 else if (licenseValid == false)
                 {

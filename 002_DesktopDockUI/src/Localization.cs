@@ -159,6 +159,32 @@ namespace DesktopDockUI
             return LocalizeStringInternal(str);            
         }
 
+        /// <summary>
+        /// With OriginalIfMissing false, a string missing from the loaded language table gives "".
+        /// Without a table (English, or no data for the language) the English text comes back.
+        /// </summary>
+        public static string NSLocalizedString(string str, bool OriginalIfMissing)
+        {
+            string L = LocalizeStringInternal(str);
+            if (!OriginalIfMissing && LocalizedDictionary != null && LocalizedDictionary.Count > 0 && L == str.Replace("\r\n", "\n"))
+                return "";
+            return L;
+        }
+
+        /// <summary>
+        /// The numbered form of the older screens. English is the key, so section and id only
+        /// name the string's place there.
+        /// </summary>
+        public static string Translate(uint Section, uint Id, string English)
+        {
+            return NSLocalizedString(English, true);
+        }
+
+        public static string TranslateBlankIfMissing(uint Section, uint Id, string English)
+        {
+            return NSLocalizedString(English, false);
+        }
+
         private static string PsudoLanguage(string str)
         {
             // Format placeholders are swapped for single marker characters so doubling letters
@@ -362,7 +388,7 @@ namespace DesktopDockUI
             if (pg != null)
             {
                 if (!String.IsNullOrEmpty(pg.AddMoreLinkText)) pg.AddMoreLinkText = LocalizeStringInternal(pg.AddMoreLinkText);
-                if (!String.IsNullOrEmpty(pg.GroupTitle)) pg.AddMoreLinkText = LocalizeStringInternal(pg.GroupTitle);
+                if (!String.IsNullOrEmpty(pg.GroupTitle)) pg.GroupTitle = LocalizeStringInternal(pg.GroupTitle);
             }
 
             // Recurses depth-first, so child controls are translated after their parent.

@@ -1,6 +1,226 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Threading;
+using System.Windows.Forms;
+
 namespace DesktopDockUI
 {
     public static partial class Program
     {
+        [DllImport("gdi32.dll", CharSet = CharSet.Auto, SetLastError = true)]
+        static extern IntPtr CreateDC(string lpszDriver, string lpszDeviceName, string lpszOutput,
+           IntPtr devMode);
+
+        [DllImport("gdi32.dll", ExactSpelling = true, SetLastError = true)]
+        static extern bool DeleteDC(IntPtr hdc);
+
+        [DllImport("gdi32.dll", SetLastError = true)]
+        static extern int GetDeviceCaps(IntPtr hdc, int capindex);
+
+
+        private const int LOGPIXELSX = 88;
+
+        public static bool IsInDesigner = true;
+
+        public static string FullArgumentString = "";
+
+        public static string CurrentFolder
+        {
+            get
+            {
+                // The trailing backslash lets callers append a file name directly.
+                return new FileInfo(Application.ExecutablePath).Directory.FullName + "\\";
+            }
+        }
+
+        public static bool Is64BitMode()
+        {
+            return IntPtr.Size == 8;
+        }
+
+        /// <summary>
+        /// Zero when no global atom has that name.
+        /// </summary>
+        public static ushort GlobalFindAtom(string Name)
+        {
+            return Win32.GlobalFindAtom(Name);
+        }
+
+        #region OnlyInstance
+        static Dictionary<string, Mutex> Mutexes = new Dictionary<string, Mutex>();
+        static string EnsureOnlyString = "FencesUI";
+        public static bool EnsureOnly(string Modifier)
+        {
+            return EnsureOnly(Modifier, false);
+        }
+        /// <param name="Global">One copy per machine instead of one per user session.</param>
+        public static bool EnsureOnly(string Modifier, bool Global)
+        {
+            try
+            {
+                lock (Mutexes)
+                {
+                    string s = EnsureOnlyString + Modifier;
+                    if (Global)
+                        s = "Global\\" + s;
+                    else
+                        s += System.Diagnostics.Process.GetCurrentProcess().SessionId.ToString() + System.Environment.UserName;
+                    // Each name has its own mutex, kept for the whole process, so a name this
+                    // process already holds answers true again. WaitOne(0) tests without blocking.
+                    if (Mutexes.ContainsKey(s))
+                        return true;
+                    Mutex mutex = new Mutex(false, s);
+                    if (!mutex.WaitOne(0, false))
+                    {
+                        mutex.Close();
+                        return false;
+                    }
+                    Mutexes[s] = mutex;
+                    return true;
+                }
+            } catch { }
+            // If creating the mutex fails, the caller goes ahead anyway.
+            return true;
+        }
+        #endregion
+        #region Font Fixing stuff
+        static List<Control> Transformed = new List<Control>();
+        public static void TransformAllControl(Control Control)
+        {
+            if (!FontScaling) return; // no worry then
+            TransformControl(Control);
+            foreach (Control c in Control.Controls)
+            {
+                TransformAllControl(c);
+            }
+        }
+        static void TransformControl(Control Control)
+        {
+            try
+            {
+                // Automatic scaling is turned off so WinForms does not scale again on top of the
+                // manual font change.
+                if (Control is ContainerControl)
+                {
+                    (Control as ContainerControl).AutoScaleMode = AutoScaleMode.None;
+                }
+            } catch { }
+            if (FontScaling)
+            {
+                // The list stops a control from being scaled twice when TransformAllControl runs
+                // more than once.
+                if (Transformed.Contains(Control)) return; // no more
+                Transformed.Add(Control);
+                // A child that shares its parent's Font object is skipped, because scaling the
+                // parent already changed it.
+                if (Control.Parent != null)
+                    if (Control.Font == Control.Parent.Font)
+                        return; // already done by a "parent" control whom shared this very font.
+            }
+            System.Drawing.Font f = new System.Drawing.Font(Control.Font.FontFamily, Control.Font.Size * FontScale, Control.Font.Style);
+            if (f == null)
+                return;
+            Control.Font = f;
+        }
+        public static int DPI
+        {
+            get
+            {
+                if (_dpi != -1)
+                    return _dpi;
+                // The default is 96 DPI, used when the display DC cannot be created or reports 0.
+                // The result is cached after the first read.
+                _dpi = 96;
+                try
+                {
+                    IntPtr mDC = CreateDC("DISPLAY", null, null, IntPtr.Zero);
+
+                    if (mDC != IntPtr.Zero)
+                    {
+                        _dpi = GetDeviceCaps(mDC, LOGPIXELSX);
+                        if (_dpi == 0)
+                        {
+                            _dpi = 96;
+                        }
+
+                        DeleteDC(mDC);
+                    }
+                }
+                catch (Exception)
+                {
+                }
+                return _dpi;
+            }
+        }
+        static int _dpi = -1;
+        public static bool FontScaling
+        {
+            get
+            {
+                return FontScale != 1f;
+            }
+        }
+        static float _Scale = 0;
+        /// <returns>returns 1f if wasn't determined yet.</returns>
+        public static float FontScale
+        {
+            get
+            {
+                if (_Scale != 0)
+                    return _Scale;
+                // A zero _Scale means the value was never computed. At 96 DPI, 1 is returned
+                // without caching, so FontScaling stays false and no fonts are touched.
+                if (DPI == 96)
+                    return 1f;
+                // The scale is 96 divided by the DPI. At 120 DPI that is 0.8, and at 144 DPI it is
+                // about 0.67.
+                _Scale = 96f / DPI;
+                return _Scale;
+            }
+        }
+        #endregion
+        #region UI Scaling
+        /// <summary>
+        /// 1.0 at 96 DPI, 1.5 at 144 DPI.
+        /// </summary>
+        public static double UIScale
+        {
+            get
+            {
+                return DPI / 96.0;
+            }
+        }
+
+        public static int ScaleUI(int Value)
+        {
+            return (int)Math.Round(Value * UIScale);
+        }
+
+        public static int ScaleUI(double Value)
+        {
+            return (int)Math.Round(Value * UIScale);
+        }
+
+        /// <summary>
+        /// Up to 100% the 1x art is used as it is; above it the 2x art is scaled to UIScale.
+        /// </summary>
+        public static Bitmap ScaleBitmap(Bitmap Image1x, Bitmap Image2x, bool DoubleRender)
+        {
+            if (UIScale <= 1.0 || Image2x == null)
+                return Image1x;
+            return GraphicsUtils.ImageResizing.ScaleDPIImage(Image2x, 2.0, DoubleRender);
+        }
+
+        /// <summary>
+        /// 2x art without soft edges, scaled to UIScale. Null comes back as null.
+        /// </summary>
+        public static Bitmap ScaleSolid2xBitmap(Bitmap Image2x)
+        {
+            return GraphicsUtils.ImageResizing.ScaleDPIImage(Image2x, 2.0, false);
+        }
+        #endregion
     }
 }

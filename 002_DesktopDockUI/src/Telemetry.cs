@@ -285,7 +285,7 @@ namespace DesktopDockUI
                 // The payload lines are listed under the batch endpoint so the text mirrors what
                 // would be posted. Each payload starts with "&" because of how PostDataForEvent
                 // builds it.
-                result += "https://www.google-analytics.com/batch";
+                result += Settings.TelemetryEndpoint + "batch";
                 foreach (var pd in PostDatas)
                     result += (result.Length > 0 ? "\r\n" : "") + pd;
                 result = result.Trim();
@@ -547,7 +547,7 @@ namespace DesktopDockUI
                 return (int)HttpStatusCode.OK;
 
 
-            HttpWebRequest http = (HttpWebRequest)WebRequest.Create($@"https://www.google-analytics.com/{((EventPostDatas.Count > 1) ? "batch" : "collect")}");
+            HttpWebRequest http = (HttpWebRequest)WebRequest.Create($@"{Settings.TelemetryEndpoint}{((EventPostDatas.Count > 1) ? "batch" : "collect")}");
             http.Method = "POST";
 
             string postData = "";
@@ -1495,9 +1495,7 @@ namespace DesktopDockUI
                 try
                 {
                     DateTime WindowsInstallTime = GetWindowsInstallationDateTime();
-                    // The install time is built from Unix seconds on an epoch of unspecified kind
-                    // and compared with local time, so the age can be off by the UTC offset.
-                    TimeSpan TimeSinceInstalled = DateTime.Now - WindowsInstallTime;
+                    TimeSpan TimeSinceInstalled = DateTime.UtcNow - WindowsInstallTime;
                     double ConvertToDays = TimeSinceInstalled.TotalDays;
                     double ConvertToYears = ConvertToDays / 365;
                     // Years rounded to the nearest half. For example, 1.3 years gives 2.6, which
@@ -1532,7 +1530,7 @@ namespace DesktopDockUI
                 {
                     DateTime trialStartObj = DateFromUnixTime(TrialStart);
 
-                    TimeSpan TimeSinceTrialStarted = (DateTime.Now - trialStartObj);
+                    TimeSpan TimeSinceTrialStarted = (DateTime.UtcNow - trialStartObj);
                     int TrialDaysIn = (int)Math.Round(TimeSinceTrialStarted.TotalDays);
                     // "NONE" makes Apply store the key without the Variable or Binary part.
                     Apply(Results, "installationStatus", "daysSinceInstalled", "NONE", new ApplyOutput(output => {
@@ -1549,10 +1547,9 @@ namespace DesktopDockUI
                             if (TimeSinceTrialStarted.TotalDays < 1)
                                 output.customDimVar2 = Math.Round(TimeSinceTrialStarted.TotalHours).ToString();
 
-                            // For up to 7.5 days this replaces the value set above, including the
-                            // under-one-day case. For example, 3.4 days gives round(3.4) = 3,
-                            // times 24, which is "72".
-                            if (TimeSinceTrialStarted.TotalDays <= 7.5)
+                            // For up to 7.5 days, past the first day, the hours are whole days times
+                            // 24. For example, 3.4 days gives round(3.4) = 3, times 24, which is "72".
+                            else if (TimeSinceTrialStarted.TotalDays <= 7.5)
                                 output.customDimVar2 = (Math.Round(TimeSinceTrialStarted.TotalDays) * 24).ToString();
                         }));
                     }
@@ -1701,11 +1698,10 @@ namespace DesktopDockUI
             List<uint> SortMethodCountsKeys = new List<uint>(SortMethodCounts.Keys);
             List<uint> SortMethodCountsForwardKeys = new List<uint>(SortMethodCountsForwardSortOnly.Keys);
             List<uint> SortMethodCountsBackwardsKeys = new List<uint>(SortMethodCountsBackwardsSortOnly.Keys);
-            // Sorts from most to least used. The forward and backward key lists are ordered by the
-            // overall counts, not their own.
+            // Sorts from most to least used, each list by its own counts.
             SortMethodCountsKeys.Sort((key1, key2) => -1 * SortMethodCounts[key1].CompareTo(SortMethodCounts[key2]));
-            SortMethodCountsForwardKeys.Sort((key1, key2) => -1 * SortMethodCounts[key1].CompareTo(SortMethodCounts[key2]));
-            SortMethodCountsBackwardsKeys.Sort((key1, key2) => -1 * SortMethodCounts[key1].CompareTo(SortMethodCounts[key2]));
+            SortMethodCountsForwardKeys.Sort((key1, key2) => -1 * SortMethodCountsForwardSortOnly[key1].CompareTo(SortMethodCountsForwardSortOnly[key2]));
+            SortMethodCountsBackwardsKeys.Sort((key1, key2) => -1 * SortMethodCountsBackwardsSortOnly[key1].CompareTo(SortMethodCountsBackwardsSortOnly[key2]));
 
             Apply(Results, "currentConfig", "countSortedGroups", "anySortedGroups", new ApplyOutput(output => {
                 output.valueVar = SortedAny;
@@ -2099,7 +2095,7 @@ namespace DesktopDockUI
             }));
 
             Apply(Results, "currentConfig", "", "isSnappingDisabled", new ApplyOutput(output => {
-                output.valueBin = Settings.SnapLineUpFences;
+                output.valueBin = !Settings.SnapLineUpFences;
                 output.customDimBin1 = "SnapPadding:" + Settings.SnapPadding.ToString();
                 output.customDimBin2 = "SnapToDiscreteSizes:" + Settings.SnapToDiscreteSizes.ToString();
             }));
@@ -2275,6 +2271,7 @@ namespace DesktopDockUI
                     // cd1 "ViewMode:1" and cd2 "IconSize:48". Later portals on the same folder
                     // overwrite the entry.
                     Results[@"folderPortals\" + Description.Replace(" ", "") + (Sub ? "\\Sub" : "")] = Contents.ToString() + Extra1 + Extra2;
+                    CountFoldersReported++;
                 }
             });
         }
@@ -2423,8 +2420,8 @@ namespace DesktopDockUI
                     {
                         // Values are written as "value", "value`dim1" or "value`dim1`dim2". For
                         // example, valueVar 3 with customDimVar1 "Name" gives "3`Name".
-                        if (!string.IsNullOrEmpty(Variable)) Results[Category + Variable] = output.valueVar.ToString() + ((string.IsNullOrEmpty(output.customDimVar1) && string.IsNullOrEmpty(output.customDimVar2)) ? ("") : "`") + output.customDimVar1 + (!string.IsNullOrEmpty(output.customDimVar2) ? "`" : "") + output.customDimVar2;
-                        if (!string.IsNullOrEmpty(Binary)) Results[Category + Binary] = (output.valueBin ? 1 : 0).ToString() + ((string.IsNullOrEmpty(output.customDimBin1) && string.IsNullOrEmpty(output.customDimBin2)) ? ("") : "`") + output.customDimBin1 + (!string.IsNullOrEmpty(output.customDimBin2) ? "`" : "") + output.customDimBin2;
+                        if (!string.IsNullOrEmpty(Variable)) Results[Category + @"\" + Variable] = output.valueVar.ToString() + ((string.IsNullOrEmpty(output.customDimVar1) && string.IsNullOrEmpty(output.customDimVar2)) ? ("") : "`") + output.customDimVar1 + (!string.IsNullOrEmpty(output.customDimVar2) ? "`" : "") + output.customDimVar2;
+                        if (!string.IsNullOrEmpty(Binary)) Results[Category + @"\" + Binary] = (output.valueBin ? 1 : 0).ToString() + ((string.IsNullOrEmpty(output.customDimBin1) && string.IsNullOrEmpty(output.customDimBin2)) ? ("") : "`") + output.customDimBin1 + (!string.IsNullOrEmpty(output.customDimBin2) ? "`" : "") + output.customDimBin2;
                     }
                     else
                     {

@@ -67,8 +67,117 @@ namespace DesktopDockUI
         public static bool IsWin7()
         {
             OperatingSystem os = Environment.OSVersion;
-            if ((os.Platform == PlatformID.Win32NT) && (os.Version.Major >= 6) && (os.Version.Minor >= 1)) return true;
+            if ((os.Platform == PlatformID.Win32NT) && (os.Version >= new Version(6, 1))) return true;
             return false;
+        }
+        public static bool IsWin8()
+        {
+            OperatingSystem os = Environment.OSVersion;
+            if ((os.Platform == PlatformID.Win32NT) && (os.Version >= new Version(6, 2))) return true;
+            return false;
+        }
+        /// <summary>
+        /// Newer than Windows 8: 6.3 and up.
+        /// </summary>
+        public static bool IsWinNext()
+        {
+            OperatingSystem os = Environment.OSVersion;
+            if ((os.Platform == PlatformID.Win32NT) && (os.Version >= new Version(6, 3))) return true;
+            return false;
+        }
+        public static bool IsWin10()
+        {
+            OperatingSystem os = Environment.OSVersion;
+            if ((os.Platform == PlatformID.Win32NT) && (os.Version.Major >= 10)) return true;
+            return false;
+        }
+
+        /// <summary>
+        /// A Business or Enterprise edition, as GetProductInfo (Vista and later) names it.
+        /// </summary>
+        public static bool IsWinBusinessOrEnterprise
+        {
+            get
+            {
+                if (!IsVista()) return false;
+                string Edition = Telemetry.GetProductTypeString_TrimTheCrap();
+                return Edition.StartsWith("BUSINESS") || Edition.StartsWith("ENTERPRISE");
+            }
+        }
+
+        public static bool Is64BitMode()
+        {
+            return IntPtr.Size == 8;
+        }
+
+        /// <summary>
+        /// True while the skinning program has set the atom that asks Fences to turn off the
+        /// features it can't draw with.
+        /// </summary>
+        public static bool DisableFeaturesForWB()
+        {
+            return Program.GlobalFindAtom("WBDetected_DowngradeFences") != 0;
+        }
+
+        /// <summary>
+        /// Runs the handler once, on the UI thread, after the given milliseconds.
+        /// </summary>
+        public static void QuickTimer(int Milliseconds, EventHandler Handler)
+        {
+            Timer t = new Timer();
+            t.Interval = Milliseconds;
+            t.Tick += delegate(object sender, EventArgs e)
+            {
+                t.Stop();
+                t.Dispose();
+                Handler(sender, e);
+            };
+            t.Start();
+        }
+
+        public static void QuickTimer(int Milliseconds, MethodInvoker Method)
+        {
+            QuickTimer(Milliseconds, delegate(object sender, EventArgs e) { Method(); });
+        }
+
+        /// <summary>
+        /// Lower-case hex MD5 of the file's contents, or null when it can't be read.
+        /// </summary>
+        public static string GenerateFileMD5(string FilePath)
+        {
+            try
+            {
+                using (System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create())
+                using (System.IO.FileStream stream = System.IO.File.OpenRead(FilePath))
+                    return BitConverter.ToString(md5.ComputeHash(stream)).Replace("-", "").ToLower();
+            }
+            catch { }
+            return null;
+        }
+
+        public static bool CreateLinkBasic(string LinkPath, string TargetPath, string TargetWorkingPath, string TargetArguments, string IconPath)
+        {
+            return Helpers.Shell.Links.ShellLinks.CreateLinkBasic(LinkPath, TargetPath, TargetWorkingPath, TargetArguments, IconPath);
+        }
+
+        /// <summary>
+        /// A list or combo box entry that shows Text and carries Data.
+        /// </summary>
+        public class ComboBoxItem<T>
+        {
+            public string Text;
+            public T Data;
+
+            public ComboBoxItem(string Text, T Data)
+            {
+                this.Text = Text;
+                this.Data = Data;
+            }
+
+            public override string ToString()
+            {
+                return Text;
+            }
         }
 
         public static bool IsXP()
@@ -130,9 +239,8 @@ namespace DesktopDockUI
                 {
                     if (k == null) return;
 
-                    // Unlike DeleteValue, this overload throws if KeyName does not exist under the
-                    // opened key.
-                    k.DeleteSubKeyTree(KeyName);
+                    // False makes a missing KeyName a no-op, as DeleteValue does.
+                    k.DeleteSubKeyTree(KeyName, false);
                 }
             }
 

@@ -170,7 +170,7 @@ namespace DesktopDockUI.Helpers
             // negative stride, so its row 0 is the top of the image. For example, Width 10 and
             // Height 5 give stride -40 and scan0 = Bits + 200 - 40 = Bits + 160. The Bitmap does
             // not own this memory and must be disposed before the section is deleted.
-            Bitmap bmp = new Bitmap(Width, Height, -4 * Width, PixelFormat.Format32bppArgb, (IntPtr)((int)Bits + (Width * Height * 4) - (Width * 4)));
+            Bitmap bmp = new Bitmap(Width, Height, -4 * Width, PixelFormat.Format32bppArgb, (IntPtr)((long)Bits + (Width * Height * 4) - (Width * 4)));
             return bmp;
         }
 

@@ -457,9 +457,8 @@ namespace DesktopDockUI.Simulation
 
         public Size GetIconCapacity()
         {
-            // Returns zero only when both spacings are unset. If just one spacing is zero, the
-            // division below throws.
-            if ((Settings.LastIconSpacingX <= 0) && !(Settings.LastIconSpacingY > 0))
+            // Returns zero when either spacing is unset, so the division below never sees a zero.
+            if ((Settings.LastIconSpacingX <= 0) || !(Settings.LastIconSpacingY > 0))
                 return new Size(0, 0);
             return new Size(0, 0) { Width = cx / Settings.LastIconSpacingX, Height = cy / Settings.LastIconSpacingY };
         }
@@ -734,7 +733,7 @@ namespace DesktopDockUI.Simulation
             }
             // Assumes the link resolver always sets a path that is not null; the ToLower call on
             // the next line needs it.
-            if (_ResolvedPath == "") Shell.Links.ResolveLink(Name, out _ResolvedPath, out _ResolvedArguments);
+            if (_ResolvedPath == "") Helpers.Shell.Links.ResolveLink(Name, out _ResolvedPath, out _ResolvedArguments);
             if (_ResolvedPath.ToLower().EndsWith(".xml"))
             {
                 OEMLayouts.OEMShortcut oem = null;
@@ -754,7 +753,7 @@ namespace DesktopDockUI.Simulation
                 }
             }
 
-            if (_ResolvedName == "") _ResolvedName = Shell.Links.ResolveName(Name);
+            if (_ResolvedName == "") _ResolvedName = Helpers.Shell.Links.ResolveName(Name);
         }
     }
 

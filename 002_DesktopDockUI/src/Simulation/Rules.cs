@@ -271,8 +271,8 @@ namespace DesktopDockUI.Simulation
                     "!|" + WordNot + " " + Localization.NSLocalizedString("on"),
                     "B|" + Localization.NSLocalizedString("between"),
                     "b|" + WordNot + " " + Localization.NSLocalizedString("between"),
-                    ">|" + Localization.NSLocalizedString("before"),
-                    "<|" + Localization.NSLocalizedString("after"), 
+                    "<|" + Localization.NSLocalizedString("before"),
+                    ">|" + Localization.NSLocalizedString("after"), 
                     "W|" + Localization.NSLocalizedString("on a weekend"),
                     "w|" + Localization.NSLocalizedString("on a weekday"),
                 };
@@ -524,9 +524,9 @@ namespace DesktopDockUI.Simulation
 
             if (Key != null) Key.Close();
 
-            // SuccessfulLoad is set to true before the early return, so Save is enabled even when
-            // nothing changed or the read failed.
-            SuccessfulLoad = true;
+            // Set before the early return, so Save is enabled when nothing changed, but not after
+            // a failed read, which would wipe the stored rules.
+            if (NewRules.SuccessfulLoad) SuccessfulLoad = true;
 
             if (this.Equals(NewRules) || (!NewRules.SuccessfulLoad)) return false;
 
@@ -881,9 +881,9 @@ namespace DesktopDockUI.Simulation
 
                 if (Criterion.Count > 1)
                 {
-                    // The "(+" check stops a second "more criteria" suffix from being added when
-                    // the description already contains one.
-                    if (!FinalString.Contains("(+"))
+                    // The check stops a second "more criteria" suffix from being added when the
+                    // description already contains one; a type's own "(+N other types)" doesn't.
+                    if (!FinalString.Contains(" more criteria)"))
                         FinalString = FinalString + " (+ " + (Criterion.Count-1).ToString() + " more criteria)";
                 }
                 return FinalString;

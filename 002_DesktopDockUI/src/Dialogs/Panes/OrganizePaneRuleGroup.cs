@@ -4,5 +4,7 @@ namespace DesktopDockUI.Dialogs.Panes
 {
     public class OrganizePaneRuleGroup : Control
     {
+        public string GroupTitle { get; set; }
+        public string AddMoreLinkText { get; set; }
     }
 }

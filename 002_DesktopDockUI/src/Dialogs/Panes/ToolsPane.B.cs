@@ -57,6 +57,7 @@ namespace DesktopDockUI.Dialogs.Panes
 
         public ToolsPaneB(ToolsPane ToolsParent)
         {
+            this.ToolsParent = ToolsParent;
         }
 
         public override void RefreshGroupBasedSettings(bool ChangingPanes)

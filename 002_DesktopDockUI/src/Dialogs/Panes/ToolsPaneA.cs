@@ -674,7 +674,7 @@ namespace DesktopDockUI.Dialogs.Panes
             }
             catch (Exception Exc)
             {
-                Error.Log("Problem restoring snapshot.\n\n" + Exc.Message, "Fences");
+                Error.Log("Fences", "Problem restoring snapshot.\n\n" + Exc.Message);
 
                 return false;
             }

@@ -418,6 +418,12 @@ namespace DesktopDockUI.Helpers.Shell
             private class ShellLink
             { }
 
+            [ComImport]
+            [Guid("FBF23B40-E3F0-101B-8488-00AA003E56F8")]
+            [ClassInterface(ClassInterfaceType.None)]
+            private class InternetShortcut
+            { }
+
             #endregion
 
             #region Creation
@@ -640,6 +646,23 @@ namespace DesktopDockUI.Helpers.Shell
                 ((IPersistFile)ShellLink).Save(Path, true);
 
 
+
+                return File.Exists(Path);
+            }
+
+            /// <summary>
+            /// As above, with the icon taken from IconPath at index 0.
+            /// </summary>
+            public static bool CreateLinkBasic(string Path, string TargetPath, string TargetWorkingPath, string TargetArguments, string IconPath)
+            {
+                IShellLinkW ShellLink = (IShellLinkW)new ShellLink();
+                ShellLink.SetShowCmd(SW_SHOWNORMAL);
+
+                ShellLink.SetPath(TargetPath);
+                ShellLink.SetWorkingDirectory(TargetWorkingPath);
+                ShellLink.SetArguments(TargetArguments);
+                ShellLink.SetIconLocation(IconPath, 0);
+                ((IPersistFile)ShellLink).Save(Path, true);
 
                 return File.Exists(Path);
             }

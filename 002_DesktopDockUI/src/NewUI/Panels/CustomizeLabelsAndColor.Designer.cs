@@ -575,7 +575,6 @@ namespace DesktopDockUI.NewUI.Panels
             this.ResetFenceAppearance.Text = "Reset to default";
             this.ResetFenceAppearance.Visible = false;
             this.ResetFenceAppearance.VisitedLinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(102)))), ((int)(((byte)(204)))));
-            this.ResetFenceAppearance.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.ResetFenceAppearance_LinkClicked);
             this.ResetFenceAppearance.Click += new System.EventHandler(this.ResetFenceAppearance_Click);
             // 
             // Picker

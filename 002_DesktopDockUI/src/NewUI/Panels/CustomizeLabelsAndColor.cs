@@ -32,9 +32,9 @@ namespace DesktopDockUI.NewUI.Panels
 			// At a scale of 1.0 or more, the 2x images replace the designer images.
 			if (Program.UIScale >= 1.0)
 			{
-				this.Label_0Picture.Image = GraphicsUtils.ImageResizing.ScaleDPIImage(Resources.Label1a_2x, 2.0, true);
-				this.Label_1Picture.Image = GraphicsUtils.ImageResizing.ScaleDPIImage(Resources.Label2a_2x, 2.0, true);
-				this.Label_2Picture.Image = GraphicsUtils.ImageResizing.ScaleDPIImage(Resources.Label3a_2x, 2.0, true);
+				this.Label_0Picture.Image = GraphicsUtils.ImageResizing.ScaleDPIImage(Properties.Resources.Label1a_2x, 2.0, true);
+				this.Label_1Picture.Image = GraphicsUtils.ImageResizing.ScaleDPIImage(Properties.Resources.Label2a_2x, 2.0, true);
+				this.Label_2Picture.Image = GraphicsUtils.ImageResizing.ScaleDPIImage(Properties.Resources.Label3a_2x, 2.0, true);
 			}
 			// The checked radio gets focus. If several were checked, the last one wins.
 			if (this.ShowLabels1.Checked)
@@ -50,7 +50,7 @@ namespace DesktopDockUI.NewUI.Panels
 				base.ActiveControl = this.ShowLabels3;
 			}
 			this.UpdateSkinningAvailable();
-			base.RegisterFeature("Customization", null);
+			base.RegisterFeature("Customization");
 			base.FeatureTelemetryID = "Customization";
 			FeaturesMoreCustomization.ExtraCustomizionEnabled = base.IsPurchased;
 			FeaturesMoreCustomization.ExtraCustomizionEnabledChanged += new MethodInvoker(this.UpdateSkinningAvailable);

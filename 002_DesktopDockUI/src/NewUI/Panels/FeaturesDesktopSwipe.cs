@@ -394,9 +394,9 @@ namespace DesktopDockUI.NewUI.Panels
                 CurrentRangeFirst = Math.Min(CurrentRangeFirst, e_group.SwipeIndex);
             foreach (DeskGroup e_group in Groups.Groups)
                 CurrentRangeLast = Math.Max(CurrentRangeLast, e_group.SwipeIndex);
-            // This is the span between the lowest and highest index. For example, indexes -1 and 2
-            // give 3.
-            int CurrentRangeCount = CurrentRangeLast - CurrentRangeFirst;
+            // This is the number of pages from the lowest to the highest index. For example,
+            // indexes -1 and 2 give 4.
+            int CurrentRangeCount = CurrentRangeLast - CurrentRangeFirst + 1;
 
             if (CurrentRangeCount > OptionCountFiniteCount.Value)
             {

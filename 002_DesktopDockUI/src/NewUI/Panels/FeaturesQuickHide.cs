@@ -249,7 +249,7 @@ namespace DesktopDockUI.NewUI.Panels
 			Settings.QuickHideEnabled = OptionEnabled.Checked;
 			HelpUsing.Enabled = OptionEnabled.Checked;
 			HelpExclusions.Enabled = IsPurchased && OptionEnabled.Checked;
-			OptionShowOnBoot.Enabled = IsPurchased && OptionEnabled.Checked;
+			OptionShowOnBoot.Enabled = IsPurchased && OptionEnabled.Checked && Settings.QuickHideAutoHideOnIdle == 0;
 			OptionAutoHideIdle.Enabled = IsPurchased && OptionEnabled.Checked;
 			OptionAutoShow.Enabled = IsPurchased && OptionEnabled.Checked;
 

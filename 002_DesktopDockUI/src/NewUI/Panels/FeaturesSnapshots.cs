@@ -96,6 +96,7 @@ namespace DesktopDockUI.NewUI.Panels
             OptionIconsFollowPrimaryScreen.Enabled = IsPurchased && OptionPreserveLayoutScale.Checked;
 
             FlickingEnabled.Checked = Settings.IsFlickingEnabled;
+            FlickSensitivity.Value = Math.Min(FlickSensitivity.Maximum, Math.Max(FlickSensitivity.Minimum, Settings.FlickSensitivity));
             FlickSensitivity.Visible = FlickingEnabled.Visible && FlickingEnabled.Checked;
             FlickSensitivityLabel.Visible = FlickingEnabled.Visible && FlickingEnabled.Checked;
             FlickSensitivityLabelA.Visible = FlickingEnabled.Visible && FlickingEnabled.Checked;
@@ -486,8 +487,8 @@ namespace DesktopDockUI.NewUI.Panels
             if (!Initalized) return;
             if (!IsPurchased) return;
 
-            this.Settings.SnapLineUpFences = OptionSnapInLine.Checked;
-            this.Settings.UpdateDesktop_Post();
+            Settings.SnapLineUpFences = OptionSnapInLine.Checked;
+            Settings.UpdateDesktop_Post();
         }
 
         private void OptionSnapSize_CheckedChanged(object sender, EventArgs e)
@@ -495,8 +496,8 @@ namespace DesktopDockUI.NewUI.Panels
             if (!Initalized) return;
             if (!IsPurchased) return;
 
-            this.Settings.SnapToDiscreteSizes = OptionSnapSize.Checked;
-            this.Settings.UpdateDesktop_Post();
+            Settings.SnapToDiscreteSizes = OptionSnapSize.Checked;
+            Settings.UpdateDesktop_Post();
         }
 
         private void OptionSnapSpacing_CheckedChanged(object sender, EventArgs e)
@@ -510,7 +511,7 @@ namespace DesktopDockUI.NewUI.Panels
                 Settings.SnapPadding = (int)OptionSnapSpacingPixels.Value;
             else
                 Settings.SnapPadding = -1;
-            this.Settings.UpdateDesktop_Post();
+            Settings.UpdateDesktop_Post();
         }
 
         private void OptionSnapSpacingPixels_ValueChanged(object sender, EventArgs e)
@@ -523,7 +524,7 @@ namespace DesktopDockUI.NewUI.Panels
             if (OptionSnapSpacing.Checked)
             {
                 Settings.SnapPadding = (int)OptionSnapSpacingPixels.Value;
-                this.Settings.UpdateDesktop_Post();
+                Settings.UpdateDesktop_Post();
             }
         }
 

@@ -73,9 +73,7 @@ namespace Fences.OEM.HP
 
 			HeaderText.ForeColor = Utils.Ini_GetHexColor(StyleFilePath, "TextColor", "OPKTilebar", HeaderText.ForeColor);
 			DetailsText.ForeColor = Utils.Ini_GetHexColor(StyleFilePath, "TextColor", "OPKDetails", DetailsText.ForeColor);
-			// Falls back to DetailsText's colour, already themed above, not to this label's own
-			// designer colour.
-			DetailsText2.ForeColor = Utils.Ini_GetHexColor(StyleFilePath, "TextColor", "OPKDetails", DetailsText.ForeColor);
+			DetailsText2.ForeColor = Utils.Ini_GetHexColor(StyleFilePath, "TextColor", "OPKDetails", DetailsText2.ForeColor);
 			LearnMoreLink.LinkColor = Utils.Ini_GetHexColor(StyleFilePath, "LinkColor", "OPKDetails", LearnMoreLink.LinkColor);
 			LearnMoreLink.ForeColor = LearnMoreLink.LinkColor;
 			// Active colour falls back to the LinkColor key, then to the designer value.
@@ -154,6 +152,11 @@ namespace Fences.OEM.HP
 		/// </summary>
 		protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
 		{
+			// Template cancels the first close to fade out; the choice is stored once, on the
+			// close that goes through.
+			base.OnClosing(e);
+			if (e.Cancel) return;
+
 			// Check payload result
 			if (DialogResult == DialogResult.OK || DesktopDockUI.Settings.Disabled == false)
 			{
@@ -187,8 +190,6 @@ namespace Fences.OEM.HP
 			// Must stay after the delay choice, or the first decline would also take the 1-day
 			// branch.
 			DesktopDockUI.Settings.RespondedToOPK = true;
-
-			base.OnClosing(e);
 		}
 
 		private static string _DocumentationPath = "";

@@ -281,9 +281,9 @@ namespace Fences.OEM.HP
                 // without caching, so FontScaling stays false and no fonts are touched.
                 if (DPI == 96)
                     return 1f;
-                // The scale is 95 divided by the DPI. At 120 DPI that is 95/120 ≈ 0.79, and at 144
-                // DPI it is about 0.66.
-                _Scale = 95f / DPI;
+                // The scale is 96 divided by the DPI. At 120 DPI that is 0.8, and at 144 DPI it is
+                // about 0.67.
+                _Scale = 96f / DPI;
                 return _Scale;
             }
         }

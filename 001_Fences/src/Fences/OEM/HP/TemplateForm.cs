@@ -303,7 +303,7 @@ namespace Fences.OEM.HP
                     UpdateShadowZOrder();
                     base.WndProc(ref m);
                     UpdateShadow();
-                    break;
+                    return;
             }
 
             // ---------------------------------
@@ -364,6 +364,7 @@ namespace Fences.OEM.HP
             if (!Dragging) return;
 
             // Stop dragging window
+            Dragging = false;
             Capture = false;
         }
         private void Template_MouseDown(object sender, MouseEventArgs e)

@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace DesktopDockUI.Dialogs.Panes
+{
+    public class OrganizePaneAdvanced : UserControl
+    {
+        public static void SetMainPanelActive()
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace DesktopDockUI.Dialogs.Panes
+{
+    public static class RulesUI
+    {
+        public static int RefreshingLocked;
+    }
+}

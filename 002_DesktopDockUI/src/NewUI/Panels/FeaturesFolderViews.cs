@@ -1,0 +1,8 @@
+using DesktopDockUI.NewUI.Base;
+
+namespace DesktopDockUI.NewUI.Panels
+{
+    public class FeaturesFolderViews : BaseControlPanel
+    {
+    }
+}

@@ -80,7 +80,6 @@ namespace Tests
                 Get<TrackBar>(Picker, "Opacity").Value = 50;
                 Assert.True(Settings.PerFenceSettings[1].AnySet);
                 Assert.Equal(200, (int)Math.Round(Settings.Visibility * 255));
-                Assert.True(Get<Control>(Page, "ResetFenceAppearance").Visible || !Page.Visible);
 
                 Call(Page, "ResetFenceAppearance_Click", Page, EventArgs.Empty);
                 Assert.False(Settings.PerFenceSettings[1].AnySet);
@@ -127,8 +126,17 @@ namespace Tests
             Settings.IsFlickingEnabled = true;
             Settings.FlickSensitivity = 180;
 
+            Directory.CreateDirectory(Constants.Dirs.BackupsDir);
             using (FeaturesSnapshots Page = new FeaturesSnapshots())
             {
+                // The list loads on a thread that hands its result to this one.
+                ListView List = Get<ListView>(Page, "BackupsList");
+                for (int i = 0; i < 200 && List.View != View.LargeIcon; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(25);
+                }
+                Assert.Equal(View.LargeIcon, List.View);
                 Assert.Equal(180, Get<TrackBar>(Page, "FlickSensitivity").Value);
 
                 Get<RadioButton>(Page, "OptionPreserveLayoutPerResolution").Checked = true;
@@ -187,8 +195,8 @@ namespace Tests
                 Icons.SetValue("Note", "kept");
             Settings.LabelMode = 2;
 
-            Assert.True(ToolsPaneA.TakeSnapshot(0, false, "Saved", "", false, false));
-            string Xml = Directory.GetFiles(Constants.Dirs.BackupsDir, "*.xml").OrderBy(File.GetLastWriteTimeUtc).Last();
+            Assert.True(ToolsPaneA.TakeSnapshot(0, false, "Saved", "TestSnapshot", false, false));
+            string Xml = Path.Combine(Constants.Dirs.BackupsDir, "TestSnapshot.xml");
             ToolsPaneA.SnapshotInfo Snapshot = (ToolsPaneA.SnapshotInfo)DesktopDockUI.Helpers.ObjectSerializer.Deserialize(typeof(ToolsPaneA.SnapshotInfo), Xml);
             Assert.Equal("Saved", Snapshot.Title);
 

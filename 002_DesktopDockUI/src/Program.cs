@@ -222,5 +222,54 @@ namespace DesktopDockUI
             return GraphicsUtils.ImageResizing.ScaleDPIImage(Image2x, 2.0, false);
         }
         #endregion
+
+        #region Desktop lock
+        /// <summary>
+        /// Kiosk mode: while set, the host lets no fence or icon be moved, renamed or deleted.
+        /// </summary>
+        public static bool IsDesktopLocked()
+        {
+            return Utils.SettingsHelp.LoadCU(Constants.Registry.FencesMainKey + "\\Settings", "DesktopLocked", false);
+        }
+
+        /// <summary>
+        /// Locks or unlocks the desktop and tells the host. With Confirm the user is asked first
+        /// (ConfirmText, or the standard question when null) and may decline.
+        /// </summary>
+        public static void DoDesktopLock(IWin32Window Owner, bool Lock, bool Confirm, string ConfirmText)
+        {
+            if (IsDesktopLocked() == Lock)
+                return;
+            if (Confirm)
+            {
+                if (ConfirmText == null)
+                    ConfirmText = Lock ? Localization.NSLocalizedString("Lock the desktop? The fences and icons can't be moved, renamed or deleted until it is unlocked again.")
+                                       : Localization.NSLocalizedString("Unlock the desktop?");
+                if (MessageBox.Show(Owner, ConfirmText, Localization.NSLocalizedString("Kiosk mode"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+                    return;
+            }
+            Utils.SettingsHelp.SaveCU(Constants.Registry.FencesMainKey + "\\Settings", "DesktopLocked", Lock);
+            Settings.UpdateDesktop();
+        }
+        #endregion
+
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        static void Main(string[] args)
+        {
+            IsInDesigner = false;
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            foreach (string ar in args)
+                FullArgumentString += ar + " ";
+
+            // A window handle among the arguments embeds the settings panel in that window.
+            long hwndParent = 0;
+            foreach (string ar in args)
+                if (long.TryParse(ar, out hwndParent)) break;
+            NewUI.NewUIDialog.DoNewUI((IntPtr)hwndParent);
+        }
     }
 }

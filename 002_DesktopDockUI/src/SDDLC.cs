@@ -57,7 +57,7 @@ namespace DesktopDockUI
                         if (IsPurchase)
                             Result = Purchase(this.Handle);
                         else
-                            Result = Activate(this.Handle);
+                            Result = SDDLC.Activate(this.Handle);
 
                         Close();
                     });

@@ -20,7 +20,7 @@ BOOL GetWLA(int test)
 BOOL GetResolutionFingerprint(WCHAR *result)
 {
     int s[16][4], n = screens(s, 16);
-    char text[16 * 64] = "";
+    char text[16 * 96] = "";
     for (int i = 0; i < n; i++)
         sprintf(text + strlen(text), "%s[%d|%d|%d|%d|%d|\\\\.\\DISPLAY%d]", i ? ";" : "", s[i][0], s[i][1], s[i][2], s[i][3], i == 0, i + 1);
     u2w(text, result, 5000);

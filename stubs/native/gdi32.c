@@ -50,7 +50,7 @@ static void drop(struct obj *o)
 }
 
 /* Only the display driver is here. */
-void *CreateDC(const char *driver, const char *device, const char *output, void *devmode)
+void *CreateDCA(const char *driver, const char *device, const char *output, void *devmode)
 {
     if (!driver || strcasecmp(driver, "DISPLAY"))
         return NULL;

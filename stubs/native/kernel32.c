@@ -6,7 +6,7 @@ typedef uint16_t ATOM;
 
 /* ---- GetPrivateProfileString: the value, else the default, cut to size - 1 characters ---- */
 
-static int profile_a(const char *section, const char *key, const char *def, char *out, int size, const char *file)
+int GetPrivateProfileStringA(const char *section, const char *key, const char *def, char *out, int size, const char *file)
 {
     char *value = ini_get(file, section, key);
     const char *v = value ? value : def ? def : "";
@@ -21,16 +21,6 @@ static int profile_a(const char *section, const char *key, const char *def, char
     }
     free(value);
     return n;
-}
-
-int GetPrivateProfileString(const char *section, const char *key, const char *def, char *out, int size, const char *file)
-{
-    return profile_a(section, key, def, out, size, file);
-}
-
-int GetPrivateProfileStringA(const char *section, const char *key, const char *def, char *out, int size, const char *file)
-{
-    return profile_a(section, key, def, out, size, file);
 }
 
 int GetPrivateProfileStringW(const WCHAR *section, const WCHAR *key, const WCHAR *def, WCHAR *out, int size, const WCHAR *file)
@@ -81,11 +71,6 @@ static ATOM find_atom(const char *name)
     return i < 0 ? 0 : 0xC000 + i;
 }
 
-ATOM GlobalAddAtom(const char *name) { return name ? add_atom(name) : 0; }
-ATOM GlobalAddAtomA(const char *name) { return name ? add_atom(name) : 0; }
-ATOM GlobalFindAtom(const char *name) { return name ? find_atom(name) : 0; }
-ATOM GlobalFindAtomA(const char *name) { return name ? find_atom(name) : 0; }
-
 ATOM GlobalAddAtomW(const WCHAR *name)
 {
     char *u = w2u(name);
@@ -119,8 +104,6 @@ ATOM GlobalDeleteAtom(ATOM atom)
 
 /* ---- No Windows here: no PE modules to load, no Windows product type ---- */
 
-void *LoadLibraryEx(const char *file, void *reserved, uint32_t flags) { return NULL; }
-void *LoadLibraryExA(const char *file, void *reserved, uint32_t flags) { return NULL; }
 void *LoadLibraryExW(const WCHAR *file, void *reserved, uint32_t flags) { return NULL; }
 
 BOOL GetProductInfo(int major, int minor, int spMajor, int spMinor, uint32_t *type)

@@ -1,4 +1,6 @@
-/* Helpers shared by the Windows DLL stand-ins: UTF-16 strings, Windows paths, INI files, screens. */
+/* Helpers shared by the Windows DLL stand-ins: UTF-16 strings, Windows paths, INI files, screens.
+   As in Windows, the ...A entry points take char strings (Mono passes UTF-8 for CharSet Ansi and Auto)
+   and the ...W ones UTF-16 (CharSet Unicode); Mono tries "Name" before "NameA" and "NameW" before "Name". */
 #include <ctype.h>
 #include <dirent.h>
 #include <stdint.h>

@@ -1,8 +1,8 @@
-/* Stands in for user32.dll: window properties, the screen DC, screen metrics, and the desktop host's notifier window as a message log. */
+/* Stands in for user32.dll: window properties, the screen DC, and the desktop host's notifier window as a message log. */
 #include <pthread.h>
 #include "native.h"
 
-void *CreateDC(const char *driver, const char *device, const char *output, void *devmode);
+void *CreateDCA(const char *driver, const char *device, const char *output, void *devmode);
 BOOL DeleteDC(void *hdc);
 
 /* ---- The desktop host's notifier window: it exists when DESKTOPDOCK_HOST_LOG names a file,
@@ -32,20 +32,18 @@ static BOOL log_message(void *hwnd, uint32_t msg, intptr_t wParam, intptr_t lPar
     return TRUE;
 }
 
-intptr_t SendMessage(void *hwnd, uint32_t msg, intptr_t wParam, intptr_t lParam)
+intptr_t SendMessageW(void *hwnd, uint32_t msg, intptr_t wParam, intptr_t lParam)
 {
     log_message(hwnd, msg, wParam, lParam);
     return 0;
 }
-intptr_t SendMessageA(void *, uint32_t, intptr_t, intptr_t) __attribute__((alias("SendMessage")));
-intptr_t SendMessageW(void *, uint32_t, intptr_t, intptr_t) __attribute__((alias("SendMessage")));
+intptr_t SendMessageA(void *, uint32_t, intptr_t, intptr_t) __attribute__((alias("SendMessageW")));
 
-BOOL PostMessage(void *hwnd, uint32_t msg, intptr_t wParam, intptr_t lParam)
+BOOL PostMessageW(void *hwnd, uint32_t msg, intptr_t wParam, intptr_t lParam)
 {
     return log_message(hwnd, msg, wParam, lParam);
 }
-BOOL PostMessageA(void *, uint32_t, intptr_t, intptr_t) __attribute__((alias("PostMessage")));
-BOOL PostMessageW(void *, uint32_t, intptr_t, intptr_t) __attribute__((alias("PostMessage")));
+BOOL PostMessageA(void *, uint32_t, intptr_t, intptr_t) __attribute__((alias("PostMessageW")));
 
 static void *find_window(void *parent, void *after, const char *cls)
 {
@@ -53,11 +51,6 @@ static void *find_window(void *parent, void *after, const char *cls)
         return NULL;
     return HOST_WINDOW;
 }
-
-void *FindWindow(const char *cls, const char *name) { return find_window(NULL, NULL, cls); }
-void *FindWindowA(const char *, const char *) __attribute__((alias("FindWindow")));
-void *FindWindowEx(void *parent, void *after, const char *cls, const char *name) { return find_window(parent, after, cls); }
-void *FindWindowExA(void *, void *, const char *, const char *) __attribute__((alias("FindWindowEx")));
 
 void *FindWindowW(const WCHAR *cls, const WCHAR *name)
 {
@@ -125,13 +118,6 @@ static void *get_prop(void *hwnd, const char *name, int remove)
     return data;
 }
 
-BOOL SetProp(void *hwnd, const char *name, void *data) { return set_prop(hwnd, name, data); }
-BOOL SetPropA(void *, const char *, void *) __attribute__((alias("SetProp")));
-void *GetProp(void *hwnd, const char *name) { return get_prop(hwnd, name, 0); }
-void *GetPropA(void *, const char *) __attribute__((alias("GetProp")));
-void *RemoveProp(void *hwnd, const char *name) { return get_prop(hwnd, name, 1); }
-void *RemovePropA(void *, const char *) __attribute__((alias("RemoveProp")));
-
 BOOL SetPropW(void *hwnd, const WCHAR *name, void *data)
 {
     char *n = w2u(name);
@@ -158,58 +144,24 @@ void *RemovePropW(void *hwnd, const WCHAR *name)
 
 /* ---- DCs: only the screen's (hwnd 0); there are no Windows windows to draw into ---- */
 
-void *GetDC(void *hwnd) { return hwnd ? NULL : CreateDC("DISPLAY", NULL, NULL, NULL); }
+void *GetDC(void *hwnd) { return hwnd ? NULL : CreateDCA("DISPLAY", NULL, NULL, NULL); }
 void *GetWindowDC(void *hwnd) { return GetDC(hwnd); }
 int ReleaseDC(void *hwnd, void *hdc) { return !hwnd && DeleteDC(hdc); }
 
-/* ---- Screen metrics from the screens the stand-ins know (DESKTOPDOCK_SCREENS, see native.h) ---- */
+/* Nothing scales here: the process already sees 96 DPI (gdi32 GetDeviceCaps). */
+BOOL SetProcessDPIAware(void) { return TRUE; }
 
-enum { SM_CXSCREEN = 0, SM_CYSCREEN = 1, SM_XVIRTUALSCREEN = 76, SM_YVIRTUALSCREEN, SM_CXVIRTUALSCREEN, SM_CYVIRTUALSCREEN, SM_CMONITORS };
-
+/* The code asks only for SM_DIGITIZER (95): there is no pen or touch input here. */
 int GetSystemMetrics(int index)
 {
-    int s[16][4], n = screens(s, 16), left = 0, top = 0, right = 0, bottom = 0;
-    for (int i = 0; i < n; i++)
-    {
-        if (!i || s[i][0] < left)
-            left = s[i][0];
-        if (!i || s[i][1] < top)
-            top = s[i][1];
-        if (!i || s[i][0] + s[i][2] > right)
-            right = s[i][0] + s[i][2];
-        if (!i || s[i][1] + s[i][3] > bottom)
-            bottom = s[i][1] + s[i][3];
-    }
-    switch (index)
-    {
-    case SM_CXSCREEN:
-        return n ? s[0][2] : 0;
-    case SM_CYSCREEN:
-        return n ? s[0][3] : 0;
-    case SM_XVIRTUALSCREEN:
-        return left;
-    case SM_YVIRTUALSCREEN:
-        return top;
-    case SM_CXVIRTUALSCREEN:
-        return right - left;
-    case SM_CYVIRTUALSCREEN:
-        return bottom - top;
-    case SM_CMONITORS:
-        return n;
-    }
-    return 0; /* everything else, e.g. SM_DIGITIZER (95): no such device here */
+    return 0;
 }
 
 /* ---- Calls that need a real Windows window: there is none, so they fail ---- */
 
-BOOL SetProcessDPIAware(void) { return TRUE; }
 void *SetParent(void *child, void *parent) { return NULL; }
-int32_t GetWindowLong(void *hwnd, int index) { return 0; }
-int32_t GetWindowLongA(void *, int) __attribute__((alias("GetWindowLong")));
-int32_t GetWindowLongW(void *, int) __attribute__((alias("GetWindowLong")));
-int32_t SetWindowLong(void *hwnd, int index, int32_t value) { return 0; }
-int32_t SetWindowLongA(void *, int, int32_t) __attribute__((alias("SetWindowLong")));
-int32_t SetWindowLongW(void *, int, int32_t) __attribute__((alias("SetWindowLong")));
+int32_t GetWindowLongW(void *hwnd, int index) { return 0; }
+int32_t SetWindowLongW(void *hwnd, int index, int32_t value) { return 0; }
 void *GetWindow(void *hwnd, uint32_t cmd) { return NULL; }
 void *GetParent(void *hwnd) { return NULL; }
 void *GetAncestor(void *hwnd, uint32_t flags) { return NULL; }
@@ -220,3 +172,4 @@ BOOL SetWindowPos(void *hwnd, void *after, int x, int y, int cx, int cy, uint32_
 BOOL UpdateLayeredWindow(void *hwnd, void *hdcDst, void *pptDst, void *psize, void *hdcSrc, void *pptSrc, uint32_t key, void *blend, uint32_t flags) { return FALSE; }
 BOOL PrintWindow(void *hwnd, void *hdc, uint32_t flags) { return FALSE; }
 BOOL InvalidateRect(void *hwnd, const void *rect, BOOL erase) { return FALSE; }
+BOOL DestroyIcon(void *hicon) { return FALSE; } /* no icon handles are ever made here */

@@ -27,12 +27,12 @@ namespace DesktopDockUI.Dialogs
             if (Type == TypeOfDlg.Move)
             {
                 HelpLabel.Text = Localization.Translate(4, 23, "To move a fence, on your desktop, grab the label or top-area of the fence with your mouse and drag.");
-                HelpPicture.Image = Resources.HelpMove;
+                HelpPicture.Image = Properties.Resources.HelpMove;
             } 
             else if(Type == TypeOfDlg.Resize)
             {
                 HelpLabel.Text = Localization.Translate(4, 24, "To resize a fence, on your desktop, grab any edge of the fence with your mouse and drag.");
-                HelpPicture.Image = Resources.HelpResize;
+                HelpPicture.Image = Properties.Resources.HelpResize;
             }
         }
 

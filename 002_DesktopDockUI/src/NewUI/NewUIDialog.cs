@@ -199,11 +199,10 @@ namespace DesktopDockUI.NewUI
             }
             else
             {
-                // Unlike the standalone branch, the welcome screen is shown here even in
-                // enterprise license mode.
                 if ((int)Features.Feature_State[FeatureID.All] <= 10)
                 {
-                    SASWelcomeScreen.Show(IntPtr.Zero);
+                    if (!Settings.EnterpriseLicenseMode)
+                        SASWelcomeScreen.Show(IntPtr.Zero);
                     Features.Initalize();
 
                     if ((int)Features.Feature_State[FeatureID.All] <= 10)

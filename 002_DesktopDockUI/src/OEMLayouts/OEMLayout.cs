@@ -188,8 +188,8 @@ namespace DesktopDockUI.OEMLayouts
     public class OEMLayoutFenceResolutionList : List<OEMLayoutFenceResolution>
     {
         /// <summary>
-        /// Returns the entry for the given screen size. On a miss, the new entry is added to the
-        /// list before it is filled, so later lookups return the same object.
+        /// Returns the entry for the given screen size. On a miss, the new entry is filled from the
+        /// best fit among the stored entries, then added, so later lookups return the same object.
         /// </summary>
         private OEMLayoutFenceResolution FindResolution(Size Resolution)
         {
@@ -205,11 +205,9 @@ namespace DesktopDockUI.OEMLayouts
                 if (res.Resolution== Resolution) return res;
             }
 
-            // A second, detached copy of the requested size. It serves only as the size reference
-            // in the comparisons, because newOne is already in the list being searched.
+            // The requested size as the reference in the comparisons.
             OEMLayoutFenceResolution missingResolution = new OEMLayoutFenceResolution(Resolution);
             OEMLayoutFenceResolution newOne = new OEMLayoutFenceResolution(Resolution);
-            Add(newOne);
 
             OEMLayoutFenceResolution bestFit = null;
 
@@ -276,6 +274,7 @@ namespace DesktopDockUI.OEMLayouts
                 newOne.Location = new Point((int)((double)bestFit.Location.X * scaleW), (int)((double)bestFit.Location.Y * scaleH));
                 newOne.Size = new Size((int)((double)bestFit.Size.Width * scaleW), (int)((double)bestFit.Size.Height * scaleH));
             }
+            Add(newOne);
 
             return newOne;
         }

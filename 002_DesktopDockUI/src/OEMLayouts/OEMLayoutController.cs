@@ -83,11 +83,11 @@ namespace DesktopDockUI.OEMLayouts
 
         public static string GetLayoutPath(string LayoutName)
         {
-            // The path is built from what the OEMLayout Name property gives back, the same value
-            // SaveLayout uses when it saves a layout.
+            // The file name is the layout name without the characters Windows does not allow in
+            // file names (OEMLayout.FileName), for SaveLayout and for loading alike.
             OEMLayout Instance = new OEMLayout();
             Instance.Name = LayoutName;
-            return Path.Combine(Constants.Dirs.OEMLayouts, Instance.Name + ".xml");
+            return Path.Combine(Constants.Dirs.OEMLayouts, Instance.FileName + ".xml");
         }
 
         internal class IconHelp
@@ -217,7 +217,7 @@ namespace DesktopDockUI.OEMLayouts
                 if (Image == null)
                     return false;
                 bool Success = false;
-                if (Image.Width != 48 && Image.Height != 48 && (Image.PixelFormat != System.Drawing.Imaging.PixelFormat.Format32bppArgb || Image.PixelFormat != System.Drawing.Imaging.PixelFormat.Format32bppPArgb))
+                if (Image.Width != 48 || Image.Height != 48 || (Image.PixelFormat != System.Drawing.Imaging.PixelFormat.Format32bppArgb && Image.PixelFormat != System.Drawing.Imaging.PixelFormat.Format32bppPArgb))
                     return Success;
 
                 try
@@ -585,8 +585,8 @@ namespace DesktopDockUI.OEMLayouts
                     if (Groups.FindGroupByID(NewID) != null)
                     {
                         //Group already uses base ID, add a few defaults to do it
-                        int TestID = 0;
-                        if (Groups.FindGroupByID(TestID) != null && TestID < 1000)
+                        int TestID = 1;
+                        while (Groups.FindGroupByID(TestID) != null && TestID < 1000)
                             TestID++;
                         NewID = TestID;
                     }
@@ -640,9 +640,9 @@ namespace DesktopDockUI.OEMLayouts
                 {
                     if (!Layout.Fences[i].FillWithLeftoverIcons)
                         continue;
-                    // The default fence ID is read from the group at the same index as the first
-                    // fence flagged FillWithLeftoverIcons. Only the first flagged fence counts.
-                    DefaultFenceId = Groups.Groups[i].ID;
+                    // The default fence is the first fence flagged FillWithLeftoverIcons, by the
+                    // ID given to it above (when merging, the group list is not in layout order).
+                    DefaultFenceId = Layout.Fences[i].ID;
                     break;
                 }
 
@@ -923,14 +923,14 @@ namespace DesktopDockUI.OEMLayouts
                 // The apply runs twice more with placeholders turned off, so it never recurses
                 // past one level. By then the new placeholder links are real files on the desktop,
                 // and the directory scan near the top picks them up as icons to place.
-                Apply(Layout, ResolutionToApply, IsATestApply, false);
+                Apply(LocalizationFile, Layout, ResolutionToApply, IsATestApply, false);
                 // A test apply waits 250 ms between the two passes and a real apply waits 500 ms,
                 // giving the desktop time to settle after the refresh.
                 if (IsATestApply)
                     System.Threading.Thread.Sleep(250);
                 else
                     System.Threading.Thread.Sleep(500);
-                Apply(Layout, ResolutionToApply, IsATestApply, false);
+                Apply(LocalizationFile, Layout, ResolutionToApply, IsATestApply, false);
                 // The rest of this run is skipped, because the two calls above have already
                 // positioned, saved and reloaded everything.
                 return;

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using DesktopDockUI.Properties;
 using DesktopDockUI.Simulation;
 
 namespace DesktopDockUI.Dialogs.Panes
@@ -30,8 +29,8 @@ namespace DesktopDockUI.Dialogs.Panes
             // Both arrows start disabled with grey images until a rule is selected.
             ReorderRuleUp.Enabled = false;
             ReorderRuleDown.Enabled = false;
-            ReorderRuleUp.Image = Resources.UpG;
-            ReorderRuleDown.Image = Resources.DownG;
+            ReorderRuleUp.Image = Properties.Resources.UpG;
+            ReorderRuleDown.Image = Properties.Resources.DownG;
             AcceptButton = ReorderRuleDone;
             // Enter and Esc both close through Done, because moves are already saved.
             CancelButton = ReorderRuleDone;
@@ -66,7 +65,7 @@ namespace DesktopDockUI.Dialogs.Panes
                     TargetArea = "(" + Localization.NSLocalizedString("Unnamed Fence") + ")";
                 ReorderRuleList.Items.Add(
                     new Utils.ComboBoxItem<Rule>(
-                        Rule + " " + Localization.NSLocalizedString("go to") + " " + TargetArea, Rule));
+                        Rule.Description + " " + Localization.NSLocalizedString("go to") + " " + TargetArea, Rule));
             }
             // Fits the list above the Done button with a 10-pixel gap.
             ReorderRuleList.Height = ReorderRuleDone.Top - ReorderRuleList.Top - 10;
@@ -78,13 +77,13 @@ namespace DesktopDockUI.Dialogs.Panes
             ReorderRuleDown.Enabled = ((ReorderRuleList.SelectedIndex >= 0) &&
                                        (ReorderRuleList.SelectedIndex < ReorderRuleList.Items.Count - 1));
             if (ReorderRuleUp.Enabled)
-                ReorderRuleUp.Image = Resources.Up;
+                ReorderRuleUp.Image = Properties.Resources.Up;
             else
-                ReorderRuleUp.Image = Resources.UpG;
+                ReorderRuleUp.Image = Properties.Resources.UpG;
             if (ReorderRuleDown.Enabled)
-                ReorderRuleDown.Image = Resources.Down;
+                ReorderRuleDown.Image = Properties.Resources.Down;
             else
-                ReorderRuleDown.Image = Resources.DownG;
+                ReorderRuleDown.Image = Properties.Resources.DownG;
         }
 
         private void Up_Click(object sender, EventArgs e)
@@ -214,7 +213,7 @@ namespace DesktopDockUI.Dialogs.Panes
             this.ReorderRuleList.SelectedIndexChanged += new System.EventHandler(this.List_SelectedIndexChanged);
             this.ReorderRuleUp.Anchor = System.Windows.Forms.AnchorStyles.Right;
             this.ReorderRuleUp.ForeColor = System.Drawing.Color.Black;
-            this.ReorderRuleUp.Image = Resources.UpG;
+            this.ReorderRuleUp.Image = Properties.Resources.UpG;
             this.ReorderRuleUp.Location = new System.Drawing.Point(738, 300);
             this.ReorderRuleUp.Margin = new System.Windows.Forms.Padding(6, 6, 6, 6);
             this.ReorderRuleUp.Name = "ReorderRuleUp";
@@ -224,7 +223,7 @@ namespace DesktopDockUI.Dialogs.Panes
             this.ReorderRuleUp.Click += new System.EventHandler(this.Up_Click);
             this.ReorderRuleDown.Anchor = System.Windows.Forms.AnchorStyles.Right;
             this.ReorderRuleDown.ForeColor = System.Drawing.Color.Black;
-            this.ReorderRuleDown.Image = Resources.DownG;
+            this.ReorderRuleDown.Image = Properties.Resources.DownG;
             this.ReorderRuleDown.Location = new System.Drawing.Point(738, 376);
             this.ReorderRuleDown.Margin = new System.Windows.Forms.Padding(6, 6, 6, 6);
             this.ReorderRuleDown.Name = "ReorderRuleDown";

@@ -2,7 +2,6 @@
 
 using DesktopDockUI.Helpers;
 using DesktopDockUI.Helpers.Controls;
-using DesktopDockUI.Properties;
 using DesktopDockUI.Simulation;
 using System;
 using System.Collections.Generic;
@@ -89,7 +88,7 @@ namespace DesktopDockUI.Dialogs.Panes
                 if (e.KeyCode == Keys.Escape)
                 {
                     richTextBox1.Text = CriteriaInUse.Param + "";                    
-                    richTextBox2_LostFocus(richTextBox2, new EventArgs());
+                    richTextBox1_LostFocus(richTextBox1, new EventArgs());
                     e.Handled = true;
                 }
             };
@@ -148,7 +147,8 @@ namespace DesktopDockUI.Dialogs.Panes
                 richTextBox1.Tag = null;
 
                 ulong val = CriteriaInUse.Param;
-                ulong.TryParse(SegoeUIRichTextBox.Text, out val);
+                // A failed TryParse zeroes val, so text that is no number keeps the stored value.
+                if (!ulong.TryParse(SegoeUIRichTextBox.Text, out val)) val = CriteriaInUse.Param;
                 CriteriaInUse.Param = val;
                 ParentRule.Fence.AllRules.Save();
                 Settings.UpdateDesktop_ReloadRules();
@@ -333,12 +333,12 @@ namespace DesktopDockUI.Dialogs.Panes
 
         private void DeleteBtn_MouseEnter(object sender, EventArgs e)
         {
-            DeleteBtn.Image = Resources.CloseIconM;
+            DeleteBtn.Image = Properties.Resources.CloseIconM;
         }
 
         private void DeleteBtn_MouseLeave(object sender, EventArgs e)
         {
-            DeleteBtn.Image = Resources.CloseIconD;
+            DeleteBtn.Image = Properties.Resources.CloseIconD;
         }
 
         private void Operator_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -630,12 +630,12 @@ namespace DesktopDockUI.Dialogs.Panes
 
         private void AddBtn_MouseEnter(object sender, EventArgs e)
         {
-            AddBtn.Image = Resources.PlusIconM;
+            AddBtn.Image = Properties.Resources.PlusIconM;
         }
 
         private void AddBtn_MouseLeave(object sender, EventArgs e)
         {
-            AddBtn.Image = Resources.PlusIconD;
+            AddBtn.Image = Properties.Resources.PlusIconD;
         }
 
         /// <summary>

@@ -152,10 +152,10 @@ namespace Fences.OEM.HP
 		/// </summary>
 		protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
 		{
-			// Template cancels the first close to fade out; the choice is stored once, on the
-			// close that goes through.
-			base.OnClosing(e);
-			if (e.Cancel) return;
+			// Template cancels the first close to fade out and closes again after it; the choice
+			// is stored on the first one only.
+			if (ChoiceStored) { base.OnClosing(e); return; }
+			ChoiceStored = true;
 
 			// Check payload result
 			if (DialogResult == DialogResult.OK || DesktopDockUI.Settings.Disabled == false)
@@ -190,7 +190,10 @@ namespace Fences.OEM.HP
 			// Must stay after the delay choice, or the first decline would also take the 1-day
 			// branch.
 			DesktopDockUI.Settings.RespondedToOPK = true;
+
+			base.OnClosing(e);
 		}
+		private bool ChoiceStored = false;
 
 		private static string _DocumentationPath = "";
 

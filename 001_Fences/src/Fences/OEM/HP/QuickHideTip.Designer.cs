@@ -59,7 +59,7 @@ namespace Fences.OEM.HP
             this.HeaderText.Size = new System.Drawing.Size(382, 37);
             this.HeaderText.TabIndex = 0;
             this.HeaderText.Tag = "13,4";
-            this.HeaderText.Text = "Hiding your desktop in a flash";
+            this.HeaderText.Text = "Desktop quick-hide";
             // 
             // DetailsText
             // 
@@ -141,7 +141,7 @@ namespace Fences.OEM.HP
             this.Location = new System.Drawing.Point(0, 0);
             this.Name = "QuickHideTip";
             this.Tag = "13,4";
-            this.Text = "Hiding your desktop in a flash";
+            this.Text = "Desktop quick-hide";
             this.Controls.SetChildIndex(this.HeaderText, 0);
             this.Controls.SetChildIndex(this.DetailsText, 0);
             this.Controls.SetChildIndex(this.OKBtn, 0);

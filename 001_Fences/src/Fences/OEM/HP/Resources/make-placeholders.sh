@@ -2,12 +2,13 @@
 # Blank placeholder art (flat fills) at the sizes the screens use; run with ImageMagick to regenerate.
 p() { convert -size "$2" "xc:$3" -strip "PNG32:$1.png"; }
 p Back 758x342 '#2d3135'
+convert Back.png -fill '#e6e6e6' -draw 'rectangle 0,0 757,36' -strip PNG32:Back.png
 p Button1D 320x46 '#0096d6'
 p Button1M 320x46 '#00a9f0'
 p Button2D 320x46 '#50555a'
 p Button2M 320x46 '#646a70'
-p CloseBtnD 10x9 '#b4babd'
-p CloseBtnM 10x9 '#ffffff'
+p CloseBtnD 10x9 '#50555a'
+p CloseBtnM 10x9 '#0096d6'
 p Cursor 12x19 '#ffffff'
 p CursorClicking 12x19 '#ffd200'
 p Fences16 16x16 '#0096d6'

@@ -1,0 +1,92 @@
+using System.Collections.Generic;
+using System.IO;
+using DesktopDockUI;
+using DesktopDockUI.Simulation;
+using Jalmetro.ApplicationServices;
+using Xunit;
+
+namespace Tests
+{
+    public class CoreTests
+    {
+        [Fact]
+        public void RulesSavedAndLoadedBackKeepRulesAndDescriptions()
+        {
+            Rule rule = new Rule("Work~ reports|<name>:[:0:report|<size>:<:1024:", "1|3|0|0");
+            Assert.True(rule.Valid);
+            new RuleSettings(new List<Rule> { rule, new Rule("Pictures|<name>:]:0:.png", "0|4|1|0") }).Save();
+
+            RuleSettings loaded = new RuleSettings();
+
+            Assert.Equal(2, loaded.Rules.Count);
+            Assert.Equal("Work: reports", loaded.Rules[0].Description);
+            Assert.Equal(2, loaded.Rules[0].Criterion.Count);
+            Assert.Equal(3, loaded.Rules[0].TargetGroupID);
+            Assert.False(loaded.Rules[1].Enabled);
+            Assert.Equal(rule.GetAutoDescription(), loaded.Rules[0].GetAutoDescription());
+        }
+
+        [Fact]
+        public void FenceRecordWrittenAndReadBack()
+        {
+            DeskGroupSettings groups = new DeskGroupSettings(2);
+            groups.Groups[1].szTitle = "My Apps";
+            groups.Groups[1].x = 40;
+            groups.Groups[1].cy = 300;
+            groups.Save();
+
+            DeskGroup read = new DeskGroupSettings().FindGroupByID(2);
+
+            Assert.Equal("My Apps", read.szTitle);
+            Assert.Equal(40, read.x);
+            Assert.Equal(300, read.cy);
+        }
+
+        [Fact]
+        public void IncrementCountsInStatsKey()
+        {
+            string key = Constants.Registry.FencesMainKey + "\\Stats\\testVariable";
+            int before = Utils.SettingsHelp.LoadCU(key, "clicks", 0);
+
+            Telemetry.Increment("test", "clicks", null);
+            Telemetry.Increment("test", "clicks", "seen");
+
+            Assert.Equal(before + 2, Utils.SettingsHelp.LoadCU(key, "clicks", 0));
+            Assert.True(Utils.SettingsHelp.LoadCU(Constants.Registry.FencesMainKey + "\\Stats\\testBinary", "seen", false));
+        }
+
+        [Fact]
+        public void ForcedLanguageWithoutDataFallsBackToEnglish()
+        {
+            Settings.ForcedUserLang = "de-DE";
+            // The language tables are built once per process: drop them so the forced language is read.
+            typeof(Localization).GetField("LocalizedDictionary", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+
+            Assert.Equal("de-DE", Localization.LangIdUsing);
+            Assert.Equal("Folders", Localization.NSLocalizedString("Folders"));
+            Assert.Equal("recommended", Localization.Translate(13, 13, "recommended"));
+        }
+
+        [Fact]
+        public void IniValueReadThroughUtils()
+        {
+            string ini = Path.Combine(Path.GetTempPath(), "core-test-style.ini");
+            File.WriteAllText(ini, "[TextColor]\r\nOK=FF336699\r\n\r\n[Other]\r\nOK=1\r\n");
+
+            Assert.Equal("FF336699", Utils.Ini_GetString(ini, "TextColor", "OK", "none"));
+            Assert.Equal("none", Utils.Ini_GetString(ini, "TextColor", "Cancel", "none"));
+            Assert.Equal(unchecked((int)0xFF336699), Utils.Ini_GetHexColor(ini, "TextColor", "OK", System.Drawing.Color.Empty).ToArgb());
+        }
+
+        [Fact]
+        public void LicenceFrontAnswersNotPurchased()
+        {
+            Features.Initalize();
+
+            Assert.Equal(LicenseState.Deactivated, Features.GetState(FeatureID.All));
+            Assert.True((int)Features.Feature_State[FeatureID.All] <= 10);
+            Assert.False(Features.IsActivated_Purchased(FeatureID.Quickhide));
+            Assert.False(DesktopDockUI.TrialActivation.TrialActivation.IsTrialNotExpired);
+        }
+    }
+}

@@ -1,0 +1,155 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DesktopDockUI;
+using Fences.OEM.HP;
+using Microsoft.Win32;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The OEM helper program: its switch dispatch and the welcome and OPK screens, driven through
+    /// the screens' own controls (the button texts pass their clicks on to the buttons).
+    /// </summary>
+    public class OemHelperTests
+    {
+        class TestOPK : OPK
+        {
+            public void Enable() { InvokeOnClick(OKBtnText1, EventArgs.Empty); }
+            public void Decline(bool RemindMe) { RemindMeAgain.Checked = RemindMe; InvokeOnClick(CancelBtnText, EventArgs.Empty); }
+        }
+
+        class TestWelcome : Welcome
+        {
+            public string Details { get { return DetailsText.Text; } }
+        }
+
+        public OemHelperTests()
+        {
+            Program.IsInDesigner = false;
+            Program.FullArgumentString = "";
+        }
+
+        static int RunMain(params string[] args)
+        {
+            return (int)typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { args });
+        }
+
+        static object DelayedRelaunch()
+        {
+            using (RegistryKey Key = Settings.GetKey("Settings", false))
+                return Key == null ? null : Key.GetValue("DelayedRelaunch");
+        }
+
+        // Template fades out on the first close and closes for real when the fade ends.
+        static void CloseAndFade(Form form)
+        {
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (!form.IsDisposed && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(5);
+            }
+            Assert.True(form.IsDisposed);
+        }
+
+        [Fact]
+        public void NoKnownSwitchExitsWithOne()
+        {
+            Assert.Equal(1, RunMain());
+            Program.FullArgumentString = "";
+            Assert.Equal(1, RunMain("/settings"));
+        }
+
+        [Fact]
+        public void SecondWelcomeScreenInTheSessionIsSkipped()
+        {
+            string name = "FencesOEMUIWelcomeScreen" + System.Diagnostics.Process.GetCurrentProcess().SessionId + Environment.UserName;
+            ManualResetEvent held = new ManualResetEvent(false), done = new ManualResetEvent(false);
+            Thread first = new Thread(() => { Mutex m = new Mutex(true, name); held.Set(); done.WaitOne(); m.ReleaseMutex(); });
+            first.Start();
+            held.WaitOne();
+            try
+            {
+                Assert.Equal(0, RunMain("/welcome"));
+            }
+            finally
+            {
+                done.Set();
+                first.Join();
+            }
+        }
+
+        [Fact]
+        public void EnableTurnsFencesOnAndClearsTheRelaunch()
+        {
+            Settings.Disabled = true;
+            Settings.RespondedToOPK = false;
+            Settings.SetDelayedRelaunchRegkey(5);
+
+            TestOPK opk = new TestOPK();
+            opk.Enable();
+            CloseAndFade(opk);
+
+            Assert.False(Settings.Disabled);
+            Assert.True(Settings.RespondedToOPK);
+            Assert.Null(DelayedRelaunch());
+        }
+
+        [Fact]
+        public void DeclineStoresTheDelayOnceFiveFirstThenOne()
+        {
+            Settings.Disabled = true;
+            Settings.RespondedToOPK = false;
+
+            TestOPK opk = new TestOPK();
+            opk.Decline(true);
+            CloseAndFade(opk);
+            Assert.True(Settings.Disabled);
+            Assert.Equal(5, DelayedRelaunch());
+
+            opk = new TestOPK();
+            opk.Decline(true);
+            CloseAndFade(opk);
+            Assert.Equal(1, DelayedRelaunch());
+
+            opk = new TestOPK();
+            opk.Decline(false);
+            CloseAndFade(opk);
+            Assert.Null(DelayedRelaunch());
+        }
+
+        [Fact]
+        public void WelcomeTextFollowsTheNumberOfFencesAndTheDesktopShortcut()
+        {
+            string shortcut = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), "Welcome to Fences.lnk");
+            string intro = Localization.Translate(13, 2, "Your new HP comes with a new feature named \"Fences\", designed to help keep your desktop clean and organized.") + "\n\n";
+            string one = Localization.Translate(13, 20, "To help you on your way, we've created a starter Fence on your desktop. Move, size and customize it to your liking.");
+            string many = Localization.Translate(13, 3, "To help you on your way, we've created a few starter Fences on your desktop. Move, size and customize them to your liking.");
+            string hint = Localization.TranslateBlankIfMissing(13, 21, "Double-click the icon \"Welcome to Fences\" on your desktop to learn more.");
+            using (RegistryKey Groups = Settings.GetKey("Groups", true))
+            {
+                try
+                {
+                    Groups.SetValue("", "1");
+                    Assert.Equal(intro + one, new TestWelcome().Details);
+
+                    Groups.SetValue("", "3");
+                    Assert.Equal(intro + many, new TestWelcome().Details);
+
+                    Directory.CreateDirectory(Path.GetDirectoryName(shortcut));
+                    File.WriteAllText(shortcut, "");
+                    Assert.Equal(intro + many + " " + hint, new TestWelcome().Details);
+                }
+                finally
+                {
+                    File.Delete(shortcut);
+                    Groups.DeleteValue("", false);
+                }
+            }
+        }
+    }
+}

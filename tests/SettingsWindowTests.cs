@@ -1,0 +1,98 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DesktopDockUI;
+using DesktopDockUI.NewUI;
+using DesktopDockUI.NewUI.Base;
+using DesktopDockUI.NewUI.Controls;
+using DesktopDockUI.NewUI.Panels;
+using Jalmetro.ApplicationServices;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The settings window: the licence gate in front of it, its navigation and the gating of
+    /// its pages, with the licensing stand-in's answer set by each test.
+    /// </summary>
+    public class SettingsWindowTests
+    {
+        static void Answer(LicenseState State)
+        {
+            Sas.SetAnswerForTest(State, 0);
+            Features.Initalize();
+        }
+
+        static T Get<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        static void Click(Control c)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty });
+        }
+
+        [Fact]
+        public void UnpaidStartOpensNoWindow()
+        {
+            Answer(LicenseState.Deactivated);
+
+            // Should the gate let the window through, this closes it so the test fails instead of
+            // waiting on the modal window.
+            bool Opened = false;
+            Timer Guard = new Timer { Interval = 200 };
+            Guard.Tick += (a, b) => { foreach (Form f in Application.OpenForms.OfType<NewUIDialog>().ToList()) { Opened = true; f.Close(); } };
+            Guard.Start();
+            NewUIDialog.DoNewUI(IntPtr.Zero);
+            Guard.Stop();
+
+            Assert.False(Opened);
+            Assert.Empty(Application.OpenForms.OfType<NewUIDialog>());
+        }
+
+        [Fact]
+        public void LinksOpenTheirPagesOnceAndTheStoredTabReopens()
+        {
+            Answer(LicenseState.Purchased);
+            Settings.LastSettingsTab = typeof(FeaturesQuickHide).ToString();
+
+            NewUIPanel Panel = new NewUIPanel();
+            Assert.IsType<FeaturesQuickHide>(Get<BaseControlPanel>(Panel, "CurrentPanel"));
+            Assert.True(Get<NavLabel>(Panel, "FeaturesLinkQuickhide").Selected);
+
+            Click(Get<NavLabel>(Panel, "LinkAbout"));
+            BaseControlPanel About = Get<BaseControlPanel>(Panel, "CurrentPanel");
+            Assert.IsType<About1UPAndJalmetro>(About);
+            Assert.False(Get<NavLabel>(Panel, "FeaturesLinkQuickhide").Selected);
+
+            Click(Get<NavLabel>(Panel, "FeaturesLinkSnapshots"));
+            Assert.Equal(typeof(FeaturesSnapshots).ToString(), Settings.LastSettingsTab);
+            Panel.SelectFeature(typeof(About1UPAndJalmetro));
+            Assert.Same(About, Get<BaseControlPanel>(Panel, "CurrentPanel"));
+
+            Assert.IsType<FeaturesSnapshots>(Get<BaseControlPanel>(new NewUIPanel(), "CurrentPanel"));
+        }
+
+        [Fact]
+        public void UnpaidPagesAreDisabledUntilTheFeatureIsActivated()
+        {
+            Answer(LicenseState.Deactivated);
+            Settings.LastSettingsTab = "";
+
+            NewUIPanel Panel = new NewUIPanel();
+            Panel.SelectFeature(typeof(FeaturesQuickHide));
+            FeaturesQuickHide Page = (FeaturesQuickHide)Get<BaseControlPanel>(Panel, "CurrentPanel");
+            CheckBox Option = Get<CheckBox>(Page, "OptionEnabled");
+
+            Assert.False(Option.Enabled);
+            Assert.Equal("", Settings.LastSettingsTab);
+            Assert.Equal("Fences has not been activated.", Get<Label>(Panel, "PurchaseText").Text);
+
+            Answer(LicenseState.Purchased);
+            Assert.True(Option.Enabled);
+            Assert.True(Get<CheckBox>(new FeaturesQuickHide(), "OptionEnabled").Enabled);
+        }
+    }
+}

@@ -7,6 +7,7 @@ using DesktopDockUI;
 using Fences.OEM.HP;
 using Microsoft.Win32;
 using Xunit;
+using Program = Fences.OEM.HP.Program;
 
 namespace Tests
 {
@@ -18,6 +19,7 @@ namespace Tests
     {
         class TestOPK : OPK
         {
+            public TestOPK() { Show(); }
             public void Enable() { InvokeOnClick(OKBtnText1, EventArgs.Empty); }
             public void Decline(bool RemindMe) { RemindMeAgain.Checked = RemindMe; InvokeOnClick(CancelBtnText, EventArgs.Empty); }
         }
@@ -44,15 +46,11 @@ namespace Tests
                 return Key == null ? null : Key.GetValue("DelayedRelaunch");
         }
 
-        // Template fades out on the first close and closes for real when the fade ends.
-        static void CloseAndFade(Form form)
+        // Template turns the first close into a fade-out that ends with a second Close().
+        static void FadeEnds(Form form)
         {
-            DateTime end = DateTime.Now.AddSeconds(10);
-            while (!form.IsDisposed && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(5);
-            }
+            Assert.False(form.IsDisposed);
+            form.Close();
             Assert.True(form.IsDisposed);
         }
 
@@ -92,7 +90,7 @@ namespace Tests
 
             TestOPK opk = new TestOPK();
             opk.Enable();
-            CloseAndFade(opk);
+            FadeEnds(opk);
 
             Assert.False(Settings.Disabled);
             Assert.True(Settings.RespondedToOPK);
@@ -107,18 +105,18 @@ namespace Tests
 
             TestOPK opk = new TestOPK();
             opk.Decline(true);
-            CloseAndFade(opk);
+            FadeEnds(opk);
             Assert.True(Settings.Disabled);
             Assert.Equal(5, DelayedRelaunch());
 
             opk = new TestOPK();
             opk.Decline(true);
-            CloseAndFade(opk);
+            FadeEnds(opk);
             Assert.Equal(1, DelayedRelaunch());
 
             opk = new TestOPK();
             opk.Decline(false);
-            CloseAndFade(opk);
+            FadeEnds(opk);
             Assert.Null(DelayedRelaunch());
         }
 

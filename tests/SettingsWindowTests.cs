@@ -16,8 +16,13 @@ namespace Tests
     /// The settings window: the licence gate in front of it, its navigation and the gating of
     /// its pages, with the licensing stand-in's answer set by each test.
     /// </summary>
-    public class SettingsWindowTests
+    public class SettingsWindowTests : IDisposable
     {
+        public void Dispose()
+        {
+            Answer(LicenseState.Deactivated);
+        }
+
         static void Answer(LicenseState State)
         {
             Sas.SetAnswerForTest(State, 0);
@@ -67,11 +72,12 @@ namespace Tests
             Assert.IsType<About1UPAndJalmetro>(About);
             Assert.False(Get<NavLabel>(Panel, "FeaturesLinkQuickhide").Selected);
 
-            Click(Get<NavLabel>(Panel, "FeaturesLinkSnapshots"));
-            Assert.Equal(typeof(FeaturesSnapshots).ToString(), Settings.LastSettingsTab);
+            Panel.SelectFeature(typeof(FeaturesQuickHide));
             Panel.SelectFeature(typeof(About1UPAndJalmetro));
             Assert.Same(About, Get<BaseControlPanel>(Panel, "CurrentPanel"));
 
+            Click(Get<NavLabel>(Panel, "FeaturesLinkSnapshots"));
+            Assert.Equal(typeof(FeaturesSnapshots).ToString(), Settings.LastSettingsTab);
             Assert.IsType<FeaturesSnapshots>(Get<BaseControlPanel>(new NewUIPanel(), "CurrentPanel"));
         }
 

@@ -265,11 +265,89 @@ namespace DesktopDockUI
             foreach (string ar in args)
                 FullArgumentString += ar + " ";
 
+            // The command-line jobs; without one, the settings window opens.
+            if (FullArgumentString.ToLower().Contains("/changedresolutions"))
+            {
+                Dialogs.Panes.ToolsPaneB.DoDetectResolutionChange();
+                return;
+            }
+            if (args.Length > 0 && (args[0] == "licenseFound" || args[0] == "uninstall" || args[0] == "dump" || args[0] == "clipboard"))
+            {
+                Telemetry.Beacon(args[0]);
+                return;
+            }
+            // "/oemlayout <name>": the layout saved under that name, at the primary screen's size.
+            if (args.Length > 1 && args[0].ToLower() == "/oemlayout")
+            {
+                OEMLayouts.OEMLayoutController.Apply((OEMLayouts.OEMLayout)Helpers.ObjectSerializer.Deserialize(typeof(OEMLayouts.OEMLayout), OEMLayouts.OEMLayoutController.GetLayoutPath(args[1])), Win32.PrimaryScreenSize, false);
+                return;
+            }
+
             // A window handle among the arguments embeds the settings panel in that window.
             long hwndParent = 0;
             foreach (string ar in args)
                 if (long.TryParse(ar, out hwndParent)) break;
             NewUI.NewUIDialog.DoNewUI((IntPtr)hwndParent);
         }
+
+        #region Command-line jobs
+        /// <summary>
+        /// Reads the remote configuration (switches such as "TrialTelemetry-BuildEnabled-3.*") from
+        /// Settings.RemoteConfigEndpoint into Settings.LastRemoteConfig; a failed read keeps the
+        /// last text. Wait reads on this thread, otherwise in the background.
+        /// </summary>
+        public static void UpdateRemoteConfig(bool Wait)
+        {
+            ThreadStart Read = delegate
+            {
+                try
+                {
+                    using (System.Net.WebClient Client = new System.Net.WebClient())
+                        Settings.LastRemoteConfig = Client.DownloadString(Settings.RemoteConfigEndpoint);
+                }
+                catch (Exception ex)
+                {
+                    Error.Log("Remote config", ex);
+                }
+            };
+            if (Wait)
+                Read();
+            else
+                new Thread(Read) { IsBackground = true }.Start();
+        }
+
+        /// <summary>
+        /// Lays the fences out with a layout template (*.fencelayout, as the layout builder saves
+        /// them) from the Layouts folder of the user's data, then reloads the host. Style n takes
+        /// the n-th template by file name, style 0 the first whose category range holds the
+        /// number of fences. NewFences makes the template's fences afresh (a first run);
+        /// otherwise the fences keep their IDs and titles and are moved into the template.
+        /// </summary>
+        public static void DoInitalLayout(int Style, bool NewFences)
+        {
+            List<Layouts.Layout> Templates = new List<Layouts.Layout>();
+            string Folder = Path.Combine(Constants.Dirs.FENCES_USER_DATA, "Layouts");
+            if (Directory.Exists(Folder))
+            {
+                string[] Files = Directory.GetFiles(Folder, "*.fencelayout");
+                Array.Sort(Files);
+                foreach (string File in Files)
+                    Templates.Add((Layouts.Layout)Helpers.ObjectSerializer.Deserialize(typeof(Layouts.Layout), File));
+            }
+            Simulation.DeskGroupSettings Groups = new Simulation.DeskGroupSettings();
+            int Count = Groups.Groups.Count;
+            Layouts.Layout Template = (Style > 0 && Style <= Templates.Count) ? Templates[Style - 1] : null;
+            if (Style == 0)
+                Template = Templates.Find(L => Count >= L.MinimumCategories && (L.MaximumCategories < 0 || Count <= L.MaximumCategories));
+            if (Template == null)
+                return;
+
+            Groups = NewFences ? Template.Generate(Math.Max(Template.MinimumCategories, Template.Areas.Count)) : Template.Apply(Groups);
+            Groups.Save();
+            if (Style > 0)
+                Settings.DidInitalLayoutStyle = Style;
+            Settings.UpdateDesktop_FullReload(false);
+        }
+        #endregion
     }
 }

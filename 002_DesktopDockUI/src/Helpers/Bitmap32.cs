@@ -152,10 +152,10 @@ namespace DesktopDockUI.Helpers
         public static IntPtr CreateDIB32(int Width, int Height, out IntPtr Bits)
         {
             IntPtr ScreenDC = GetWindowDC(IntPtr.Zero);
-            // A positive biHeight makes a bottom-up DIB, so the first row in memory is the bottom
+            // A negative biHeight makes a top-down DIB, so the first row in memory is the top
             // row of the image. With 32 bits per pixel and no compression, every row is exactly
             // Width * 4 bytes with no padding.
-            BITMAPINFO bi = new BITMAPINFO { biSize = 40, biWidth = Width, biHeight = Height, biPlanes = 1, biBitCount = 32, biXPelsPerMeter = 0x2710, biYPelsPerMeter = 0x2710, biCompression = 0, biClrUsed = 0, biClrImportant = 0 };
+            BITMAPINFO bi = new BITMAPINFO { biSize = 40, biWidth = Width, biHeight = -Height, biPlanes = 1, biBitCount = 32, biXPelsPerMeter = 0x2710, biYPelsPerMeter = 0x2710, biCompression = 0, biClrUsed = 0, biClrImportant = 0 };
             // Usage 0 is DIB_RGB_COLORS. Bits receives the pixel memory, which belongs to the
             // section and lives only until the HBITMAP is deleted.
             IntPtr hBitmap = CreateDIBSection(ScreenDC, bi, 0, out Bits, IntPtr.Zero, 0);
@@ -166,11 +166,10 @@ namespace DesktopDockUI.Helpers
 
         public static Bitmap CreateBitmapFromBits(int Width, int Height, IntPtr Bits)
         {
-            // Because the DIB is bottom-up, the Bitmap starts at the last row in memory and uses a
-            // negative stride, so its row 0 is the top of the image. For example, Width 10 and
-            // Height 5 give stride -40 and scan0 = Bits + 200 - 40 = Bits + 160. The Bitmap does
-            // not own this memory and must be disposed before the section is deleted.
-            Bitmap bmp = new Bitmap(Width, Height, -4 * Width, PixelFormat.Format32bppArgb, (IntPtr)((long)Bits + (Width * Height * 4) - (Width * 4)));
+            // Because the DIB is top-down, the Bitmap starts at the first row in memory with a
+            // positive stride (a negative stride can't be drawn on under Mono's GDI+). The Bitmap
+            // does not own this memory and must be disposed before the section is deleted.
+            Bitmap bmp = new Bitmap(Width, Height, 4 * Width, PixelFormat.Format32bppArgb, Bits);
             return bmp;
         }
 

@@ -47,21 +47,22 @@ namespace DesktopDockUI.Dialogs.Panes
             Table.ColumnCount = 3;
             Table.Location = new Point(0, 0);
 
-            Bitmap Spectrum = DrawSpectrum(272, 72);
+            // Sizes are in the 192 DPI units of the page that holds this picker, which scales them.
             foreach (PictureBox P in new PictureBox[] { BackgroundSpectrum, TextSpectrum })
             {
-                P.Image = Spectrum;
-                P.Size = Spectrum.Size;
-                P.Cursor = Cursors.Cross;
-                P.Margin = new Padding(3, 3, 3, 12);
-                P.MouseDown += Spectrum_Mouse;
-                P.MouseMove += Spectrum_Mouse;
+                PictureBox Box = P;
+                Box.SizeChanged += delegate { Box.Image = DrawSpectrum(Box.Width, Box.Height); };
+                Box.Size = new Size(544, 144);
+                Box.Cursor = Cursors.Cross;
+                Box.Margin = new Padding(6, 6, 6, 24);
+                Box.MouseDown += Spectrum_Mouse;
+                Box.MouseMove += Spectrum_Mouse;
             }
 
             Opacity.Minimum = 0;
             Opacity.Maximum = 255;
             Opacity.TickFrequency = 32;
-            Opacity.Width = 272;
+            Opacity.Width = 544;
             Opacity.ValueChanged += Opacity_ValueChanged;
 
             HelpIconOpacity.Text = "?";
@@ -76,8 +77,8 @@ namespace DesktopDockUI.Dialogs.Panes
             ChangeLabelFont.LinkColor = Color.FromArgb(0, 102, 204);
             ChangeLabelFont.LinkClicked += ChangeLabelFont_LinkClicked;
 
-            Preview.Size = new Size(300, 200);
-            Preview.Margin = new Padding(24, 3, 3, 3);
+            Preview.Size = new Size(600, 400);
+            Preview.Margin = new Padding(48, 6, 6, 6);
             Preview.Paint += Preview_Paint;
 
             Table.Controls.Add(new Label() { Text = Localization.NSLocalizedString("Background color"), AutoSize = true }, 0, 0);
@@ -172,7 +173,7 @@ namespace DesktopDockUI.Dialogs.Panes
             if (e.Button != MouseButtons.Left)
                 return;
             PictureBox P = (PictureBox)sender;
-            Color C = SpectrumColor(e.X, e.Y, P.Image.Width, P.Image.Height);
+            Color C = SpectrumColor(e.X, e.Y, P.Width, P.Height);
             if (P == BackgroundSpectrum)
                 BackgroundColor = C;
             else

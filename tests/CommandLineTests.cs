@@ -280,10 +280,7 @@ namespace Tests
         [Fact]
         public void AutoLayout_MovesFencesIntoTheTemplateAndRecordsFirstRunStyle()
         {
-            Layout Template = new Layout { MinimumCategories = 1 };
-            Template.Areas.Add(new LayoutArea { Width = 0.25, Height = 1 });
-            Directory.CreateDirectory(Path.Combine(Constants.Dirs.FENCES_USER_DATA, "Layouts"));
-            ObjectSerializer.Serialize(Template, Path.Combine(Constants.Dirs.FENCES_USER_DATA, "Layouts", "1 Left column.fencelayout"));
+            // The template shipped beside the program: one left column.
             DeskGroupSettings Groups = new DeskGroupSettings(2);
             Groups.Groups[0].szTitle = "Apps";
             Groups.Groups[1].szTitle = "Docs";

@@ -46,13 +46,23 @@ namespace Tests
 
             // Should the gate let the window through, this closes it so the test fails instead of
             // waiting on the modal window.
-            bool Opened = false;
+            // The licensing service's welcome (its stand-in) is answered with OK.
+            bool Opened = false, Welcomed = false;
             Timer Guard = new Timer { Interval = 200 };
-            Guard.Tick += (a, b) => { foreach (Form f in Application.OpenForms.OfType<NewUIDialog>().ToList()) { Opened = true; f.Close(); } };
+            Guard.Tick += (a, b) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (f is NewUIDialog) Opened = true;
+                    else Welcomed |= f.Text == "Welcome";
+                    f.Close();
+                }
+            };
             Guard.Start();
             NewUIDialog.DoNewUI(IntPtr.Zero);
             Guard.Stop();
 
+            Assert.True(Welcomed);
             Assert.False(Opened);
             Assert.Empty(Application.OpenForms.OfType<NewUIDialog>());
         }

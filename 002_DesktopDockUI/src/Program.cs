@@ -318,7 +318,7 @@ namespace DesktopDockUI
 
         /// <summary>
         /// Lays the fences out with a layout template (*.fencelayout, as the layout builder saves
-        /// them) from the Layouts folder of the user's data, then reloads the host. Style n takes
+        /// them) from the Layouts folder beside the program, then reloads the host. Style n takes
         /// the n-th template by file name, style 0 the first whose category range holds the
         /// number of fences. NewFences makes the template's fences afresh (a first run);
         /// otherwise the fences keep their IDs and titles and are moved into the template.
@@ -326,7 +326,7 @@ namespace DesktopDockUI
         public static void DoInitalLayout(int Style, bool NewFences)
         {
             List<Layouts.Layout> Templates = new List<Layouts.Layout>();
-            string Folder = Path.Combine(Constants.Dirs.FENCES_USER_DATA, "Layouts");
+            string Folder = Path.Combine(Path.GetDirectoryName(typeof(Program).Assembly.Location), "Layouts");
             if (Directory.Exists(Folder))
             {
                 string[] Files = Directory.GetFiles(Folder, "*.fencelayout");

@@ -1,5 +1,6 @@
 // Stands in for the maker's licensing service (Jalmetro.ApplicationServices): answers not activated, unpaid.
 using System;
+using System.Windows.Forms;
 
 namespace Jalmetro.ApplicationServices
 {
@@ -39,10 +40,20 @@ namespace Jalmetro.ApplicationServices
         }
 
         /// <summary>
-        /// No hosted UI here: shows nothing.
+        /// No hosted UI here: a plain window says so and shows the state the service answers.
         /// </summary>
         public static void ShowHostedUi(string page, IntPtr owner)
         {
+            using (Form F = new Form() { Text = page, StartPosition = FormStartPosition.CenterScreen, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink })
+            {
+                FlowLayoutPanel P = new FlowLayoutPanel() { FlowDirection = FlowDirection.TopDown, AutoSize = true, Padding = new Padding(12) };
+                P.Controls.Add(new Label() { Text = "The licensing service is not available here.\nLicence state: " + State, AutoSize = true });
+                Button OK = new Button() { Text = "OK", DialogResult = DialogResult.OK };
+                P.Controls.Add(OK);
+                F.Controls.Add(P);
+                F.AcceptButton = OK;
+                F.ShowDialog();
+            }
         }
 
         public static void ManualUpdateCheck(IntPtr owner)

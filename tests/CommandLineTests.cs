@@ -40,6 +40,8 @@ namespace Tests
             Environment.SetEnvironmentVariable("DESKTOPDOCK_HOST_LOG", null);
             Environment.SetEnvironmentVariable("DESKTOPDOCK_SCREENS", null);
             File.Delete(HostLog);
+            Sas.SetAnswerForTest(LicenseState.Deactivated, 0);
+            Features.Initalize();
         }
 
         static void Run(params string[] args)

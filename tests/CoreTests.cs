@@ -58,13 +58,21 @@ namespace Tests
         [Fact]
         public void ForcedLanguageWithoutDataFallsBackToEnglish()
         {
-            Settings.ForcedUserLang = "de-DE";
             // The language tables are built once per process: drop them so the forced language is read.
-            typeof(Localization).GetField("LocalizedDictionary", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
-
-            Assert.Equal("de-DE", Localization.LangIdUsing);
-            Assert.Equal("Folders", Localization.NSLocalizedString("Folders"));
-            Assert.Equal("recommended", Localization.Translate(13, 13, "recommended"));
+            System.Reflection.FieldInfo Tables = typeof(Localization).GetField("LocalizedDictionary", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            Settings.ForcedUserLang = "de-DE";
+            Tables.SetValue(null, null);
+            try
+            {
+                Assert.Equal("de-DE", Localization.LangIdUsing);
+                Assert.Equal("Folders", Localization.NSLocalizedString("Folders"));
+                Assert.Equal("recommended", Localization.Translate(13, 13, "recommended"));
+            }
+            finally
+            {
+                Settings.ForcedUserLang = "";
+                Tables.SetValue(null, null);
+            }
         }
 
         [Fact]

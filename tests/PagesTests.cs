@@ -33,6 +33,8 @@ namespace Tests
         {
             Environment.SetEnvironmentVariable("DESKTOPDOCK_HOST_LOG", null);
             File.Delete(HostLog);
+            Sas.SetAnswerForTest(LicenseState.Deactivated, 0);
+            Features.Initalize();
         }
 
         static T Get<T>(object o, string name)

@@ -137,7 +137,7 @@ namespace DesktopDockUI
         public static int FontWeight { get { return GetInt("FontWeight", 400); } set { Set("FontWeight", value); } }
         public static int FontItalics { get { return GetInt("FontItalics", 0); } set { Set("FontItalics", value); } }
 
-        /// <summary>0 shows labels, 1 the second style, 2 hides them.</summary>
+        /// <summary>When fence labels show: 0 never, 1 on mouseover, 2 always.</summary>
         public static int LabelMode { get { return GetInt("LabelMode", 0); } set { Set("LabelMode", value); } }
         public static int ScrollbarMode { get { return GetInt("ScrollbarMode", 0); } set { Set("ScrollbarMode", value); } }
         public static bool Outline { get { return GetBool("Outline", false); } set { Set("Outline", value); } }

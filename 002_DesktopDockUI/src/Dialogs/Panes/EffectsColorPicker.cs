@@ -1,18 +1,16 @@
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using System.Globalization;
 using System.Windows.Forms;
 using DesktopDockUI.Helpers;
 using DesktopDockUI.NewUI.Panels.CustomizePane;
-using Microsoft.Win32;
 
 namespace DesktopDockUI.Dialogs.Panes
 {
     /// <summary>
     /// Background colour, text colour, opacity and label font of all fences (FenceID -1) or of one
-    /// fence (its own values in the Skinning key). Every change is written at once,
-    /// posted to the desktop and reported through SettingChanged.
+    /// fence (its own values in the Skinning key). Every change is written at once, posted to the
+    /// desktop and reported through SettingChanged.
     /// </summary>
     public class EffectsColorPicker : UserControl
     {
@@ -50,13 +48,12 @@ namespace DesktopDockUI.Dialogs.Panes
             // Sizes are in the 192 DPI units of the page that holds this picker, which scales them.
             foreach (PictureBox P in new PictureBox[] { BackgroundSpectrum, TextSpectrum })
             {
-                PictureBox Box = P;
-                Box.SizeChanged += delegate { Box.Image = DrawSpectrum(Box.Width, Box.Height); };
-                Box.Size = new Size(544, 144);
-                Box.Cursor = Cursors.Cross;
-                Box.Margin = new Padding(6, 6, 6, 24);
-                Box.MouseDown += Spectrum_Mouse;
-                Box.MouseMove += Spectrum_Mouse;
+                P.SizeChanged += delegate { P.Image = DrawSpectrum(P.Width, P.Height); };
+                P.Size = new Size(544, 144);
+                P.Cursor = Cursors.Cross;
+                P.Margin = new Padding(6, 6, 6, 24);
+                P.MouseDown += Spectrum_Mouse;
+                P.MouseMove += Spectrum_Mouse;
             }
 
             Opacity.Minimum = 0;
@@ -128,7 +125,7 @@ namespace DesktopDockUI.Dialogs.Panes
         public void UpdateFromSettings()
         {
             Updating = true;
-            Opacity.Value = Math.Max(Opacity.Minimum, Math.Min(Opacity.Maximum, (int)Math.Round(Visibility * 255)));
+            Opacity.Value = (int)Math.Round(Visibility * 255);
             Updating = false;
             Invalidate2();
         }
@@ -218,7 +215,7 @@ namespace DesktopDockUI.Dialogs.Panes
 
             Rectangle Fence = new Rectangle(All.Width / 8, All.Height / 6, All.Width * 3 / 4, All.Height * 2 / 3);
             using (GraphicsPath Path = GraphicsHelp.CreateRoundedRectanglePath(Fence, 6))
-            using (SolidBrush Back = new SolidBrush(Color.FromArgb((int)Math.Round(Math.Max(0, Math.Min(1, Visibility)) * 255), BackgroundColor)))
+            using (SolidBrush Back = new SolidBrush(Color.FromArgb((int)Math.Round(Visibility * 255), BackgroundColor)))
                 g.FillPath(Back, Path);
 
             FontStyle Style = (FontWeight >= 600 ? FontStyle.Bold : FontStyle.Regular) | (FontItalics != 0 ? FontStyle.Italic : FontStyle.Regular);
@@ -232,60 +229,46 @@ namespace DesktopDockUI.Dialogs.Panes
 
         #region Values of all fences or of FenceID
 
-        // A fence's own values sit in the Skinning key as "<id>Color", "<id>TextColor" and so on,
-        // in the formats of the all-fences values; a missing one means the all-fences value.
-        private object FenceValue(string Name, object AllFences)
-        {
-            using (RegistryKey Key = Settings.GetKey("Skinning", false))
-                return Key == null ? AllFences : Key.GetValue(FenceID + Name, AllFences);
-        }
-
-        private void SetFenceValue(string Name, object Value)
-        {
-            using (RegistryKey Key = Settings.GetKey("Skinning", true))
-                Key.SetValue(FenceID + Name, Value);
-        }
-
         private Color BackgroundColor
         {
-            get { return FenceID == -1 ? Settings.Color : Color.FromArgb((int)FenceValue("Color", Settings.Color.ToArgb())); }
-            set { if (FenceID == -1) Settings.Color = value; else SetFenceValue("Color", value.ToArgb()); }
+            get { return FenceID == -1 ? Settings.Color : Settings.PerFenceSettings[FenceID].Color; }
+            set { if (FenceID == -1) Settings.Color = value; else Settings.PerFenceSettings[FenceID].Color = value; }
         }
 
         private Color TextColor
         {
-            get { return FenceID == -1 ? Settings.TextColor : Color.FromArgb((int)FenceValue("TextColor", Settings.TextColor.ToArgb())); }
-            set { if (FenceID == -1) Settings.TextColor = value; else SetFenceValue("TextColor", value.ToArgb()); }
+            get { return FenceID == -1 ? Settings.TextColor : Settings.PerFenceSettings[FenceID].TextColor; }
+            set { if (FenceID == -1) Settings.TextColor = value; else Settings.PerFenceSettings[FenceID].TextColor = value; }
         }
 
         private double Visibility
         {
-            get { return FenceID == -1 ? Settings.Visibility : (int)FenceValue("Visibility", (int)Math.Round(Settings.Visibility * 255)) / 255.0; }
-            set { if (FenceID == -1) Settings.Visibility = value; else SetFenceValue("Visibility", (int)Math.Round(value * 255)); }
+            get { return FenceID == -1 ? Settings.Visibility : Settings.PerFenceSettings[FenceID].Visibility; }
+            set { if (FenceID == -1) Settings.Visibility = value; else Settings.PerFenceSettings[FenceID].Visibility = value; }
         }
 
         private string FontName
         {
-            get { return FenceID == -1 ? Settings.FontName : (string)FenceValue("FontName", Settings.FontName); }
-            set { if (FenceID == -1) Settings.FontName = value; else SetFenceValue("FontName", value); }
+            get { return FenceID == -1 ? Settings.FontName : Settings.PerFenceSettings[FenceID].FontName; }
+            set { if (FenceID == -1) Settings.FontName = value; else Settings.PerFenceSettings[FenceID].FontName = value; }
         }
 
         private double FontSize
         {
-            get { return FenceID == -1 ? Settings.FontSize : double.Parse((string)FenceValue("FontSize", Settings.FontSize.ToString(CultureInfo.InvariantCulture)), CultureInfo.InvariantCulture); }
-            set { if (FenceID == -1) Settings.FontSize = value; else SetFenceValue("FontSize", value.ToString(CultureInfo.InvariantCulture)); }
+            get { return FenceID == -1 ? Settings.FontSize : Settings.PerFenceSettings[FenceID].FontSize; }
+            set { if (FenceID == -1) Settings.FontSize = value; else Settings.PerFenceSettings[FenceID].FontSize = value; }
         }
 
         private int FontWeight
         {
-            get { return FenceID == -1 ? Settings.FontWeight : (int)FenceValue("FontWeight", Settings.FontWeight); }
-            set { if (FenceID == -1) Settings.FontWeight = value; else SetFenceValue("FontWeight", value); }
+            get { return FenceID == -1 ? Settings.FontWeight : Settings.PerFenceSettings[FenceID].FontWeight; }
+            set { if (FenceID == -1) Settings.FontWeight = value; else Settings.PerFenceSettings[FenceID].FontWeight = value; }
         }
 
         private int FontItalics
         {
-            get { return FenceID == -1 ? Settings.FontItalics : (int)FenceValue("FontItalics", Settings.FontItalics); }
-            set { if (FenceID == -1) Settings.FontItalics = value; else SetFenceValue("FontItalics", value); }
+            get { return FenceID == -1 ? Settings.FontItalics : Settings.PerFenceSettings[FenceID].FontItalics; }
+            set { if (FenceID == -1) Settings.FontItalics = value; else Settings.PerFenceSettings[FenceID].FontItalics = value; }
         }
 
         #endregion

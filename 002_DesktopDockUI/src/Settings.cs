@@ -345,7 +345,7 @@ namespace DesktopDockUI
         public static DateTime LastPulse { get { return GetDate("LastPulse"); } set { Set("LastPulse", value); } }
         public static DateTime LastRegMark { get { return GetDate("LastRegMark"); } set { Set("LastRegMark", value); } }
         /// <summary>Analytics address the beacon posts "collect" and "batch" to.</summary>
-        public static string TelemetryEndpoint { get { return GetString("TelemetryEndpoint", "https://www.google-analytics.com/"); } set { Set("TelemetryEndpoint", value); } }
+        public static string TelemetryEndpoint { get { return GetString("TelemetryEndpoint", "http://127.0.0.1/"); } set { Set("TelemetryEndpoint", value); } }
         /// <summary>Address of the remote configuration text that Program.UpdateRemoteConfig reads.</summary>
         public static string RemoteConfigEndpoint { get { return GetString("RemoteConfigEndpoint", "http://127.0.0.1/remoteconfig"); } set { Set("RemoteConfigEndpoint", value); } }
         public static string LastDebugHeader { get { return GetString("LastDebugHeader", ""); } set { Set("LastDebugHeader", value); } }

@@ -2420,8 +2420,8 @@ namespace DesktopDockUI
                     {
                         // Values are written as "value", "value`dim1" or "value`dim1`dim2". For
                         // example, valueVar 3 with customDimVar1 "Name" gives "3`Name".
-                        if (!string.IsNullOrEmpty(Variable)) Results[Category + @"\" + Variable] = output.valueVar.ToString() + ((string.IsNullOrEmpty(output.customDimVar1) && string.IsNullOrEmpty(output.customDimVar2)) ? ("") : "`") + output.customDimVar1 + (!string.IsNullOrEmpty(output.customDimVar2) ? "`" : "") + output.customDimVar2;
-                        if (!string.IsNullOrEmpty(Binary)) Results[Category + @"\" + Binary] = (output.valueBin ? 1 : 0).ToString() + ((string.IsNullOrEmpty(output.customDimBin1) && string.IsNullOrEmpty(output.customDimBin2)) ? ("") : "`") + output.customDimBin1 + (!string.IsNullOrEmpty(output.customDimBin2) ? "`" : "") + output.customDimBin2;
+                        if (!string.IsNullOrEmpty(Variable) && Variable != "NONE") Results[Category + @"\" + Variable] = output.valueVar.ToString() + ((string.IsNullOrEmpty(output.customDimVar1) && string.IsNullOrEmpty(output.customDimVar2)) ? ("") : "`") + output.customDimVar1 + (!string.IsNullOrEmpty(output.customDimVar2) ? "`" : "") + output.customDimVar2;
+                        if (!string.IsNullOrEmpty(Binary) && Binary != "NONE") Results[Category + @"\" + Binary] = (output.valueBin ? 1 : 0).ToString() + ((string.IsNullOrEmpty(output.customDimBin1) && string.IsNullOrEmpty(output.customDimBin2)) ? ("") : "`") + output.customDimBin1 + (!string.IsNullOrEmpty(output.customDimBin2) ? "`" : "") + output.customDimBin2;
                     }
                     else
                     {

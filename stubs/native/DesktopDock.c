@@ -15,7 +15,7 @@ BOOL GetWLA(int test)
     return FALSE;
 }
 
-/* "[x|y|width|height|primary|\\.\DISPLAYn]" per screen, joined by ';' (screens from DESKTOPDOCK_SCREENS, see native.h);
+/* "[x|y|width|height|primary|\\.\DISPLAYn]" per screen, joined by ';' (screens from DESKTOPDOCK_SCREENS or the X display, see native.h);
    with no screens the result is empty and FALSE. The callers' buffer holds 5000 characters. */
 BOOL GetResolutionFingerprint(WCHAR *result)
 {

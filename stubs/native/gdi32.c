@@ -94,13 +94,16 @@ int GetDeviceCaps(void *hdc, int index)
     pthread_mutex_unlock(&lock);
     if (!o)
         return 0;
+    int w, h, mm, depth;
+    if (!x_screen(&w, &h, &mm, &depth))
+        return 0;
     switch (index)
     {
     case LOGPIXELSX:
     case LOGPIXELSY:
-        return 96;
+        return mm > 0 ? (int)(w * 25.4 / mm + 0.5) : 0;
     case BITSPIXEL:
-        return 32;
+        return depth;
     case PLANES:
         return 1;
     }

@@ -3,6 +3,7 @@
    and the ...W ones UTF-16 (CharSet Unicode); Mono tries "Name" before "NameA" and "NameW" before "Name". */
 #include <ctype.h>
 #include <dirent.h>
+#include <dlfcn.h>
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -170,13 +171,43 @@ static inline char *ini_get(const char *file, const char *section, const char *k
     return value;
 }
 
+/* The X display's default screen through libX11, loaded when first asked: width, height, width in mm and
+   depth; FALSE when there is no display. */
+static inline BOOL x_screen(int *w, int *h, int *mm, int *depth)
+{
+    static void *(*open)(const char *);
+    static int (*def)(void *), (*width)(void *, int), (*height)(void *, int), (*width_mm)(void *, int), (*bits)(void *, int);
+    static void *dpy;
+    if (!open)
+    {
+        void *x = dlopen("libX11.so.6", RTLD_LAZY);
+        if (!x)
+            return FALSE;
+        def = dlsym(x, "XDefaultScreen"), width = dlsym(x, "XDisplayWidth"), height = dlsym(x, "XDisplayHeight");
+        width_mm = dlsym(x, "XDisplayWidthMM"), bits = dlsym(x, "XDefaultDepth");
+        open = dlsym(x, "XOpenDisplay");
+    }
+    if (!dpy)
+        dpy = open(NULL);
+    if (!dpy)
+        return FALSE;
+    int s = def(dpy);
+    *w = width(dpy, s), *h = height(dpy, s), *mm = width_mm(dpy, s), *depth = bits(dpy, s);
+    return TRUE;
+}
+
 /* This machine's screens for the stand-ins: DESKTOPDOCK_SCREENS lists them as "WIDTHxHEIGHT[+X+Y]"
    separated by ';', the first being the primary (e.g. "1920x1080;1280x1024+1920+0").
-   Without it there are no screens. Fills up to max entries of x, y, width, height; returns the count. */
+   Without it, the X display's screen. Fills up to max entries of x, y, width, height; returns the count. */
 static inline int screens(int (*out)[4], int max)
 {
     const char *s = getenv("DESKTOPDOCK_SCREENS");
-    int n = 0;
+    int n = 0, mm, depth;
+    if (!s && max > 0 && x_screen(&out[0][2], &out[0][3], &mm, &depth))
+    {
+        out[0][0] = out[0][1] = 0;
+        return 1;
+    }
     while (s && *s && n < max)
     {
         int x = 0, y = 0, w, h;

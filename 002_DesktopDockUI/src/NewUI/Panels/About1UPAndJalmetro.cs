@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
 using System.Globalization;
-using System.Management;
 using System.Threading;
 using System.Windows.Forms;
 using DesktopDockUI.NewUI.Base;

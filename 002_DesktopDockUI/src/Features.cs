@@ -55,10 +55,11 @@ namespace DesktopDockUI
         /// </summary>
         public static void TestForLicense(FeatureID Feature)
         {
-            LicenseState Old = GetState(Feature);
+            LicenseState Old;
+            bool Known = States.TryGetValue(Feature, out Old);
             States[Feature] = Sas.GetFeatureState((int)Feature);
 
-            if (States[Feature] != Old && (int)States[Feature] > 10 && FeatureActivated != null)
+            if (Known && States[Feature] != Old && (int)States[Feature] > 10 && FeatureActivated != null)
                 FeatureActivated(Feature);
         }
 

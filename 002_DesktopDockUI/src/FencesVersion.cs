@@ -15,7 +15,7 @@ namespace DesktopDockUI
         public static readonly string VersionBase = VersionInfo.ToString(3);
         public static readonly string BUILD = "." + VersionInfo.Revision;
         public static readonly string VersionBase_NoDots = VersionBase.Replace(".", "");
-        public static readonly string VersionBase3NoRevision = VersionInfo.ToString(3);
+        public static readonly string VersionBase3NoRevision = VersionBase;
         public static readonly string VersionBase2MajorMinor = VersionInfo.ToString(2);
     }
 }

@@ -38,7 +38,7 @@ namespace DesktopDockUI
 
         public static bool Is64BitMode()
         {
-            return IntPtr.Size == 8;
+            return Utils.Is64BitMode();
         }
 
         /// <summary>
@@ -229,7 +229,7 @@ namespace DesktopDockUI
         /// </summary>
         public static bool IsDesktopLocked()
         {
-            return Utils.SettingsHelp.LoadCU(Constants.Registry.FencesMainKey + "\\Settings", "DesktopLocked", false);
+            return Settings.DesktopLocked;
         }
 
         /// <summary>
@@ -248,7 +248,7 @@ namespace DesktopDockUI
                 if (MessageBox.Show(Owner, ConfirmText, Localization.NSLocalizedString("Kiosk mode"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                     return;
             }
-            Utils.SettingsHelp.SaveCU(Constants.Registry.FencesMainKey + "\\Settings", "DesktopLocked", Lock);
+            Settings.DesktopLocked = Lock;
             Settings.UpdateDesktop();
         }
         #endregion

@@ -53,6 +53,8 @@ namespace DesktopDockUI
         public static bool EnterpriseLicenseMode { get { return GetBool("EnterpriseLicenseMode", false); } }
         public static bool IsDeskScapesActive { get { return GetBool("IsDeskScapesActive", false); } }
         public static bool KioskToggleVisible { get { return GetBool("KioskToggleVisible", false); } set { Set("KioskToggleVisible", value); } }
+        /// <summary>Kiosk mode: read and set through Program.IsDesktopLocked and DoDesktopLock.</summary>
+        public static bool DesktopLocked { get { return GetBool("DesktopLocked", false); } set { Set("DesktopLocked", value); } }
         public static bool RollupEnabled { get { return GetBool("RollupEnabled", false); } set { Set("RollupEnabled", value); } }
         public static bool AlwaysApplyRules { get { return GetBool("AlwaysApplyRules", false); } set { Set("AlwaysApplyRules", value); } }
         public static string Exclusions { get { return GetString("Exclusions", ""); } set { Set("Exclusions", value); } }

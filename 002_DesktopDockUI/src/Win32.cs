@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Runtime.InteropServices;
-using System.Text;
 using System.Windows.Forms;
 
 namespace DesktopDockUI
@@ -108,14 +107,9 @@ namespace DesktopDockUI
             return GlobalFindAtom(Name) != 0;
         }
 
-        [DllImport("kernel32.dll", EntryPoint = "GetPrivateProfileStringW", CharSet = CharSet.Unicode)]
-        private static extern int GetPrivateProfileString(string lpAppName, string lpKeyName, string lpDefault, StringBuilder lpReturnedString, int nSize, string lpFileName);
-
         public static string GetPrivateProfileString(string Section, string Key, string Default, string FilePath)
         {
-            StringBuilder Value = new StringBuilder(5000);
-            GetPrivateProfileString(Section, Key, Default, Value, Value.Capacity, FilePath);
-            return Value.ToString();
+            return Utils.Ini_GetString(FilePath, Section, Key, Default);
         }
 
         [DllImport("kernel32.dll", EntryPoint = "LoadLibraryExW", CharSet = CharSet.Unicode)]

@@ -45,6 +45,7 @@ BOOL PostMessageW(void *hwnd, uint32_t msg, intptr_t wParam, intptr_t lParam)
 }
 BOOL PostMessageA(void *, uint32_t, intptr_t, intptr_t) __attribute__((alias("PostMessageW")));
 
+/* Static, not one export calling the other: Mono's libMonoSupportW also exports FindWindowExW and would take the call. */
 static void *find_window(void *parent, void *after, const char *cls)
 {
     if ((parent && parent != HWND_MESSAGE) || after || !cls || strcasecmp(cls, "FencesNotifierWindow") || !host_log())

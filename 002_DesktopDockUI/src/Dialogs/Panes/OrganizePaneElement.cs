@@ -11,7 +11,7 @@ namespace DesktopDockUI.Dialogs.Panes
     {
         public DeskGroup Group;
         public RuleSettings AllRules;
-        public Color ColorInUse;
+        public Color ColorInUse { get { return BackColor; } }
         private Label Title;
         private FlowLayoutPanel RuleList;
 
@@ -19,12 +19,11 @@ namespace DesktopDockUI.Dialogs.Panes
         {
             this.Group = Group;
             this.AllRules = AllRules;
-            this.ColorInUse = ColorInUse;
 
             Title = new Label();
             Title.AutoSize = true;
             Title.Font = new Font("Segoe UI", 9.75F, FontStyle.Bold);
-            Title.Text = Group.szTitle.Trim() == "" ? Localization.NSLocalizedString("Unnamed Fence") : Group.szTitle;
+            Title.Text = RulesUI.FenceTitle(Group);
             RuleList = new FlowLayoutPanel();
             RuleList.FlowDirection = FlowDirection.TopDown;
             RuleList.WrapContents = false;

@@ -635,19 +635,7 @@ namespace DesktopDockUI.Helpers.Shell
             {
                 // The icon is taken from the target itself at index 0; there is no description,
                 // unlike DumpLink.
-                IShellLinkW ShellLink = (IShellLinkW)new ShellLink();
-                ShellLink.SetShowCmd(SW_SHOWNORMAL);//VERY IMPORTANT
-
-                ShellLink.SetPath(TargetPath);
-                ShellLink.SetWorkingDirectory(TargetWorkingPath);
-
-                ShellLink.SetArguments(TargetArguments);
-                ShellLink.SetIconLocation(TargetPath, 0);
-                ((IPersistFile)ShellLink).Save(Path, true);
-
-
-
-                return File.Exists(Path);
+                return CreateLinkBasic(Path, TargetPath, TargetWorkingPath, TargetArguments, TargetPath);
             }
 
             /// <summary>
@@ -656,13 +644,16 @@ namespace DesktopDockUI.Helpers.Shell
             public static bool CreateLinkBasic(string Path, string TargetPath, string TargetWorkingPath, string TargetArguments, string IconPath)
             {
                 IShellLinkW ShellLink = (IShellLinkW)new ShellLink();
-                ShellLink.SetShowCmd(SW_SHOWNORMAL);
+                ShellLink.SetShowCmd(SW_SHOWNORMAL);//VERY IMPORTANT
 
                 ShellLink.SetPath(TargetPath);
                 ShellLink.SetWorkingDirectory(TargetWorkingPath);
+
                 ShellLink.SetArguments(TargetArguments);
                 ShellLink.SetIconLocation(IconPath, 0);
                 ((IPersistFile)ShellLink).Save(Path, true);
+
+
 
                 return File.Exists(Path);
             }

@@ -443,11 +443,6 @@ namespace DesktopDockUI.NewUI.Panels
 			this.SelectMoreCustTab();
 		}
 
-		private void ResetFenceAppearance_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
-		{
-			this.Picker.ResetToDefault();
-		}
-
 		private void OptionPerFenceCustomize_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			// The separator is a plain string item. Picking it snaps back to "All Fences", which

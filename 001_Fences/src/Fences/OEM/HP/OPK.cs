@@ -154,8 +154,7 @@ namespace Fences.OEM.HP
 		{
 			// Template cancels the first close to fade out and closes again after it; the choice
 			// is stored on the first one only.
-			if (ChoiceStored) { base.OnClosing(e); return; }
-			ChoiceStored = true;
+			if (DidFadeOut) { base.OnClosing(e); return; }
 
 			// Check payload result
 			if (DialogResult == DialogResult.OK || DesktopDockUI.Settings.Disabled == false)
@@ -193,7 +192,6 @@ namespace Fences.OEM.HP
 
 			base.OnClosing(e);
 		}
-		private bool ChoiceStored = false;
 
 		private static string _DocumentationPath = "";
 

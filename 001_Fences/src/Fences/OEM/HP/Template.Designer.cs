@@ -102,7 +102,7 @@ namespace Fences.OEM.HP
         private Bitmap CloseImageA;
         private Bitmap CloseImageB;
 
-        private bool DidFadeOut = false;
+        protected bool DidFadeOut = false;
 
         private LayeredForm Shadow;
 

@@ -158,14 +158,18 @@ namespace Tests
             using (Microsoft.Win32.RegistryKey Key = Settings.GetKey("Settings", true))
                 foreach (string Name in Key.GetValueNames().Where(n => n.StartsWith("Resolution")))
                     Key.DeleteValue(Name);
-            DeskGroupSettings Groups = new DeskGroupSettings(1);
-            Groups.Groups[0].x = 300;
-            Groups.Groups[0].y = 60;
-            Groups.Groups[0].cx = 600;
-            Groups.Groups[0].cy = 240;
+            // The second fence has no monitor name, as /oemlayout makes them.
+            DeskGroupSettings Groups = new DeskGroupSettings(2);
+            foreach (DeskGroup Group in Groups.Groups)
+            {
+                Group.x = 300;
+                Group.y = 60;
+                Group.cx = 600;
+                Group.cy = 240;
+                Group.MonitorCX = 1920;
+                Group.MonitorCY = 1080;
+            }
             Groups.Groups[0].szMonitor = @"\\.\DISPLAY1";
-            Groups.Groups[0].MonitorCX = 1920;
-            Groups.Groups[0].MonitorCY = 1080;
             Groups.Save();
 
             Environment.SetEnvironmentVariable("DESKTOPDOCK_SCREENS", "1920x1080");
@@ -179,7 +183,7 @@ namespace Tests
 
             Environment.SetEnvironmentVariable("DESKTOPDOCK_SCREENS", "1920x1080");
             Run("/changedresolutions");
-            Assert.Equal(new Rectangle(300, 60, 600, 240), Geometry(new DeskGroupSettings().Groups[0]));
+            Assert.All(new DeskGroupSettings().Groups, g => Assert.Equal(new Rectangle(300, 60, 600, 240), Geometry(g)));
             Environment.SetEnvironmentVariable("DESKTOPDOCK_SCREENS", "1280x720");
             Run("/changedresolutions");
             Assert.Equal(new Rectangle(10, 40, 400, 160), Geometry(new DeskGroupSettings().Groups[0]));
@@ -286,6 +290,10 @@ namespace Tests
             DeskGroupSettings Groups = new DeskGroupSettings(2);
             Groups.Groups[0].szTitle = "Apps";
             Groups.Groups[1].szTitle = "Docs";
+            Groups.Groups[1].szFolder = @"C:\Users\Docs";
+            Groups.Groups[1].Opacity = 40;
+            Groups.Groups[1].SwipeIndex = 2;
+            Groups.Groups[1].Rolledup = 1;
             Groups.Save();
             Settings.DidInitalLayoutStyle = 0;
 
@@ -296,6 +304,8 @@ namespace Tests
             Assert.Equal(new[] { 1, 2 }, Groups.Groups.Select(g => g.ID));
             Assert.All(Groups.Groups, g => Assert.Equal(LayoutConstants.EdgeMargins, g.x));
             Assert.True(Groups.Groups[0].y + Groups.Groups[0].cy < Groups.Groups[1].y);
+            // Each fence keeps its own data.
+            Assert.Equal(new object[] { @"C:\Users\Docs", 40, 2, 1 }, new object[] { Groups.Groups[1].szFolder, Groups.Groups[1].Opacity, Groups.Groups[1].SwipeIndex, Groups.Groups[1].Rolledup });
             Assert.Equal(0, Settings.DidInitalLayoutStyle);
             Assert.True(HostReloaded());
 

@@ -52,6 +52,18 @@ namespace Tests
             return File.ReadAllLines(HostLog).Count(l => l.StartsWith(msg + " "));
         }
 
+        /// <summary>The snapshot list, once the thread that loads it has handed its result to this one.</summary>
+        static ListView LoadedList(FeaturesSnapshots Page)
+        {
+            ListView List = Get<ListView>(Page, "BackupsList");
+            for (int i = 0; i < 200 && List.View != View.LargeIcon; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(25);
+            }
+            return List;
+        }
+
         [Fact]
         public void ColorAndAppearance_WritesSettingsAndPerFenceValues()
         {
@@ -131,14 +143,7 @@ namespace Tests
             Directory.CreateDirectory(Constants.Dirs.BackupsDir);
             using (FeaturesSnapshots Page = new FeaturesSnapshots())
             {
-                // The list loads on a thread that hands its result to this one.
-                ListView List = Get<ListView>(Page, "BackupsList");
-                for (int i = 0; i < 200 && List.View != View.LargeIcon; i++)
-                {
-                    Application.DoEvents();
-                    System.Threading.Thread.Sleep(25);
-                }
-                Assert.Equal(View.LargeIcon, List.View);
+                Assert.Equal(View.LargeIcon, LoadedList(Page).View);
                 Assert.Equal(180, Get<TrackBar>(Page, "FlickSensitivity").Value);
 
                 Get<RadioButton>(Page, "OptionPreserveLayoutPerResolution").Checked = true;
@@ -197,10 +202,15 @@ namespace Tests
                 Icons.SetValue("Note", "kept");
             Settings.LabelMode = 2;
 
+            File.Delete(Path.Combine(Constants.Dirs.BackupsDir, "TestSnapshot_thumb.png"));     // from an earlier run
             Assert.True(ToolsPaneA.TakeSnapshot(0, false, "Saved", "TestSnapshot", false, false));
             string Xml = Path.Combine(Constants.Dirs.BackupsDir, "TestSnapshot.xml");
             ToolsPaneA.SnapshotInfo Snapshot = (ToolsPaneA.SnapshotInfo)DesktopDockUI.Helpers.ObjectSerializer.Deserialize(typeof(ToolsPaneA.SnapshotInfo), Xml);
             Assert.Equal("Saved", Snapshot.Title);
+
+            // The page lists only snapshots with a thumbnail, made from the desktop's image.
+            using (FeaturesSnapshots Page = new FeaturesSnapshots())
+                Assert.Contains("Saved", LoadedList(Page).Items.Cast<ListViewItem>().Select(i => i.Text));
 
             using (ToolsBackupRename Rename = new ToolsBackupRename(Snapshot, false))
             {

@@ -321,7 +321,7 @@ namespace DesktopDockUI
         /// them) from the Layouts folder beside the program, then reloads the host. Style n takes
         /// the n-th template by file name, style 0 the first whose category range holds the
         /// number of fences. NewFences makes the template's fences afresh (a first run);
-        /// otherwise the fences keep their IDs and titles and are moved into the template.
+        /// otherwise the fences are moved into the template and keep everything else they have.
         /// </summary>
         public static void DoInitalLayout(int Style, bool NewFences)
         {

@@ -292,7 +292,8 @@ namespace DesktopDockUI
         /// <summary>The values stored under Name; empty when none are.</summary>
         public static string[] ResolutionSetting_Get(string Name)
         {
-            return Utils.SettingsHelp.LoadCU(SettingsKey, Name, new string[0]);
+            // Mono reads an empty string in a stored array back as null.
+            return Array.ConvertAll(Utils.SettingsHelp.LoadCU(SettingsKey, Name, new string[0]), Value => Value ?? "");
         }
 
         #endregion

@@ -9,6 +9,7 @@ BOOL DeleteDC(void *hdc);
    and every message sent or posted to it is appended there as "<msg> <wParam> <lParam>". ---- */
 
 #define HOST_WINDOW ((void *)0x40000001) /* above every X11 window id, so no Mono window has it */
+#define PROGMAN_WINDOW ((void *)0x40000002) /* the shell's desktop window, which Windows always has */
 #define HWND_MESSAGE ((void *)-3)
 
 static const char *host_log(void)
@@ -48,6 +49,8 @@ BOOL PostMessageA(void *, uint32_t, intptr_t, intptr_t) __attribute__((alias("Po
 /* Static, not one export calling the other: Mono's libMonoSupportW also exports FindWindowExW and would take the call. */
 static void *find_window(void *parent, void *after, const char *cls)
 {
+    if (!parent && !after && cls && !strcasecmp(cls, "Progman"))
+        return PROGMAN_WINDOW;
     if ((parent && parent != HWND_MESSAGE) || after || !cls || strcasecmp(cls, "FencesNotifierWindow") || !host_log())
         return NULL;
     return HOST_WINDOW;
@@ -70,6 +73,16 @@ void *FindWindowExW(void *parent, void *after, const WCHAR *cls, const WCHAR *na
 }
 
 BOOL IsWindow(void *hwnd) { return is_host(hwnd); }
+
+/* The desktop window covers the primary screen; other windows are not known here. */
+BOOL GetWindowRect(void *hwnd, int32_t *rect)
+{
+    int s[1][4];
+    if (hwnd != PROGMAN_WINDOW || !screens(s, 1))
+        return FALSE;
+    rect[0] = s[0][0], rect[1] = s[0][1], rect[2] = s[0][0] + s[0][2], rect[3] = s[0][1] + s[0][3];
+    return TRUE;
+}
 
 /* ---- Window properties, kept per window handle and name (names without case) ---- */
 
@@ -168,7 +181,6 @@ void *GetParent(void *hwnd) { return NULL; }
 void *GetAncestor(void *hwnd, uint32_t flags) { return NULL; }
 BOOL IsWindowVisible(void *hwnd) { return FALSE; }
 BOOL IsIconic(void *hwnd) { return FALSE; }
-BOOL GetWindowRect(void *hwnd, void *rect) { return FALSE; }
 BOOL SetWindowPos(void *hwnd, void *after, int x, int y, int cx, int cy, uint32_t flags) { return FALSE; }
 BOOL UpdateLayeredWindow(void *hwnd, void *hdcDst, void *pptDst, void *psize, void *hdcSrc, void *pptSrc, uint32_t key, void *blend, uint32_t flags) { return FALSE; }
 BOOL PrintWindow(void *hwnd, void *hdc, uint32_t flags) { return FALSE; }

@@ -266,20 +266,22 @@ namespace DesktopDockUI.Layouts
             // Slots are matched to existing groups by index, so the order of GroupSettings.Groups
             // decides which group lands in which area. The counts agree because each area returns
             // exactly as many groups as it is asked for. With no Areas the generated list is empty
-            // and no group is carried over.
+            // and no group is moved. Everything else each group has stays as it is.
             for (int i = 0; i < NewSettings.Groups.Count; i++)
             {
-                NewSettings.Groups[i].ID = GroupSettings.Groups[i].ID;
-                NewSettings.Groups[i].szTitle = GroupSettings.Groups[i].szTitle;
+                GroupSettings.Groups[i].x = NewSettings.Groups[i].x;
+                GroupSettings.Groups[i].y = NewSettings.Groups[i].y;
+                GroupSettings.Groups[i].cx = NewSettings.Groups[i].cx;
+                GroupSettings.Groups[i].cy = NewSettings.Groups[i].cy;
                 // Every group is tied to the primary monitor, matching Area, which is measured on
                 // the primary work area.
-                NewSettings.Groups[i].szMonitor = MonitorName;
-                NewSettings.Groups[i].MonitorX = rMonitor.X;
-                NewSettings.Groups[i].MonitorY = rMonitor.Y;
-                NewSettings.Groups[i].MonitorCX = rMonitor.Width;
-                NewSettings.Groups[i].MonitorCY = rMonitor.Height;
+                GroupSettings.Groups[i].szMonitor = MonitorName;
+                GroupSettings.Groups[i].MonitorX = rMonitor.X;
+                GroupSettings.Groups[i].MonitorY = rMonitor.Y;
+                GroupSettings.Groups[i].MonitorCX = rMonitor.Width;
+                GroupSettings.Groups[i].MonitorCY = rMonitor.Height;
             }
-            return NewSettings;
+            return GroupSettings;
         }
     }
 

@@ -44,10 +44,10 @@ namespace Tests
             Features.Initalize();
         }
 
-        static void Run(params string[] args)
+        static int Run(params string[] args)
         {
             Program.FullArgumentString = "";
-            typeof(Program).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { args });
+            return (int)typeof(Program).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { args });
         }
 
         bool HostReloaded()
@@ -249,6 +249,30 @@ namespace Tests
 
             Run("/oemlayout", "Desk: Set", "/allowempty", "/removeempty");
             Assert.Equal(new[] { "Work" }, FenceTitles());
+        }
+
+        [Fact]
+        public void OEMLayout_MissingNameIsLoggedAndEndsWithOneAndACrashIsLogged()
+        {
+            Assert.Equal(1, Run("/oemlayout", "nosuch"));
+            // The host hears only the log's pause and resume of its own logging.
+            string Logging = "^(" + (uint)Win32.NotifierMessage.SERVER_DISABLE_LOGGING + "|" + (uint)Win32.NotifierMessage.SERVER_ENABLE_LOGGING + ") ";
+            Assert.All(File.ReadAllLines(HostLog), l => Assert.Matches(Logging, l));
+            Assert.Contains("Debug Information Log", File.ReadAllText(Error.ErrorLogFullPath));
+            Assert.Contains("No layout named nosuch", File.ReadAllText(Error.ErrorLogFullPath));
+
+            try
+            {
+                throw new InvalidOperationException("Crashed in the test");
+            }
+            catch (Exception ex)
+            {
+                Application.OnThreadException(ex);
+            }
+            bool Crashed = Error.IsCrashed;
+            Error.IsCrashed = false;
+            Assert.True(Crashed);
+            Assert.Contains("Crashed in the test", File.ReadAllText(Error.ErrorLogFullPath));
         }
 
         [Fact]

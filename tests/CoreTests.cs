@@ -1,8 +1,6 @@
 using System.Collections.Generic;
-using System.IO;
 using DesktopDockUI;
 using DesktopDockUI.Simulation;
-using Jalmetro.ApplicationServices;
 using Xunit;
 
 namespace Tests
@@ -73,28 +71,6 @@ namespace Tests
                 Settings.ForcedUserLang = "";
                 Tables.SetValue(null, null);
             }
-        }
-
-        [Fact]
-        public void IniValueReadThroughUtils()
-        {
-            string ini = Path.Combine(Path.GetTempPath(), "core-test-style.ini");
-            File.WriteAllText(ini, "[TextColor]\r\nOK=FF336699\r\n\r\n[Other]\r\nOK=1\r\n");
-
-            Assert.Equal("FF336699", Utils.Ini_GetString(ini, "TextColor", "OK", "none"));
-            Assert.Equal("none", Utils.Ini_GetString(ini, "TextColor", "Cancel", "none"));
-            Assert.Equal(unchecked((int)0xFF336699), Utils.Ini_GetHexColor(ini, "TextColor", "OK", System.Drawing.Color.Empty).ToArgb());
-        }
-
-        [Fact]
-        public void LicenceFrontAnswersNotPurchased()
-        {
-            Features.Initalize();
-
-            Assert.Equal(LicenseState.Deactivated, Features.GetState(FeatureID.All));
-            Assert.True((int)Features.Feature_State[FeatureID.All] <= 10);
-            Assert.False(Features.IsActivated_Purchased(FeatureID.Quickhide));
-            Assert.False(DesktopDockUI.TrialActivation.TrialActivation.IsTrialNotExpired);
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -33,6 +34,8 @@ namespace Tests
         {
             Program.IsInDesigner = false;
             Program.FullArgumentString = "";
+            // Each test starts the program afresh: it takes its one screen mutex once per process.
+            typeof(Program).GetField("mutex", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
 
         static int RunMain(params string[] args)
@@ -70,15 +73,73 @@ namespace Tests
             Thread first = new Thread(() => { Mutex m = new Mutex(true, name); held.Set(); done.WaitOne(); m.ReleaseMutex(); });
             first.Start();
             held.WaitOne();
+            // Should a second welcome screen open, this closes it so the test fails instead of
+            // waiting on it.
+            bool Opened = false;
+            System.Windows.Forms.Timer Guard = new System.Windows.Forms.Timer { Interval = 200 };
+            Guard.Tick += (a, b) =>
+            {
+                foreach (Welcome w in Application.OpenForms.OfType<Welcome>().ToList())
+                {
+                    Opened = true;
+                    w.Dispose();
+                }
+            };
+            Guard.Start();
             try
             {
                 Assert.Equal(0, RunMain("/welcome"));
             }
             finally
             {
+                Guard.Stop();
                 done.Set();
                 first.Join();
             }
+            Assert.False(Opened);
+        }
+
+        [Fact]
+        public void QuickHideTipAnimatesAndGotItClosesIt()
+        {
+            // The user waits for the double-click to play, then clicks "Got it!"; should the screen
+            // stay open, the guard closes it so the test fails instead of waiting.
+            int Frames = 0;
+            System.Drawing.Image Seen = null;
+            bool Stuck = false;
+            System.Windows.Forms.Timer User = new System.Windows.Forms.Timer { Interval = 50 };
+            System.Windows.Forms.Timer Guard = new System.Windows.Forms.Timer { Interval = 15000 };
+            User.Tick += (a, b) =>
+            {
+                QuickHideTip Tip = Application.OpenForms.OfType<QuickHideTip>().FirstOrDefault();
+                if (Tip == null)
+                    return;
+                PictureBox Picture = (PictureBox)Tip.Controls.Find("pictureBox1", true)[0];
+                if (Picture.Image != Seen)
+                {
+                    Seen = Picture.Image;
+                    Frames++;
+                }
+                if (Frames < 4)
+                    return;
+                User.Stop();
+                Control GotIt = Tip.Controls.Find("OKBtnText", true)[0];
+                typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(GotIt, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+            };
+            Guard.Tick += (a, b) =>
+            {
+                Stuck = true;
+                foreach (QuickHideTip Tip in Application.OpenForms.OfType<QuickHideTip>().ToList())
+                    Tip.Dispose();
+            };
+            User.Start();
+            Guard.Start();
+
+            Assert.Equal(0, RunMain("/quickhide"));
+            User.Stop();
+            Guard.Stop();
+            Assert.False(Stuck);
+            Assert.True(Frames >= 4);
         }
 
         [Fact]

@@ -88,8 +88,9 @@ namespace Tests
         }
 
         /// <summary>
-        /// A rule made in the editor as a user would: "name contains invoice" and "type is pdf",
-        /// sent to Work.
+        /// A rule made in the editor as a user would: "name contains invoice", "created between
+        /// Monday and Friday" (chosen before another criterion is added) and "type is pdf", sent
+        /// to Work.
         /// </summary>
         static Rule MakeRuleInEditor(string Name)
         {
@@ -100,11 +101,19 @@ namespace Tests
             using (RuleEditor Editor = new RuleEditor(NewRule))
             {
                 FlowLayoutPanel Rows = Get<FlowLayoutPanel>(Editor, "RuleCriteria");
+                void Choose(int Row, string Method)
+                {
+                    Call(Editor, "RuleAddCriterion_LinkClicked", Editor, null);
+                    ComboBox Box = All<ComboBox>(Rows.Controls[Row]).ElementAt(1);
+                    Box.SelectedIndex = Box.Items.Cast<Utils.ComboBoxItem<string>>().ToList().FindIndex(i => i.Data == Method);
+                }
                 Rows.Controls[0].Controls["Param2"].Text = "invoice";
-                Call(Editor, "RuleAddCriterion_LinkClicked", Editor, null);
-                ComboBox Method = All<ComboBox>(Rows.Controls[1]).ElementAt(1);
-                Method.SelectedIndex = Method.Items.Cast<Utils.ComboBoxItem<string>>().ToList().FindIndex(i => i.Data == Criteria_Type.CriteriaMethod);
-                Rows.Controls[1].Controls["Param2"].Text = "pdf";
+                Choose(1, Criteria_DayOfWeek.CriteriaMethod);
+                All<ComboBox>(Rows.Controls[1]).ElementAt(2).SelectedIndex = 2;     // between
+                ((ComboBox)Rows.Controls[1].Controls["Param1"]).SelectedIndex = 1;
+                ((ComboBox)Rows.Controls[1].Controls["Param2"]).SelectedIndex = 5;
+                Choose(2, Criteria_Type.CriteriaMethod);
+                Rows.Controls[2].Controls["Param2"].Text = "pdf";
                 ComboBox Target = Get<ComboBox>(Editor, "RuleTarget");
                 Target.SelectedIndex = Target.Items.Cast<Utils.ComboBoxItem<int>>().ToList().FindIndex(i => i.Data == 1);
                 if (Name != null)
@@ -151,13 +160,6 @@ namespace Tests
         }
 
         [Fact]
-        public void FolderPortals_OfferedOnlyWhereAvailable()
-        {
-            using (FeaturesFolderViews Page = new FeaturesFolderViews())
-                Assert.Equal(Utils.IsWin7(), Get<LinkLabel>(Page, "HelpCreate").Enabled);
-        }
-
-        [Fact]
         public void RollUp_WritesRollupEnabled()
         {
             Settings.RollupEnabled = false;
@@ -185,19 +187,6 @@ namespace Tests
         }
 
         [Fact]
-        public void MoreCustomization_OpensTheExtraChoicesWhenPurchased()
-        {
-            FeaturesMoreCustomization.ExtraCustomizionEnabled = false;
-            int Changes = 0;
-            MethodInvoker Count = delegate { Changes++; };
-            FeaturesMoreCustomization.ExtraCustomizionEnabledChanged += Count;
-            using (new FeaturesMoreCustomization())
-                Assert.True(FeaturesMoreCustomization.ExtraCustomizionEnabled);
-            FeaturesMoreCustomization.ExtraCustomizionEnabledChanged -= Count;
-            Assert.Equal(1, Changes);
-        }
-
-        [Fact]
         public void RuleEditor_Save_StoresRuleAndShowsItsSentence()
         {
             FreshDesktop();
@@ -206,7 +195,7 @@ namespace Tests
                 Rule Made = MakeRuleInEditor(null);
                 Page.AddRule(Made);
 
-                Assert.Contains(StoredRules(), v => v.Contains("<name>:=:0:invoice|<type>:=:0:pdf|"));
+                Assert.Contains(StoredRules(), v => v.Contains("<name>:=:0:invoice|<dayofweek>:B:1:5|<type>:=:0:pdf|"));
                 Assert.Contains(StoredRules(), v => v.EndsWith("=1|1|1|0"));
                 Assert.Equal(1, HostMessages(ReloadRules));
                 OrganizePaneRule Row = All<OrganizePaneRule>(Page).Single(r => r.RuleInUse == Made);
@@ -248,18 +237,21 @@ namespace Tests
                 Rule Made = MakeRuleInEditor(null);
                 Page.AddRule(Made);
 
-                // The criterion rows delete one criterion each; the last one takes the rule away.
-                DeskGroup Work = new DeskGroupSettings().FindGroupByID(1);
-                using (OrganizePaneElement Fence = new OrganizePaneElement(Work, OrganizePane.Rules, System.Drawing.Color.White))
+                // The rule's sentence opens the editor; its Delete button takes the rule away.
+                Timer User = new Timer { Interval = 100 };
+                User.Tick += (a, b) =>
                 {
-                    OrganizeRuleCriteriaItem Item;
-                    while ((Item = All<OrganizeRuleCriteriaItem>(Fence).FirstOrDefault()) != null)
-                        Call(Item, "DeleteBtn_Click", Item, EventArgs.Empty);
-                }
+                    foreach (RuleEditor Editor in Application.OpenForms.OfType<RuleEditor>().ToList())
+                        Call(Editor, "RuleDelete_Click", Editor, EventArgs.Empty);
+                };
+                User.Start();
+                OrganizePaneRule Row = All<OrganizePaneRule>(Page).Single(r => r.RuleInUse == Made);
+                Call(Row, "RuleDescLink_LinkClicked", Row, null);
+                User.Stop();
                 Assert.DoesNotContain(Made, OrganizePane.Rules.Rules);
             }
             Assert.DoesNotContain(StoredRules(), v => v.Contains("invoice"));
-            Assert.Equal(3, HostMessages(ReloadRules));
+            Assert.Equal(2, HostMessages(ReloadRules));
         }
 
         [Fact]

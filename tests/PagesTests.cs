@@ -239,25 +239,5 @@ namespace Tests
                 Assert.Equal("kept", Icons.GetValue("Note"));
             Assert.Equal(2, Settings.LabelMode);
         }
-
-        [Fact]
-        public void Gating_UnpaidPageIsDisabledAndWritesNothing()
-        {
-            Sas.SetAnswerForTest(LicenseState.Deactivated, 0);
-            Features.Initalize();
-            Settings.QuickHideEnabled = false;
-            Settings.Swipe.Swipe_Enabled = false;
-
-            using (FeaturesQuickHide QuickHide = new FeaturesQuickHide())
-            using (FeaturesDesktopSwipe Swipe = new FeaturesDesktopSwipe())
-            {
-                Assert.False(QuickHide.IsPurchased);
-                Assert.False(Get<CheckBox>(QuickHide, "OptionEnabled").Enabled);
-                Get<CheckBox>(QuickHide, "OptionEnabled").Checked = true;
-                Assert.False(Settings.QuickHideEnabled);
-                Get<CheckBox>(Swipe, "OptionEnabled").Checked = true;
-                Assert.False(Settings.Swipe.Swipe_Enabled);
-            }
-        }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -92,10 +93,45 @@ namespace Tests
         }
 
         [Fact]
+        public void About_ShowsTheVersionReadsAPurchaseBackAndChecksForUpdates()
+        {
+            Answer(LicenseState.Deactivated);
+            using (Form Window = new Form())
+            {
+                About1UPAndJalmetro About = new About1UPAndJalmetro();
+                Window.Controls.Add(About);
+                Window.Show();
+                Assert.Equal("Version 3.0.0", Get<Label>(About, "label5").Text);
+
+                // The licensing service's windows (its stand-in's), where the purchase is made.
+                List<Form> Before = Application.OpenForms.Cast<Form>().ToList();
+                List<string> Shown = new List<string>();
+                Timer Service = new Timer { Interval = 100 };
+                Service.Tick += (a, b) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Except(Before).ToList())
+                    {
+                        Shown.Add(f.Text);
+                        Sas.SetAnswerForTest(LicenseState.Purchased, 0);
+                        f.Close();
+                    }
+                };
+                Service.Start();
+                Get<Button>(About, "UnlockPurchaseButton").PerformClick();
+                Assert.False(Get<Button>(About, "UnlockPurchaseButton").Visible);
+                Assert.True(Get<Button>(About, "ManageButton").Visible);
+                Get<Button>(About, "UpdateButton").PerformClick();
+                Service.Stop();
+                Assert.Equal(new[] { "Welcome", "Update check" }, Shown);
+            }
+        }
+
+        [Fact]
         public void UnpaidPagesAreDisabledUntilTheFeatureIsActivated()
         {
             Answer(LicenseState.Deactivated);
             Settings.LastSettingsTab = "";
+            Settings.QuickHideEnabled = false;
 
             NewUIPanel Panel = new NewUIPanel();
             Panel.SelectFeature(typeof(FeaturesQuickHide));
@@ -103,6 +139,8 @@ namespace Tests
             CheckBox Option = Get<CheckBox>(Page, "OptionEnabled");
 
             Assert.False(Option.Enabled);
+            Option.Checked = true;
+            Assert.False(Settings.QuickHideEnabled);
             Assert.Equal("", Settings.LastSettingsTab);
             Assert.Equal("Fences has not been activated.", Get<Label>(Panel, "PurchaseText").Text);
 

@@ -207,6 +207,9 @@ namespace DesktopDockUI
             {
                 List<string> Existing = new List<string>();
 
+                // On a fresh profile nothing has made the folder yet.
+                Directory.CreateDirectory(ErrorLogFolder);
+
                 if (File.Exists(ErrorLogFullPath))
                 {
                     Existing = new List<string>(File.ReadAllLines(ErrorLogFullPath));

@@ -72,9 +72,13 @@ namespace DesktopDockUI
 
     public static class SASWelcomeScreen
     {
+        /// <summary>
+        /// The licensing service's welcome; a purchase or activation made there is read back.
+        /// </summary>
         public static void Show(IntPtr owner)
         {
             Sas.ShowHostedUi("Welcome", owner);
+            Features.Initalize();
         }
     }
 }

@@ -257,9 +257,12 @@ namespace DesktopDockUI
         /// The main entry point for the application.
         /// </summary>
         [STAThread]
-        static void Main(string[] args)
+        static int Main(string[] args)
         {
             IsInDesigner = false;
+            Error.CreateLogFileIfNecessary();
+            Application.ThreadException += (sender, e) => LogCrash(e.Exception);
+            AppDomain.CurrentDomain.UnhandledException += (sender, e) => LogCrash(e.ExceptionObject as Exception);
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             foreach (string ar in args)
@@ -269,18 +272,32 @@ namespace DesktopDockUI
             if (FullArgumentString.ToLower().Contains("/changedresolutions"))
             {
                 Dialogs.Panes.ToolsPaneB.DoDetectResolutionChange();
-                return;
+                return 0;
             }
             if (args.Length > 0 && (args[0] == "licenseFound" || args[0] == "uninstall" || args[0] == "dump" || args[0] == "clipboard"))
             {
                 Telemetry.Beacon(args[0]);
-                return;
+                return 0;
             }
             // "/oemlayout <name>": the layout saved under that name, at the primary screen's size.
+            // A name with no readable layout is logged and ends with 1, before the host is told anything.
             if (args.Length > 1 && args[0].ToLower() == "/oemlayout")
             {
-                OEMLayouts.OEMLayoutController.Apply((OEMLayouts.OEMLayout)Helpers.ObjectSerializer.Deserialize(typeof(OEMLayouts.OEMLayout), OEMLayouts.OEMLayoutController.GetLayoutPath(args[1])), Win32.PrimaryScreenSize, false);
-                return;
+                string LayoutPath = OEMLayouts.OEMLayoutController.GetLayoutPath(args[1]);
+                OEMLayouts.OEMLayout Layout;
+                try
+                {
+                    Layout = (OEMLayouts.OEMLayout)Helpers.ObjectSerializer.Deserialize(typeof(OEMLayouts.OEMLayout), LayoutPath);
+                    if (Layout == null)
+                        throw new FileNotFoundException("No layout named " + args[1], LayoutPath);
+                }
+                catch (Exception ex)
+                {
+                    Error.Log("OEM layout", LayoutPath, ex);
+                    return 1;
+                }
+                OEMLayouts.OEMLayoutController.Apply(Layout, Win32.PrimaryScreenSize, false);
+                return 0;
             }
 
             // A window handle among the arguments embeds the settings panel in that window.
@@ -288,6 +305,17 @@ namespace DesktopDockUI
             foreach (string ar in args)
                 if (long.TryParse(ar, out hwndParent)) break;
             NewUI.NewUIDialog.DoNewUI((IntPtr)hwndParent);
+            return 0;
+        }
+
+        /// <summary>
+        /// An exception that nothing caught, on the UI thread or another: logged, and the
+        /// process counts as crashed from then on.
+        /// </summary>
+        static void LogCrash(Exception ex)
+        {
+            Error.Log("Unhandled exception", ex);
+            Error.IsCrashed = true;
         }
 
         #region Command-line jobs

@@ -56,8 +56,10 @@ namespace Jalmetro.ApplicationServices
             }
         }
 
+        /// <summary>No update service here either: the same plain window says so.</summary>
         public static void ManualUpdateCheck(IntPtr owner)
         {
+            ShowHostedUi("Update check", owner);
         }
     }
 }

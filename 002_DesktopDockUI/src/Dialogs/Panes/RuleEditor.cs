@@ -129,7 +129,10 @@ namespace DesktopDockUI.Dialogs.Panes
                 Param1.Name = "Param1";
                 Param1.Items.AddRange(C.DefaultParams1);
                 Param1.Text = C.ToStringParam1();
-                Param1.TextChanged += (a, b) => { if (C.ParseParam1(Param1.Text)) ShowAutoName(); };
+                EventHandler ReadParam1 = (a, b) => { if (C.ParseParam1(Param1.Text)) ShowAutoName(); };
+                Param1.TextChanged += ReadParam1;
+                // Mono raises no TextChanged when a choice is made in a DropDownList box.
+                Param1.SelectedIndexChanged += ReadParam1;
             }
             RowLabel(Row, C.CriteriaParamJoinClause);
             if (C.CriteriaParam2Type != null)
@@ -144,17 +147,21 @@ namespace DesktopDockUI.Dialogs.Panes
                     Param2.Items.Add(Split < 0 ? new Utils.ComboBoxItem<string>(Entry, Entry) : new Utils.ComboBoxItem<string>(Entry.Substring(0, Split), Entry.Substring(Split + 3)));
                 }
                 Param2.Text = C.ToStringParam2();
+                EventHandler ReadParam2 = (a, b) => { if (C.ParseParam2(Param2.Text)) ShowAutoName(); };
                 Param2.SelectedIndexChanged += (a, b) =>
                 {
                     string Value = ((Utils.ComboBoxItem<string>)Param2.SelectedItem).Data;
                     if (Param2.DropDownStyle == ComboBoxStyle.DropDownList)
+                    {
+                        ReadParam2(a, b);
                         return;
+                    }
                     if (Param2.IsHandleCreated)
                         Param2.BeginInvoke(new MethodInvoker(delegate { Param2.Text = Value; }));
                     else
                         Param2.Text = Value;
                 };
-                Param2.TextChanged += (a, b) => { if (C.ParseParam2(Param2.Text)) ShowAutoName(); };
+                Param2.TextChanged += ReadParam2;
             }
             RowLabel(Row, C.CriteriaParamSuffixClause);
 

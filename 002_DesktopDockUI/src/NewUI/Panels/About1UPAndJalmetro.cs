@@ -186,7 +186,7 @@ namespace DesktopDockUI.NewUI.Panels
             // recomputed because a purchase or key change may have happened.
             UnlockPurchaseButton.Enabled = false;
             Cursor = Cursors.WaitCursor;
-            Sas.ShowHostedUi("Welcome", TopLevelControl.Handle);
+            SASWelcomeScreen.Show(TopLevelControl.Handle);
             Cursor = Cursors.Arrow;
             UnlockPurchaseButton.Enabled = true;
 
@@ -197,7 +197,7 @@ namespace DesktopDockUI.NewUI.Panels
         {
             ManageButton.Enabled = false;
             Cursor = Cursors.WaitCursor;
-            Sas.ShowHostedUi("Welcome", TopLevelControl.Handle);
+            SASWelcomeScreen.Show(TopLevelControl.Handle);
             Cursor = Cursors.Arrow;
             ManageButton.Enabled = true;
 

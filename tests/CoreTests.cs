@@ -56,7 +56,9 @@ namespace Tests
         [Fact]
         public void ForcedLanguageWithoutDataFallsBackToEnglish()
         {
-            // The language tables are built once per process: drop them so the forced language is read.
+            // The program looks strings up only once it runs (not in the designer). The language
+            // tables are built once per process: drop them so the forced language is read.
+            Program.IsInDesigner = false;
             System.Reflection.FieldInfo Tables = typeof(Localization).GetField("LocalizedDictionary", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
             Settings.ForcedUserLang = "de-DE";
             Tables.SetValue(null, null);

@@ -280,7 +280,7 @@ namespace DesktopDockUI
                 return 0;
             }
             // "/oemlayout <name>": the layout saved under that name, at the primary screen's size.
-            // A name with no readable layout is logged and ends with 1, before the host is told anything.
+            // A name with no readable layout is logged and ends with 1, before any layout message.
             if (args.Length > 1 && args[0].ToLower() == "/oemlayout")
             {
                 string LayoutPath = OEMLayouts.OEMLayoutController.GetLayoutPath(args[1]);

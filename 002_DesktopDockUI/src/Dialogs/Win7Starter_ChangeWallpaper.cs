@@ -68,6 +68,18 @@ namespace DesktopDockUI.Dialogs
 
             // Only OK_Click sets OK, so any other way of closing reports Cancel.
             this.DialogResult = DialogResult.Cancel;
+            // Any close other than OK restores the original wallpaper settings.
+            this.FormClosing += (A_1, A_2) =>
+                {
+                    if (this.DialogResult != DialogResult.OK &&
+                        (Settings.Win7Starter_CustomWallpaper != OriginalWallpaper ||
+                         Settings.Win7Starter_CustomWallpaperMode != OriginalWallpaperMode))
+                    {
+                        Settings.Win7Starter_CustomWallpaper = OriginalWallpaper;
+                        Settings.Win7Starter_CustomWallpaperMode = OriginalWallpaperMode;
+                        Settings.UpdateDesktop_FullReload();
+                    }
+                };
             Localization.Translate(this);
 		}
 

@@ -528,7 +528,7 @@ namespace DesktopDockUI.Helpers.Shell
             public static string GetDesktopLinkPath(string Title)
             {
 
-                // Removes characters Windows forbids in file names; '|' is not removed.
+                // Removes characters Windows forbids in file names.
                 Title = Title.Replace("\\", "");
                 Title = Title.Replace("/", "");
                 Title = Title.Replace(":", "");
@@ -537,6 +537,7 @@ namespace DesktopDockUI.Helpers.Shell
                 Title = Title.Replace("\"", "");
                 Title = Title.Replace("<", "");
                 Title = Title.Replace(">", "");
+                Title = Title.Replace("|", "");
 
                 // Caps the name at 80 characters to keep the full path short. A title left empty
                 // gives an empty string, not a path.

@@ -58,6 +58,7 @@ namespace DesktopDockUI.Layouts
 
         private void OnLayoutChanged()
         {
+            DidSave = false;
             if (LayoutChanged != null)
                 LayoutChanged(this, new EventArgs());
         }

@@ -813,6 +813,8 @@ namespace DesktopDockUI.Layouts
                     Space.X = LayoutConstants.EdgeMargins + ScreenSize.Width - Space.Width;
                     Space.Y = LayoutConstants.EdgeMargins + ScreenSize.Height - Space.Height - LayoutConstants.HeaderMargins;
                 }
+                Space.X += Win32.PrimaryScreenWorkArea.X;
+                Space.Y += Win32.PrimaryScreenWorkArea.Y;
                 // Offsets apply after alignment, and negative values move the area left or up.
                 foreach (double d in this._XOffsetModifers)
                     Space.X += Program.ScaleUI(ParseSpecialValue(d, ParseValueType.X, true));

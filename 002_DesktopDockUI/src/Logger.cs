@@ -112,12 +112,12 @@ public static partial class Logger
             if (ex != null)
             {
                 bl.AppendLine(StringTable.ahq(-389487230));
-                bl.AppendLine(ex.StackTrace.Replace(StringTable.ahq(-389499237), StringTable.ahq(-389513133)).Replace(StringTable.ahq(-389513133), StringTable.ahq(-389499237)));
+                bl.AppendLine((ex.StackTrace ?? string.Empty).Replace(StringTable.ahq(-389499237), StringTable.ahq(-389513133)).Replace(StringTable.ahq(-389513133), StringTable.ahq(-389499237)));
 
                 if (ex.InnerException != null)
                 {
                     bl.AppendLine(StringTable.ahq(-389487209));
-                    bl.AppendLine(ex.InnerException.StackTrace.Replace(StringTable.ahq(-389499237), StringTable.ahq(-389513133)).Replace(StringTable.ahq(-389513133), StringTable.ahq(-389499237)));
+                    bl.AppendLine((ex.InnerException.StackTrace ?? string.Empty).Replace(StringTable.ahq(-389499237), StringTable.ahq(-389513133)).Replace(StringTable.ahq(-389513133), StringTable.ahq(-389499237)));
                 }
             }
 

@@ -329,7 +329,7 @@ namespace DesktopDockUI.NewUI.Panels
                 var ShortLangCode = LangNamesToLangCodesShort[Name];
 
                 var IsPseudolocalized = LangCode == "qps-ploc";
-                var IsSelected = LangCode.ToLower() == Settings.ForcedUserLang.ToLower();
+                var IsSelected = LangCode.ToLower() == (Settings.ForcedUserLang ?? "").ToLower();
                 var IsIncomplete = Localization.IsLocalizationIncomplete(ShortLangCode);
 
                 // Pseudolocalized and incomplete languages are listed only if they are already

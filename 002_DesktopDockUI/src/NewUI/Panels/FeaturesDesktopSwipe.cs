@@ -262,7 +262,10 @@ namespace DesktopDockUI.NewUI.Panels
                     g.DrawImage(screen, new Rectangle(rc.X + (int)Math.Round(((0 - SwipeScreen - ScreenPositionOffset + i) * rc.Width)), rc.Y, screen.Width, screen.Height), 0, 0, screen.Width, screen.Height, GraphicsUnit.Pixel);
                 }
             }
+            Image OldImage = DemoScreen.Image;
             DemoScreen.Image = b;
+            if (OldImage != null)
+                OldImage.Dispose();
         }
 
         private void OptionEnabled_CheckedChanged(object sender, EventArgs e)

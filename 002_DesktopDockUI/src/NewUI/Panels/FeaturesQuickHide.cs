@@ -230,7 +230,9 @@ namespace DesktopDockUI.NewUI.Panels
 				else
 					g.DrawImage(Cursor1, new Rectangle(CursorDrawPosition.X, CursorDrawPosition.Y, Cursor1.Width, Cursor1.Height), 0, 0, Cursor1.Width, Cursor1.Height, GraphicsUnit.Pixel);
 				}
+			var OldImage = pictureBox1.Image;
 			pictureBox1.Image = Image;
+			if (OldImage != null) OldImage.Dispose();
 			}
 		/// <summary>
 		/// Scaled once by UIScale; at 1.5 the cursor sits at (45, 75). Field initializers run

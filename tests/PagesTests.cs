@@ -64,6 +64,15 @@ namespace Tests
             return List;
         }
 
+        static void Pump(int Milliseconds)
+        {
+            for (int i = 0; i < Milliseconds / 25; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(25);
+            }
+        }
+
         [Fact]
         public void ColorAndAppearance_WritesSettingsAndPerFenceValues()
         {
@@ -210,7 +219,29 @@ namespace Tests
 
             // The page lists only snapshots with a thumbnail, made from the desktop's image.
             using (FeaturesSnapshots Page = new FeaturesSnapshots())
-                Assert.Contains("Saved", LoadedList(Page).Items.Cast<ListViewItem>().Select(i => i.Text));
+            {
+                ListView List = LoadedList(Page);
+                ListViewItem Item = List.Items.Cast<ListViewItem>().Single(i => i.Text == "Saved");
+                // A selection cleared before its dialog opens leaves the next one opening it.
+                Item.Selected = true;
+                List.SelectedItems.Clear();
+                Pump(400);
+                bool Opened = false;
+                Timer User = new Timer { Interval = 100 };
+                User.Tick += (a, b) =>
+                {
+                    foreach (ToolsBackupRestore Dialog in Application.OpenForms.OfType<ToolsBackupRestore>().ToList())
+                    {
+                        Opened = true;
+                        Dialog.Close();
+                    }
+                };
+                User.Start();
+                Item.Selected = true;
+                Pump(600);
+                User.Stop();
+                Assert.True(Opened);
+            }
 
             using (ToolsBackupRename Rename = new ToolsBackupRename(Snapshot, false))
             {

@@ -341,6 +341,11 @@ namespace DesktopDockUI.NewUI.Panels
                 {
                     // Stopped first so each selection fires the timer only once.
                     UnSelectEverythingTimer.Stop();
+                    if (BackupsList.SelectedIndices.Count == 0)
+                    {
+                        DoingSelectChanged = false;
+                        return;
+                    }
                     int iii = BackupsList.SelectedIndices[0];
                     ToolsPaneA.SnapshotInfo snapshot = Snapshots[iii];
 

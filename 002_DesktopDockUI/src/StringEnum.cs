@@ -33,9 +33,11 @@ namespace DesktopDockUI
 
             //in the field's custom attributes
             FieldInfo fi = type.GetField(value.ToString());
-            // Fields without a StringValue attribute give an empty array, so output stays null; a
-            // value that matches no named field (such as a combined flag) gives a null FieldInfo
-            // here.
+            // A value that matches no named field (such as a combined flag) gives a null
+            // FieldInfo, and fields without a StringValue attribute give an empty array; both
+            // leave output null.
+            if (fi == null)
+                return output;
             StringValue[] attrs =
                fi.GetCustomAttributes(typeof(StringValue),
                                        false) as StringValue[];

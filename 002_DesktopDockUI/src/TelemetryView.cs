@@ -37,14 +37,32 @@ namespace DesktopDockUI
 
                 // Properties are read on the timer thread. Only the grid rebind is sent to the UI
                 // thread, and Invoke waits for it before the flag is cleared.
-                var Data = Telemetry.ReadAllProperties();
-                this.Invoke(new MethodInvoker(() =>
+                try
                 {
-                    RefreshWithData(Data);
-                }));
+                    var Data = Telemetry.ReadAllProperties();
+                    this.Invoke(new MethodInvoker(() =>
+                    {
+                        RefreshWithData(Data);
+                    }));
+                }
+                catch (ObjectDisposedException)
+                {
+                }
+                catch (InvalidOperationException)
+                {
+                    if (!IsDisposed && !Disposing) throw;
+                }
+                finally
+                {
+                    IsRefreshing = false;
+                }
+            }), null, Timeout.Infinite, 1000);
+        }
 
-                IsRefreshing = false;
-            }), null, 0, 1000);
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            timerRefresh.Change(0, 1000);
         }
 
         public void Refresh()
@@ -115,6 +133,10 @@ namespace DesktopDockUI
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && timerRefresh != null)
+            {
+                timerRefresh.Dispose();
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();

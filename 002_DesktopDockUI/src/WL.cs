@@ -380,7 +380,7 @@ namespace DesktopDockUI
                                             // Find the original file link version
                                             linkFile = System.IO.Path.Combine(copyToFolder, kvp.Key);
 
-                                            copiedFromMD5 = true;
+                                            copiedFromMD5 = System.IO.File.Exists(linkFile);
                                             break;
                                         }
                                         // The old copy is moved to the new name if that name is

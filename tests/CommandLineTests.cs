@@ -273,6 +273,10 @@ namespace Tests
             Error.IsCrashed = false;
             Assert.True(Crashed);
             Assert.Contains("Crashed in the test", File.ReadAllText(Error.ErrorLogFullPath));
+
+            // An exception handed on without being thrown has no stack trace; it is written too.
+            Error.Log("Not thrown", new InvalidOperationException("Made in the test"));
+            Assert.Contains("Made in the test", File.ReadAllText(Error.ErrorLogFullPath));
         }
 
         [Fact]

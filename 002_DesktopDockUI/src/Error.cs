@@ -358,14 +358,12 @@ namespace DesktopDockUI
                 if (ex != null)
                 {
                     sb.AppendLine("Stack Trace:");
-                    // An exception that was never thrown has a null StackTrace, and then this line
-                    // throws and the entry is not written.
-                    sb.AppendLine(ex.StackTrace.Replace("\r\n", "\n").Replace("\n", "\r\n"));
+                    sb.AppendLine((ex.StackTrace ?? string.Empty).Replace("\r\n", "\n").Replace("\n", "\r\n"));
 
                     if (ex.InnerException != null)
                     {
                         sb.AppendLine("Stack Trace (inner):");
-                        sb.AppendLine(ex.InnerException.StackTrace.Replace("\r\n", "\n").Replace("\n", "\r\n"));
+                        sb.AppendLine((ex.InnerException.StackTrace ?? string.Empty).Replace("\r\n", "\n").Replace("\n", "\r\n"));
                     }
                 }
 

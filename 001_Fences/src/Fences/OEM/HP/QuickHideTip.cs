@@ -101,7 +101,10 @@ namespace Fences.OEM.HP
                     g.DrawImage(To, new Rectangle(0, 0, To.Width, To.Height), 0, 0, To.Width, To.Height, GraphicsUnit.Pixel, GraphicsUtils.GetAlphaMatrix(Fade));
                 g.DrawImage(Pointer, new Rectangle(PtCursorImage.X, PtCursorImage.Y, Pointer.Width, Pointer.Height), 0, 0, Pointer.Width, Pointer.Height, GraphicsUnit.Pixel);
             }
+            var OldImage = pictureBox1.Image;
             pictureBox1.Image = Image;
+            if (OldImage != null)
+                OldImage.Dispose();
         }
 
         // ---------------------------------------------------------------------------

@@ -23,7 +23,7 @@ namespace DesktopDockUI
             InitializeComponent();
 
             Size = new System.Drawing.Size(1600, Screen.PrimaryScreen.WorkingArea.Height);
-            this.Location = new System.Drawing.Point(Screen.PrimaryScreen.WorkingArea.Right - Size.Width, 0);
+            this.Location = new System.Drawing.Point(Screen.PrimaryScreen.WorkingArea.Right - Size.Width, Screen.PrimaryScreen.WorkingArea.Top);
             StartPosition = FormStartPosition.Manual;
             this.Text = "TelemetryView";
 

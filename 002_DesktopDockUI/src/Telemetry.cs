@@ -894,10 +894,10 @@ namespace DesktopDockUI
         {
             uint productCode = GetProductType();
 
-            foreach (ProductEditions me in Enum.GetValues(typeof(ProductEditions)))
+            foreach (ProductEditions edition in Enum.GetValues(typeof(ProductEditions)))
             {
-                if ((uint)me != productCode) continue;
-                return me.ToString().ToUpper();
+                if ((uint)edition != productCode) continue;
+                return edition.ToString().ToUpper();
             }
 
             return "0x" + productCode.ToString("X8").ToUpper();
@@ -936,10 +936,8 @@ namespace DesktopDockUI
         {
             uint pType = GetProductType();
             // These codes are CORE_N, CORE_COUNTRYSPECIFIC and CORE in the enum above. Their names
-            // do not contain "HOME", so they are matched by number.
-            bool check1 = (pType == 0x65 || pType == 0x62 || pType == 0x63);
-
-            if (check1) return true;
+            // do not contain "HOME", so they are matched here by value.
+            if (pType == (uint)ProductEditions.PRODUCT_CORE || pType == (uint)ProductEditions.PRODUCT_CORE_N || pType == (uint)ProductEditions.PRODUCT_CORE_COUNTRYSPECIFIC) return true;
 
             string pTypeStr = GetProductTypeString();
             return (pTypeStr.Contains("HOME") || pTypeStr.Contains("STARTER"));
@@ -1133,9 +1131,9 @@ namespace DesktopDockUI
         {
             try
             {
-                using (RegistryKey sk1 = basekey.OpenSubKey(subkeyName))
+                using (RegistryKey subkey = basekey.OpenSubKey(subkeyName))
                 {
-                    var val = sk1.GetValue(valueName);
+                    var val = subkey.GetValue(valueName);
                     if (val != null) return true;
                 }
             }
@@ -1155,9 +1153,9 @@ namespace DesktopDockUI
         {
             try
             {
-                using (RegistryKey sk1 = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\" + exename))
+                using (RegistryKey subkey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\" + exename))
                 {
-                    var val = sk1.GetValue(null);
+                    var val = subkey.GetValue(null);
                     if (val != null) return true;
                 }
             }
@@ -1168,9 +1166,9 @@ namespace DesktopDockUI
 
             try
             {
-                using (RegistryKey sk1 = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Wow6432Node\Microsoft\Windows\CurrentVersion\App Paths\" + exename))
+                using (RegistryKey subkey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Wow6432Node\Microsoft\Windows\CurrentVersion\App Paths\" + exename))
                 {
-                    var val = sk1.GetValue(null);
+                    var val = subkey.GetValue(null);
                     if (val != null) return true;
                 }
             }
@@ -1422,17 +1420,17 @@ namespace DesktopDockUI
 
 
             Apply(Results, "systemSettings", "countNetworkDrives", "anyNetworkDrives", new ApplyOutput(output => {
-                int vars = 0;
+                int networkDrives = 0;
                 try
                 {
                     foreach (DriveInfo di in System.IO.DriveInfo.GetDrives())
                     {
-                        if ((di.DriveType & DriveType.Network) == DriveType.Network) vars++;
+                        if ((di.DriveType & DriveType.Network) == DriveType.Network) networkDrives++;
                     }
                 }
                 catch { }
            
-                output.valueVar = vars;
+                output.valueVar = networkDrives;
             }));
 
             Apply(Results, "systemSettings", "", "doesHaveBattery", new ApplyOutput(output => {
@@ -1501,10 +1499,10 @@ namespace DesktopDockUI
                     // Years rounded to the nearest half. For example, 1.3 years gives 2.6, which
                     // rounds to 3, then divides to 1.5. The day count is the value, and the binary
                     // is one year or more.
-                    double test3 = Math.Round(ConvertToYears * 2) / 2;
+                    double yearsRoundedToHalf = Math.Round(ConvertToYears * 2) / 2;
                     output.valueVar = (int)Math.Round(ConvertToDays);
                     output.valueBin = (ConvertToDays >= 365);
-                    output.customDimBin1 = test3.ToString();
+                    output.customDimBin1 = yearsRoundedToHalf.ToString();
 
                 }
                 catch { }
@@ -1570,14 +1568,14 @@ namespace DesktopDockUI
         public static DateTime GetWindowsInstallationDateTime()
         {
 
-            RegistryKey rk26 = Registry.LocalMachine;
-            rk26 = rk26.OpenSubKey("SOFTWARE\\Microsoft\\Windows NT\\CurrentVersion", false);
-            if (rk26 != null)
+            RegistryKey currentVersionKey = Registry.LocalMachine;
+            currentVersionKey = currentVersionKey.OpenSubKey("SOFTWARE\\Microsoft\\Windows NT\\CurrentVersion", false);
+            if (currentVersionKey != null)
             {
 
                 DateTime startdate = new DateTime(1970, 1, 1, 0, 0, 0);
-                Int64 nRet = Convert.ToInt64(rk26.GetValue("InstallDate").ToString());
-                DateTime finaldate = startdate.AddSeconds(nRet);
+                Int64 installDateSeconds = Convert.ToInt64(currentVersionKey.GetValue("InstallDate").ToString());
+                DateTime finaldate = startdate.AddSeconds(installDateSeconds);
 
 
                 return finaldate;
@@ -1852,34 +1850,34 @@ namespace DesktopDockUI
             Apply(Results, "currentConfig", "countPortalsForNetworkDrives", "anyPortalsForNetworkDrives", new ApplyOutput(output => {
                 output.valueVar = Groups.Groups.FindAll(group => {
                     if (!group.IsFolderView) return false;
-                    bool ur = false;
+                    bool isNetworkDrive = false;
                     try
                     {
                         // A path starting with "\" (UNC) counts as a network portal without asking
                         // DriveInfo.
-                        ur |= group.szFolder.StartsWith(@"\");
-                        if (group.szFolder.Length > 0 && group.szFolder.Substring(1).StartsWith(":\\")) ur |= new DriveInfo(Path.GetPathRoot(group.szFolder)).DriveType == DriveType.Network;
+                        isNetworkDrive |= group.szFolder.StartsWith(@"\");
+                        if (group.szFolder.Length > 0 && group.szFolder.Substring(1).StartsWith(":\\")) isNetworkDrive |= new DriveInfo(Path.GetPathRoot(group.szFolder)).DriveType == DriveType.Network;
 
                     }
                     catch
                     {
                     }
-                    return ur;
+                    return isNetworkDrive;
                 }).Count;
             }));
             Apply(Results, "currentConfig", "countPortalsForRemovable", "anyPortalsForRemovable", new ApplyOutput(output => {
                 output.valueVar = Groups.Groups.FindAll(group => { 
                     if (!group.IsFolderView) return false;
-                    bool ur = false;
+                    bool isRemovableDrive = false;
                     try
                     {
-                        if (group.szFolder.Length > 0 && group.szFolder.Substring(1).StartsWith(":\\")) ur |= new DriveInfo(Path.GetPathRoot(group.szFolder)).DriveType == DriveType.Removable;
+                        if (group.szFolder.Length > 0 && group.szFolder.Substring(1).StartsWith(":\\")) isRemovableDrive |= new DriveInfo(Path.GetPathRoot(group.szFolder)).DriveType == DriveType.Removable;
 
                     }
                     catch
                     {
                     }
-                    return ur;
+                    return isRemovableDrive;
                 }).Count;
             }));
             Apply(Results, "currentConfig", "countPortalsNavDisabled", "anyPortalsNavDisabled", new ApplyOutput(output => {
@@ -2168,8 +2166,8 @@ namespace DesktopDockUI
             {
                 try
                 {
-                    string test = Path.Combine(Environment.ExpandEnvironmentVariables("%USERPROFILE%"), "Dropbox");
-                    if (System.IO.Directory.Exists(test)) DropboxPath = test;
+                    string userProfileDropbox = Path.Combine(Environment.ExpandEnvironmentVariables("%USERPROFILE%"), "Dropbox");
+                    if (System.IO.Directory.Exists(userProfileDropbox)) DropboxPath = userProfileDropbox;
                 }
                 catch
                 {

@@ -39,7 +39,7 @@ namespace DesktopDockUI.Helpers
             : this(Width, Height)
         {
         }
-        #endregion "--perties  Constructors  Properti"
+        #endregion
 
         #region "------> Properties R/W <--------"
 
@@ -67,7 +67,7 @@ namespace DesktopDockUI.Helpers
             private set { _Bits = value; }
         }
 
-        #endregion "--perties  Properti R/W  Proper"
+        #endregion
 
         #region "------> Win32 <--------"
         [StructLayout(LayoutKind.Sequential)]

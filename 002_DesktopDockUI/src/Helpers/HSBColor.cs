@@ -73,48 +73,48 @@ namespace DesktopDockUI.Helpers
             float bb = hsbColor.b;
             if (hsbColor.s != 0f)
             {
-                float num = hsbColor.b;
-                // num2 is the chroma and num3 is the smallest channel. For example, b 200 and s
-                // 255 give num2 200 and num3 0.
-                float num2 = hsbColor.b * hsbColor.s / 255f;
-                float num3 = hsbColor.b - num2;
+                float max = hsbColor.b;
+                // chroma is max - min and min is the smallest channel. For example, b 200 and s
+                // 255 give chroma 200 and min 0.
+                float chroma = hsbColor.b * hsbColor.s / 255f;
+                float min = hsbColor.b - chroma;
                 // Converts hue back to degrees: 128 becomes about 180.7.
-                float num4 = (float)(hsbColor.h * 360f) / 255f;
-                if ((double)num4 < 60.0)
+                float hue = hsbColor.h * 360f / 255f;
+                if ((double)hue < 60.0)
                 {
-                    r = num;
-                    g = num4 * num2 / 60f + num3;
-                    bb = num3;
+                    r = max;
+                    g = hue * chroma / 60f + min;
+                    bb = min;
                 }
-                else if ((double)num4 < 120.0)
+                else if ((double)hue < 120.0)
                 {
-                    r = -(num4 - 120f) * num2 / 60f + num3;
-                    g = num;
-                    bb = num3;
+                    r = -(hue - 120f) * chroma / 60f + min;
+                    g = max;
+                    bb = min;
                 }
-                else if ((double)num4 < 180.0)
+                else if ((double)hue < 180.0)
                 {
-                    r = num3;
-                    g = num;
-                    bb = (num4 - 120f) * num2 / 60f + num3;
+                    r = min;
+                    g = max;
+                    bb = (hue - 120f) * chroma / 60f + min;
                 }
-                else if ((double)num4 < 240.0)
+                else if ((double)hue < 240.0)
                 {
-                    r = num3;
-                    g = -(num4 - 240f) * num2 / 60f + num3;
-                    bb = num;
+                    r = min;
+                    g = -(hue - 240f) * chroma / 60f + min;
+                    bb = max;
                 }
-                else if ((double)num4 < 300.0)
+                else if ((double)hue < 300.0)
                 {
-                    r = (num4 - 240f) * num2 / 60f + num3;
-                    g = num3;
-                    bb = num;
+                    r = (hue - 240f) * chroma / 60f + min;
+                    g = min;
+                    bb = max;
                 }
-                else if ((double)num4 <= 360.0)
+                else if ((double)hue <= 360.0)
                 {
-                    r = num;
-                    g = num3;
-                    bb = -(num4 - 360f) * num2 / 60f + num3;
+                    r = max;
+                    g = min;
+                    bb = -(hue - 360f) * chroma / 60f + min;
                 }
                 else
                 {

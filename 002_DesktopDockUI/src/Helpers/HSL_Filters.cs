@@ -79,7 +79,6 @@ namespace DesktopDockUI.Helpers
 
             unsafe
             {
-                // fixup
                 byte* srcRow = (byte*)srcData.Scan0;
 
                 int TotalPixels = ( Image.Height * Image.Width);
@@ -134,7 +133,6 @@ namespace DesktopDockUI.Helpers
 
             unsafe
             {
-                // fixup
                 byte* srcRow = (byte*)srcData.Scan0;
 
                 int TotalPixels = (Image.Height * Image.Width);
@@ -261,7 +259,6 @@ namespace DesktopDockUI.Helpers
 
             unsafe
             {
-                // fixup
                 byte* srcRow = (byte*)srcData.Scan0;
 
                 int TotalPixels = (Image.Height * Image.Width);
@@ -293,7 +290,7 @@ namespace DesktopDockUI.Helpers
         /// <summary>
         /// Converts to HSL, with S and L on a 0..255 scale and H in degrees, applies the change and
         /// converts back. The saturation and luminosity offsets are always zero here, so only the
-        /// hue and DoubleLum have any effect. The variable hue holds the red channel throughout.
+        /// hue and DoubleLum have any effect.
         /// </summary>
         private static Color RotateColor(Color c, int Rotate, bool DoubleLum)
         {
@@ -305,7 +302,7 @@ namespace DesktopDockUI.Helpers
             double saturationOffset = ((double)127 * (double)saturation) / (double)100;
             double luminosityOffset = ((double)127 * (double)luminosity) / (double)100;
 
-            double hue = (double)c.R;
+            double red = (double)c.R;
 
             double green = (double)c.G;
             double blue = (double)c.B;
@@ -334,23 +331,23 @@ namespace DesktopDockUI.Helpers
                 // degrees.
                 //The value is interpolated between these three points based on
                 //intensity.
-                double temp = hue;
-                // temp ends up as the smallest channel.
-                if (green < temp)
-                    temp = green;
-                if (blue < temp)
-                    temp = blue;
+                double min = red;
+                // min ends up as the smallest channel.
+                if (green < min)
+                    min = green;
+                if (blue < min)
+                    min = blue;
 
-                double max = (double)hue;
-                double sum;
+                double max = (double)red;
+                double range;
 
                 double delta = 0.0;
 
 
-                double maxVal;
-                double minVal;
+                double baseHue;
+                double maxPlusMin;
 
-                maxVal = 0.0;
+                baseHue = 0.0;
                 delta = (double)(green - blue);
 
                 // The comparisons are strict, so on a tie red wins over green and green wins over
@@ -358,22 +355,22 @@ namespace DesktopDockUI.Helpers
                 if (green > max)
                 {
                     max = (double)green;
-                    maxVal = 120.0;
-                    delta = (double)(blue - hue);
+                    baseHue = 120.0;
+                    delta = (double)(blue - red);
                 }
                 if (blue > max)
                 {
                     max = (double)blue;
-                    maxVal = 240.0;
-                    delta = (double)(hue - green);
+                    baseHue = 240.0;
+                    delta = (double)(red - green);
                 }
-                // sum is max - min and minVal is max + min. For pure red both are 255, so l =
+                // range is max - min and maxPlusMin is max + min. For pure red both are 255, so l =
                 // 127.5, s = 255*255 / (510 - 255) = 255, and h = 0.
-                sum = (double)(max - temp);
-                minVal = (double)(max + temp);
+                range = (double)(max - min);
+                maxPlusMin = (double)(max + min);
 
-                l = (double)minVal * 0.5;
-                if (sum == 0.0)
+                l = (double)maxPlusMin * 0.5;
+                if (range == 0.0)
                 {
                     h = (double)0.0;
                     s = (double)0.0;
@@ -382,17 +379,17 @@ namespace DesktopDockUI.Helpers
                 {
                     if (l < 127.5)
                     {
-                        // The divisor max + min is above 0 here, because sum > 0 means max > 0.
-                        s = (double)(((double)255.0 * sum) / (minVal));
+                        // The divisor max + min is above 0 here, because range > 0 means max > 0.
+                        s = (double)(((double)255.0 * range) / (maxPlusMin));
                     }
                     else
                     {
-                        // 510 - (max + min) is above 0 here, because sum > 0 means min < 255.
-                        s = (double)(((double)255.0 * sum) / ((double)510.0 - (minVal)));
+                        // 510 - (max + min) is above 0 here, because range > 0 means min < 255.
+                        s = (double)(((double)255.0 * range) / ((double)510.0 - (maxPlusMin)));
                     }
-                    // delta / sum lies within -1..1, so h ends up within maxVal ± 60; negative
+                    // delta / range lies within -1..1, so h ends up within baseHue ± 60; negative
                     // values only come from red being the largest channel and are wrapped below.
-                    h = maxVal + ((double)60.0 * delta) / (double)sum;
+                    h = baseHue + ((double)60.0 * delta) / (double)range;
                     if (h < 0)
                         h += 360;
                     if (h >= 360)
@@ -427,7 +424,7 @@ namespace DesktopDockUI.Helpers
             {
                 if (s == 0)
                 {
-                    hue = l;
+                    red = l;
                     green = l;
                     blue = l;
                 }
@@ -452,13 +449,13 @@ namespace DesktopDockUI.Helpers
                     if (r_out >= 360)
                         r_out -= 360;
                     if (r_out < 60)
-                        hue = (double)(p + deltaT * r_out / 60.0);
+                        red = (double)(p + deltaT * r_out / 60.0);
                     else if (r_out < 180)
-                        hue = (double)(t);
+                        red = (double)(t);
                     else if (r_out < 240)
-                        hue = (double)(p + deltaT * ((double)4 - r_out / 60.0));
+                        red = (double)(p + deltaT * ((double)4 - r_out / 60.0));
                     else
-                        hue = (double)(p);
+                        red = (double)(p);
                     g_out = h;
                     if (g_out < 60)
                         green = (double)(p + deltaT * g_out / 60.0);
@@ -483,7 +480,7 @@ namespace DesktopDockUI.Helpers
             }
 
             // Channels are truncated, not rounded, so 127.5 becomes 127.
-            return Color.FromArgb(c.A, (int)hue, (int)green, (int)blue);
+            return Color.FromArgb(c.A, (int)red, (int)green, (int)blue);
         }
 
         /// <summary>
@@ -519,41 +516,41 @@ namespace DesktopDockUI.Helpers
                 // degrees.
                 //The value is interpolated between these three points based on
                 //intensity.
-                double tempRed;
+                double min;
 
                 // Find the minimal value
-                tempRed = red;
-                if (green < tempRed)
-                    tempRed = green;
-                if (blue < tempRed)
-                    tempRed = blue;
+                min = red;
+                if (green < min)
+                    min = green;
+                if (blue < min)
+                    min = blue;
 
                 double Max = (double)red;
-                double SUM;
+                double range;
                 double DELTA = 0.0;
-                double maxVal;
-                double minVal;
+                double baseHue;
+                double maxPlusMin;
 
-                maxVal = 0.0;
+                baseHue = 0.0;
                 DELTA = (double)(green - blue);
 
                 if (green > Max)
                 {
                     Max = (double)green;
-                    maxVal = 120.0;
+                    baseHue = 120.0;
                     DELTA = (double)(blue - red);
                 }
                 if (blue > Max)
                 {
                     Max = (double)blue;
-                    maxVal = 240.0;
+                    baseHue = 240.0;
                     DELTA = (double)(red - green);
                 }
-                SUM = (double)(Max - tempRed);
-                minVal = (double)(Max + tempRed);
+                range = (double)(Max - min);
+                maxPlusMin = (double)(Max + min);
 
-                l = (double)minVal * 0.5;
-                if (SUM == 0.0)
+                l = (double)maxPlusMin * 0.5;
+                if (range == 0.0)
                 {
                     hue = (double)0.0;
                     s = (double)0.0;
@@ -562,13 +559,13 @@ namespace DesktopDockUI.Helpers
                 {
                     if (l < 127.5)
                     {
-                        s = (double)(((double)255.0 * SUM) / (minVal));
+                        s = (double)(((double)255.0 * range) / (maxPlusMin));
                     }
                     else
                     {
-                        s = (double)(((double)255.0 * SUM) / ((double)510.0 - (minVal)));
+                        s = (double)(((double)255.0 * range) / ((double)510.0 - (maxPlusMin)));
                     }
-                    hue = maxVal + ((double)60.0 * DELTA) / (double)SUM;
+                    hue = baseHue + ((double)60.0 * DELTA) / (double)range;
                     if (hue < 0)
                         hue += 360;
                     if (hue >= 360)

@@ -214,18 +214,18 @@ namespace DesktopDockUI
 
         public static void SyncControlFontSizes(Control[] controls)
         {
-            float MaxSize = 0;
+            float MinSize = 0;
             foreach (Control c in controls)
             {
                 // Uses 0 as "not set yet", so the loop ends up with the smallest font size among
                 // the controls. An empty array leaves it at 0 and the second loop does nothing.
-                if (MaxSize == 0) MaxSize = c.Font.Size;
-                else MaxSize = Math.Min(MaxSize, c.Font.Size);
+                if (MinSize == 0) MinSize = c.Font.Size;
+                else MinSize = Math.Min(MinSize, c.Font.Size);
             }
 
             foreach (Control c in controls)
             {
-                if (MaxSize == c.Font.Size)
+                if (MinSize == c.Font.Size)
                 {
                     continue;
                 }
@@ -234,7 +234,7 @@ namespace DesktopDockUI
                 {
                     // Font creation failures are ignored per control, so the other controls still
                     // get resized.
-                    c.Font = new Font(c.Font.FontFamily, MaxSize, c.Font.Style);
+                    c.Font = new Font(c.Font.FontFamily, MinSize, c.Font.Style);
                 }
                 catch { };
             }
@@ -384,11 +384,11 @@ namespace DesktopDockUI
                     control.Text = T;
             }
 
-            DesktopDockUI.Dialogs.Panes.OrganizePaneRuleGroup pg = control as DesktopDockUI.Dialogs.Panes.OrganizePaneRuleGroup;
-            if (pg != null)
+            DesktopDockUI.Dialogs.Panes.OrganizePaneRuleGroup RuleGroup = control as DesktopDockUI.Dialogs.Panes.OrganizePaneRuleGroup;
+            if (RuleGroup != null)
             {
-                if (!String.IsNullOrEmpty(pg.AddMoreLinkText)) pg.AddMoreLinkText = LocalizeStringInternal(pg.AddMoreLinkText);
-                if (!String.IsNullOrEmpty(pg.GroupTitle)) pg.GroupTitle = LocalizeStringInternal(pg.GroupTitle);
+                if (!String.IsNullOrEmpty(RuleGroup.AddMoreLinkText)) RuleGroup.AddMoreLinkText = LocalizeStringInternal(RuleGroup.AddMoreLinkText);
+                if (!String.IsNullOrEmpty(RuleGroup.GroupTitle)) RuleGroup.GroupTitle = LocalizeStringInternal(RuleGroup.GroupTitle);
             }
 
             // Recurses depth-first, so child controls are translated after their parent.
@@ -426,11 +426,11 @@ namespace DesktopDockUI
 
         public static string TranslateWithMap(string LangCode, string DefaultValue)
         {
-            string v1 = TranslateWithMap(LangCode);
+            string Mapped = TranslateWithMap(LangCode);
             // An empty mapping, whether from a missing key or missing file, is replaced by the
             // caller's default.
-            if (v1 == "") v1 = DefaultValue;
-            return v1;
+            if (Mapped == "") Mapped = DefaultValue;
+            return Mapped;
         }
 
         public static string TranslateWithMap(string LangCode)

@@ -81,7 +81,7 @@ namespace DesktopDockUI.Helpers
         /// </summary>
         private bool IsTrackingReady()
         {
-            bool ReadyednessIs = false;
+            bool IsReady = false;
 
             try
             {
@@ -89,12 +89,12 @@ namespace DesktopDockUI.Helpers
                 {
                     object value = TrackingBrowser.Document.InvokeScript("IsAlive");
                     if (value != null)
-                        ReadyednessIs = true;
+                        IsReady = true;
                 }
             }
             catch { }
 
-            return ReadyednessIs;
+            return IsReady;
         }
 
         private void PerformTracking()
@@ -148,13 +148,13 @@ namespace DesktopDockUI.Helpers
                 if (group.SwipeIndex > HighestSwipeIndex)
                     HighestSwipeIndex = group.SwipeIndex;
             }
-            foreach (IconElement iconele in AllIcons.Icons)
+            foreach (IconElement icon in AllIcons.Icons)
             {
-                if (iconele.SwipeIndex < LowestSwipeIndex)
-                    LowestSwipeIndex = iconele.SwipeIndex;
+                if (icon.SwipeIndex < LowestSwipeIndex)
+                    LowestSwipeIndex = icon.SwipeIndex;
 
-                if (iconele.SwipeIndex > HighestSwipeIndex)
-                    HighestSwipeIndex = iconele.SwipeIndex;
+                if (icon.SwipeIndex > HighestSwipeIndex)
+                    HighestSwipeIndex = icon.SwipeIndex;
             }
             DeskCount = HighestSwipeIndex - LowestSwipeIndex + 1;
 

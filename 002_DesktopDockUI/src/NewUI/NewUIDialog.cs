@@ -28,20 +28,20 @@ namespace DesktopDockUI.NewUI
                 // yet computed.
                 if (_LocalizationMultiplier != null) { return (double)_LocalizationMultiplier; }
 
-                double LocalizationMultiplier = 1;
+                double Multiplier = 1;
 
                 // Each term is the translated length divided by the English length. For example, a
                 // 20-character translation of "Transparency:" (13 characters) gives about 1.54.
                 // The result never drops below 1.
-                LocalizationMultiplier = Math.Max(LocalizationMultiplier, (double)Localization.NSLocalizedString("Transparency:").Length / (double)"Transparency:".Length);
-                LocalizationMultiplier = Math.Max(LocalizationMultiplier, (double)Localization.NSLocalizedString("Color intensity:").Length / (double)"Color intensity:".Length);
+                Multiplier = Math.Max(Multiplier, (double)Localization.NSLocalizedString("Transparency:").Length / (double)"Transparency:".Length);
+                Multiplier = Math.Max(Multiplier, (double)Localization.NSLocalizedString("Color intensity:").Length / (double)"Color intensity:".Length);
 
-                LocalizationMultiplier = Math.Max(LocalizationMultiplier, (double)Localization.NSLocalizedString("Saturation:").Length / (double)"Saturation:".Length);
-                LocalizationMultiplier = Math.Max(LocalizationMultiplier, (double)Localization.NSLocalizedString("Transparency:").Length / (double)"Transparency:".Length);
-                LocalizationMultiplier = Math.Max(LocalizationMultiplier, (double)Localization.NSLocalizedString("Perform automatic layout").Length / (double)"Perform automatic layout".Length);
+                Multiplier = Math.Max(Multiplier, (double)Localization.NSLocalizedString("Saturation:").Length / (double)"Saturation:".Length);
+                Multiplier = Math.Max(Multiplier, (double)Localization.NSLocalizedString("Transparency:").Length / (double)"Transparency:".Length);
+                Multiplier = Math.Max(Multiplier, (double)Localization.NSLocalizedString("Perform automatic layout").Length / (double)"Perform automatic layout".Length);
 
-                _LocalizationMultiplier = LocalizationMultiplier;
-                return LocalizationMultiplier;
+                _LocalizationMultiplier = Multiplier;
+                return Multiplier;
             }
         }
         /// <summary>
@@ -304,10 +304,10 @@ namespace DesktopDockUI.NewUI
                         if (!DrilledDown) return;
 
                         // Match our size to the parent window
-                        IntPtr GrandParent = Win32.GetAncestor(hwndParent, GA_ROOT);
+                        IntPtr RootWindow = Win32.GetAncestor(hwndParent, GA_ROOT);
                         // A minimized top-level window reports an unusable rectangle, so resizing
                         // waits until it is restored.
-                        if (Win32.IsIconic(GrandParent)) return;
+                        if (Win32.IsIconic(RootWindow)) return;
                         Win32.Rect r = new Win32.Rect();
                         Win32.GetWindowRect(hwndParent, ref r);
                         if (r.bottom - r.top == 0) return;

@@ -506,7 +506,7 @@ namespace DesktopDockUI.NewUI
 			AdPanel.Top = BottomPos;
 			
 			Control AdjustToMe = Contents;
-			int NaturalArea = 20;
+			int SideMargin = 20;
 			if (CurrentPanel != null)
 				AdjustToMe = CurrentPanel;
 			// When the page wraps a single child, the banner width follows that child instead of
@@ -516,8 +516,8 @@ namespace DesktopDockUI.NewUI
 				
 			// Leaves a 20 px margin on each side. For example, a 1065 px wide area gives a 1025 px
 			// banner at Left 20.
-			AdPanel.Width = AdjustToMe.ClientRectangle.Width - 2 * NaturalArea;
-			AdPanel.Left = NaturalArea;
+			AdPanel.Width = AdjustToMe.ClientRectangle.Width - 2 * SideMargin;
+			AdPanel.Left = SideMargin;
 			
 			bool VisibilityStepSet = AdPanelVisibilityStep > 0;
 			if (AdPanel.Visible != VisibilityStepSet)

@@ -127,10 +127,10 @@ namespace DesktopDockUI.Dialogs.Panes
             Updating = true;
             Opacity.Value = (int)Math.Round(Visibility * 255);
             Updating = false;
-            Invalidate2();
+            InvalidatePreview();
         }
 
-        public void Invalidate2()
+        public void InvalidatePreview()
         {
             Preview.Invalidate();
         }
@@ -160,7 +160,7 @@ namespace DesktopDockUI.Dialogs.Panes
         private void Changed()
         {
             Settings.UpdateDesktop_Post();
-            Invalidate2();
+            InvalidatePreview();
             if (SettingChanged != null)
                 SettingChanged(this, new EventArgs());
         }

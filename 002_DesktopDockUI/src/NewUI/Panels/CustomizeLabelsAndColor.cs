@@ -66,7 +66,7 @@ namespace DesktopDockUI.NewUI.Panels
 				this.Picker.UpdateFromSettings();
 			};
 			this.UpdateResetFenceAppearanceVisible();
-			List<FenceListing> list = new List<FenceListing>();
+			List<FenceListing> fenceListings = new List<FenceListing>();
 			// Index 0 is always "All Fences" and index 1 the separator. Groups follow in sorted
 			// order. The group list is read only here, not on later Initalize calls.
 			this.OptionPerFenceCustomize.Items.Clear();
@@ -76,10 +76,10 @@ namespace DesktopDockUI.NewUI.Panels
 			DeskGroupSettings deskGroupSettings = new DeskGroupSettings();
 			foreach (DeskGroup deskGroup in deskGroupSettings.Groups)
 			{
-				list.Add(deskGroup.GetObjectForLists());
+				fenceListings.Add(deskGroup.GetObjectForLists());
 			}
-			list.Sort();
-			foreach (FenceListing item in list)
+			fenceListings.Sort();
+			foreach (FenceListing item in fenceListings)
 			{
 				this.OptionPerFenceCustomize.Items.Add(item);
 			}
@@ -205,9 +205,9 @@ namespace DesktopDockUI.NewUI.Panels
 					// outside the range, nothing is selected.
 					for (int i = 0; i <= WL.ClearwaterSettings.MaxFencesLeft - 2; i++)
 					{
-						int num = i + 2;
-						this.DellFenceCountLeft.Items.Add(num.ToString());
-						if (num == WL.ClearwaterSettings.TargetFenceCountLeft)
+						int fenceCount = i + 2;
+						this.DellFenceCountLeft.Items.Add(fenceCount.ToString());
+						if (fenceCount == WL.ClearwaterSettings.TargetFenceCountLeft)
 						{
 							this.DellFenceCountLeft.SelectedIndex = i;
 						}
@@ -216,9 +216,9 @@ namespace DesktopDockUI.NewUI.Panels
 					// the items are "1", "2", "3".
 					for (int j = 0; j <= WL.ClearwaterSettings.MaxFencesRight - 1; j++)
 					{
-						int num2 = j + 1;
-						this.DellFenceCountRight.Items.Add(num2.ToString());
-						if (num2 == WL.ClearwaterSettings.TargetFenceCountRight)
+						int fenceCount = j + 1;
+						this.DellFenceCountRight.Items.Add(fenceCount.ToString());
+						if (fenceCount == WL.ClearwaterSettings.TargetFenceCountRight)
 						{
 							this.DellFenceCountRight.SelectedIndex = j;
 						}
@@ -257,8 +257,8 @@ namespace DesktopDockUI.NewUI.Panels
 			// hiding it releases them. This lets the user see the effect of changes.
 			if (this.Initalized && Settings.QuickHideAutoHideOnIdle > 0)
 			{
-				bool flag2 = base.Visible;
-				Settings.ForceQuickhideHideOrShow(flag2);
+				bool isVisible = base.Visible;
+				Settings.ForceQuickhideHideOrShow(isVisible);
 				// The handler is attached only once per panel instance.
 				if (!this.HookedTopForm)
 				{
@@ -285,7 +285,7 @@ namespace DesktopDockUI.NewUI.Panels
 				}
 				// Remembers whether the last transition forced the groups visible. On close, a
 				// forced hide is sent only in that case.
-				this.NeedHideOnExit = flag2;
+				this.NeedHideOnExit = isVisible;
 			}
 			base.OnVisibleChanged(e);
 		}
@@ -474,7 +474,7 @@ namespace DesktopDockUI.NewUI.Panels
 			FenceListing fenceListing = this.OptionPerFenceCustomize.SelectedItem as FenceListing;
 			if (fenceListing == null)
 			{
-				bool flag = false;
+				bool anySettingCustomized = false;
 				DeskGroupSettings deskGroupSettings = new DeskGroupSettings();
 				foreach (DeskGroup deskGroup in deskGroupSettings.Groups)
 				{
@@ -482,36 +482,36 @@ namespace DesktopDockUI.NewUI.Panels
 					{
 						continue;
 					}
-					flag = true;
+					anySettingCustomized = true;
 					break;
 				}
-				if (!flag)
+				if (!anySettingCustomized)
 				{
 					if (Settings.TextColor.ToArgb() != Color.White.ToArgb())
 					{
-						flag = true;
+						anySettingCustomized = true;
 					}
 					if (Settings.Color.ToArgb() != Color.Black.ToArgb())
 					{
-						flag = true;
+						anySettingCustomized = true;
 					}
 					if (Settings.Visibility != Settings.VisibilityDefault)
 					{
-						flag = true;
+						anySettingCustomized = true;
 					}
 					if (Settings.FontName != "Segoe UI")
 					{
-						flag = true;
+						anySettingCustomized = true;
 					}
 					if (Settings.FontSize != 18.0)
 					{
-						flag = true;
+						anySettingCustomized = true;
 					}
 				}
-				this.ResetFenceAppearance.Visible = flag;
+				this.ResetFenceAppearance.Visible = anySettingCustomized;
 				// The second link shows only when the per-fence area is hidden, as in the
 				// Clearwater layout, so at most one reset link is visible.
-				this.ResetFenceAppearance2.Visible = (flag && !this.OptionPerFenceCustomizeArea.Visible);
+				this.ResetFenceAppearance2.Visible = (anySettingCustomized && !this.OptionPerFenceCustomizeArea.Visible);
 				return;
 			}
 			this.ResetFenceAppearance.Visible = Settings.PerFenceSettings[fenceListing.ID].AnySet;
@@ -528,7 +528,7 @@ namespace DesktopDockUI.NewUI.Panels
 			FenceListing fenceListing = this.OptionPerFenceCustomize.SelectedItem as FenceListing;
 			if (fenceListing == null)
 			{
-				bool flag = false;
+				bool anyPerFenceSettings = false;
 				DeskGroupSettings deskGroupSettings = new DeskGroupSettings();
 				foreach (DeskGroup deskGroup in deskGroupSettings.Groups)
 				{
@@ -536,16 +536,16 @@ namespace DesktopDockUI.NewUI.Panels
 					{
 						continue;
 					}
-					flag = true;
+					anyPerFenceSettings = true;
 					break;
 				}
 				// Confirmation is asked only when some group has per-fence settings. Otherwise the
 				// global defaults are restored without a prompt.
-				if (!flag || MessageBox.Show(Localization.NSLocalizedString("Are you sure you want to reset the appearance of all fences?", true), "Fences", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+				if (!anyPerFenceSettings || MessageBox.Show(Localization.NSLocalizedString("Are you sure you want to reset the appearance of all fences?", true), "Fences", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 				{
-					foreach (DeskGroup deskGroup2 in deskGroupSettings.Groups)
+					foreach (DeskGroup deskGroup in deskGroupSettings.Groups)
 					{
-						Settings.PerFenceSettings[deskGroup2.ID].Reset();
+						Settings.PerFenceSettings[deskGroup.ID].Reset();
 					}
 					// These must match the defaults that UpdateResetFenceAppearanceVisible
 					// compares against, or the link stays visible after a reset.
@@ -559,7 +559,7 @@ namespace DesktopDockUI.NewUI.Panels
 					Settings.UpdateDesktop_Post();
 					this.Picker.UpdateFromSettings();
 					this.Picker.Invalidate();
-					this.Picker.Invalidate2();
+					this.Picker.InvalidatePreview();
 				}
 			}
 			else
@@ -568,7 +568,7 @@ namespace DesktopDockUI.NewUI.Panels
 				Settings.UpdateDesktop_Post();
 				this.Picker.UpdateFromSettings();
 				this.Picker.Invalidate();
-				this.Picker.Invalidate2();
+				this.Picker.InvalidatePreview();
 			}
 			this.UpdateResetFenceAppearanceVisible();
 		}
@@ -817,7 +817,7 @@ namespace DesktopDockUI.NewUI.Panels
                 this.Initalize();
                 this.Picker.UpdateFromSettings();
                 this.Picker.Invalidate();
-                this.Picker.Invalidate2();
+                this.Picker.InvalidatePreview();
             }
 		}
 

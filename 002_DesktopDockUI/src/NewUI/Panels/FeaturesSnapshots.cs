@@ -52,10 +52,10 @@ namespace DesktopDockUI.NewUI.Panels
                 // Each button shifts left by the width GrowWidth reports. PerformAutoLayout sits
                 // left of BackupsTakeShot, so it shifts by both widths: 40 and 60 move it 100
                 // pixels.
-                int perwidth = Localization.GrowWidth(BackupsTakeShot, 1.4);
-                int perinst = Localization.GrowWidth(PerformAutoLayout, 1.75);
-                BackupsTakeShot.Left -= (perwidth);
-                PerformAutoLayout.Left -= (perwidth + perinst);
+                int takeShotGrowth = Localization.GrowWidth(BackupsTakeShot, 1.4);
+                int autoLayoutGrowth = Localization.GrowWidth(PerformAutoLayout, 1.75);
+                BackupsTakeShot.Left -= (takeShotGrowth);
+                PerformAutoLayout.Left -= (takeShotGrowth + autoLayoutGrowth);
             }
 
             this.RegisterFeature("Snapshots");
@@ -193,10 +193,10 @@ namespace DesktopDockUI.NewUI.Panels
                     if (biggestSize != snap.ThumbnailImage.Size)
                     {
                         Bitmap newThumb = new Bitmap(biggestSize.Width, biggestSize.Height, snap.ThumbnailImage.PixelFormat);
-                        Graphics frmGfx = Graphics.FromImage(newThumb);
+                        Graphics canvasGfx = Graphics.FromImage(newThumb);
 
-                        frmGfx.Clear(System.Drawing.Color.White);
-                        frmGfx.DrawImage(snap.ThumbnailImage,
+                        canvasGfx.Clear(System.Drawing.Color.White);
+                        canvasGfx.DrawImage(snap.ThumbnailImage,
                             new Rectangle((biggestSize.Width - snap.ThumbnailImage.Width) / 2, (biggestSize.Height - snap.ThumbnailImage.Height) / 2, snap.ThumbnailImage.Width, snap.ThumbnailImage.Height),
                             0, 0, snap.ThumbnailImage.Width, snap.ThumbnailImage.Height, GraphicsUnit.Pixel);
                         snap.ThumbnailImage = newThumb;
@@ -252,13 +252,13 @@ namespace DesktopDockUI.NewUI.Panels
                         item.ImageIndex = BackupsList.LargeImageList.Images.Count - 1;
                     }
 
-                    string ttitle = snap.Title;
+                    string displayTitle = snap.Title;
                     // Only these two built-in titles are translated. Other titles are shown as
                     // stored.
-                    if (ttitle == "Pre-Install Snapshot") ttitle = Localization.NSLocalizedString("Pre-Install Snapshot");
-                    else if (ttitle == "First-Use Snapshot") ttitle = Localization.NSLocalizedString("First-Use Snapshot");
+                    if (displayTitle == "Pre-Install Snapshot") displayTitle = Localization.NSLocalizedString("Pre-Install Snapshot");
+                    else if (displayTitle == "First-Use Snapshot") displayTitle = Localization.NSLocalizedString("First-Use Snapshot");
 
-                    item.Text = ttitle;
+                    item.Text = displayTitle;
                     item.ToolTipText = "Taken: " + snap.Timestamp.ToString();
                     BackupsList.Items.Add(item);
                 }
@@ -346,35 +346,35 @@ namespace DesktopDockUI.NewUI.Panels
                         DoingSelectChanged = false;
                         return;
                     }
-                    int iii = BackupsList.SelectedIndices[0];
-                    ToolsPaneA.SnapshotInfo snapshot = Snapshots[iii];
+                    int selectedIndex = BackupsList.SelectedIndices[0];
+                    ToolsPaneA.SnapshotInfo snapshot = Snapshots[selectedIndex];
 
                     Control f = this.FindForm();
                     if (f == null) f = this;
-                    ToolsBackupRestore r = new ToolsBackupRestore(snapshot);
+                    ToolsBackupRestore restoreDialog = new ToolsBackupRestore(snapshot);
 
-                    r.ShowDialog(this);
+                    restoreDialog.ShowDialog(this);
                     BackupsList.SelectedItems.Clear(); // prevents double-activation
                     DoingSelectChanged = false;
 
                     // Each snapshot is three files sharing the GUID as stem: the .xml data, a .png
                     // image and a _thumb.png thumbnail.
-                    string desktop_ini_path = Path.Combine(Constants.Dirs.BackupsDir, snapshot.GUID + ".xml");
-                    string desktop_bmp_path = Path.Combine(Constants.Dirs.BackupsDir, snapshot.GUID + ".png");
-                    string desktop_thumb_path = Path.Combine(Constants.Dirs.BackupsDir, snapshot.GUID + "_thumb.png");
+                    string xmlPath = Path.Combine(Constants.Dirs.BackupsDir, snapshot.GUID + ".xml");
+                    string imagePath = Path.Combine(Constants.Dirs.BackupsDir, snapshot.GUID + ".png");
+                    string thumbPath = Path.Combine(Constants.Dirs.BackupsDir, snapshot.GUID + "_thumb.png");
                     // A delete returns here, so rename, retake and restore never apply to a
                     // deleted snapshot.
-                    if (r.Result == ToolsBackupRestore.RestoreResult.Delete)
+                    if (restoreDialog.Result == ToolsBackupRestore.RestoreResult.Delete)
                     {
                         // Delete backup!
                         try
                         {
-                            if (File.Exists(desktop_ini_path))
-                                File.Delete(desktop_ini_path);
-                            if (File.Exists(desktop_bmp_path))
-                                File.Delete(desktop_bmp_path);
-                            if (File.Exists(desktop_thumb_path))
-                                File.Delete(desktop_thumb_path);
+                            if (File.Exists(xmlPath))
+                                File.Delete(xmlPath);
+                            if (File.Exists(imagePath))
+                                File.Delete(imagePath);
+                            if (File.Exists(thumbPath))
+                                File.Delete(thumbPath);
 
                             MessageBox.Show(Localization.NSLocalizedString("Snapshot deleted"), "Fences");
                         }
@@ -389,12 +389,12 @@ namespace DesktopDockUI.NewUI.Panels
 
 
                     // rename snapshot
-                    if (r.Renamed)
+                    if (restoreDialog.Renamed)
                     {
                         try
                         {
                             Telemetry.Increment("history", "timesSnapshotsRenamed", "anySnapshotsRenamed");
-                            Helpers.ObjectSerializer.Serialize(snapshot, desktop_ini_path);
+                            Helpers.ObjectSerializer.Serialize(snapshot, xmlPath);
                         }
                         catch (Exception ex)
                         {
@@ -407,13 +407,13 @@ namespace DesktopDockUI.NewUI.Panels
 
                     // The current layout is snapshotted before RestoreSnapshot runs below, so a
                     // copy of what the restore replaces is kept.
-                    if (r.Result == ToolsBackupRestore.RestoreResult.RestoreAndSnapshot)
+                    if (restoreDialog.Result == ToolsBackupRestore.RestoreResult.RestoreAndSnapshot)
                     {
                         // snapshot unless you cancel
                         ToolsPaneA.TakeSnapshot();
                     }
 
-                    if (r.Result == ToolsBackupRestore.RestoreResult.Retake)
+                    if (restoreDialog.Result == ToolsBackupRestore.RestoreResult.Retake)
                     {
                         // retake the current snapshot
                         Telemetry.Increment("history", "timesSnapshotsRetaken", "anySnapshotsRetaken");
@@ -421,11 +421,11 @@ namespace DesktopDockUI.NewUI.Panels
                         RefreshSnapshots();
                     }
 
-                    if (r.Renamed || r.Result == ToolsBackupRestore.RestoreResult.RestoreAndSnapshot)
+                    if (restoreDialog.Renamed || restoreDialog.Result == ToolsBackupRestore.RestoreResult.RestoreAndSnapshot)
                         RefreshSnapshots();
 
-                    if (r.Result == ToolsBackupRestore.RestoreResult.Restore ||
-                        r.Result == ToolsBackupRestore.RestoreResult.RestoreAndSnapshot)
+                    if (restoreDialog.Result == ToolsBackupRestore.RestoreResult.Restore ||
+                        restoreDialog.Result == ToolsBackupRestore.RestoreResult.RestoreAndSnapshot)
                     {
                         // Log it
                         Telemetry.Increment("history", "timesSnapshotsRestored", "anySnapshotsRestored");
@@ -434,7 +434,7 @@ namespace DesktopDockUI.NewUI.Panels
                         ToolsPaneA.RestoreSnapshot(snapshot);
                     }
 
-                    BackupsList.EnsureVisible(iii);
+                    BackupsList.EnsureVisible(selectedIndex);
 
                 });
 

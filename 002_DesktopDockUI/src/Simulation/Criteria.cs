@@ -57,18 +57,18 @@ namespace DesktopDockUI.Simulation
 
 		public static string[] GetMethodList()
 		{
-			List<string> l = new List<string>();
+			List<string> Methods = new List<string>();
 
-			l.Add(Criteria_Name.CriteriaMethod    + "|" + Criteria_Name.CriteriaDesc);
-			l.Add(Criteria_Target.CriteriaMethod + "|" + Criteria_Target.CriteriaDesc);
-			l.Add(Criteria_Size.CriteriaMethod   + "|" + Criteria_Size.CriteriaDesc);
-			l.Add(Criteria_Type.CriteriaMethod   + "|" + Criteria_Type.CriteriaDesc);
-			l.Add(Criteria_Modified.CriteriaMethod + "|" + Criteria_Modified.CriteriaDesc);
-			l.Add(Criteria_TimesOpened.CriteriaMethod + "|" + Criteria_TimesOpened.CriteriaDesc);
-			l.Add(Criteria_TimeOfDay.CriteriaMethod + "|" + Criteria_TimeOfDay.CriteriaDesc);
-			l.Add(Criteria_DayOfWeek.CriteriaMethod + "|" + Criteria_DayOfWeek.CriteriaDesc);
+			Methods.Add(Criteria_Name.CriteriaMethod    + "|" + Criteria_Name.CriteriaDesc);
+			Methods.Add(Criteria_Target.CriteriaMethod + "|" + Criteria_Target.CriteriaDesc);
+			Methods.Add(Criteria_Size.CriteriaMethod   + "|" + Criteria_Size.CriteriaDesc);
+			Methods.Add(Criteria_Type.CriteriaMethod   + "|" + Criteria_Type.CriteriaDesc);
+			Methods.Add(Criteria_Modified.CriteriaMethod + "|" + Criteria_Modified.CriteriaDesc);
+			Methods.Add(Criteria_TimesOpened.CriteriaMethod + "|" + Criteria_TimesOpened.CriteriaDesc);
+			Methods.Add(Criteria_TimeOfDay.CriteriaMethod + "|" + Criteria_TimeOfDay.CriteriaDesc);
+			Methods.Add(Criteria_DayOfWeek.CriteriaMethod + "|" + Criteria_DayOfWeek.CriteriaDesc);
 
-			return l.ToArray();
+			return Methods.ToArray();
 		}
 
 
@@ -1180,12 +1180,12 @@ namespace DesktopDockUI.Simulation
 			{
 				// read the name of the file class registered for the extension, then its description
 				string name = "";
-				using (RegistryKey regKey1 = Registry.ClassesRoot.OpenSubKey("." + ext, false))
-					name = (string)regKey1.GetValue("");
+				using (RegistryKey extensionKey = Registry.ClassesRoot.OpenSubKey("." + ext, false))
+					name = (string)extensionKey.GetValue("");
 				if (name != "")
 				{
-					using (RegistryKey regKey2 = Registry.ClassesRoot.OpenSubKey(name, false))
-						ret = (string)regKey2.GetValue("");
+					using (RegistryKey classKey = Registry.ClassesRoot.OpenSubKey(name, false))
+						ret = (string)classKey.GetValue("");
 				}
 			}
 			catch { }

@@ -447,10 +447,10 @@ namespace DesktopDockUI.Simulation
             double x_factor = (double)DestinationScreenSize.Width / (double)SourceScreenSize.Width;
             double y_factor = (double)DestinationScreenSize.Height / (double)SourceScreenSize.Height;
 
-            retn.X = (int)Math.Round(((double)(x * x_factor)));
-            retn.Y = (int)Math.Round(((double)(y * y_factor)));
-            retn.Width = (int)Math.Round(((double)(cx * x_factor)));
-            retn.Height = (int)Math.Round(((double)(cy * y_factor)));
+            retn.X = (int)Math.Round(x * x_factor);
+            retn.Y = (int)Math.Round(y * y_factor);
+            retn.Width = (int)Math.Round(cx * x_factor);
+            retn.Height = (int)Math.Round(cy * y_factor);
 
             return retn;
         }

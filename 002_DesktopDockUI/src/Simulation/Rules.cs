@@ -139,16 +139,16 @@ namespace DesktopDockUI.Simulation
         /// </summary>
         string ToStringParam(int ParamIndex)
         {
-            ulong i = Param;
-            if (ParamIndex == 2) i = Param2;
+            ulong Minutes = Param;
+            if (ParamIndex == 2) Minutes = Param2;
 
             string Value = "";
             try { 
-                Value = ToShortTimeString(new System.DateTime(1984, 8, 29, (int)i / 60, (int)i % 60, 0)); 
+                Value = ToShortTimeString(new System.DateTime(1984, 8, 29, (int)Minutes / 60, (int)Minutes % 60, 0)); 
             } 
             catch (Exception e)
             {
-                System.Diagnostics.Trace.WriteLine("ERROR PARSING INT TO DATE: " + i.ToString() + " \n " + e.Message);
+                System.Diagnostics.Trace.WriteLine("ERROR PARSING INT TO DATE: " + Minutes.ToString() + " \n " + e.Message);
             }
 
             // The value is compared by its formatted text, so 12:00 shows as "Noon" and 0:00 shows
@@ -161,11 +161,11 @@ namespace DesktopDockUI.Simulation
             if (Value.Trim() == "")
             {
                 Value = DefaultParams[0];
-                System.Diagnostics.Trace.WriteLine("'" + i.ToString() + "minutes' unable to resolve. Using default value " + Value);
+                System.Diagnostics.Trace.WriteLine("'" + Minutes.ToString() + "minutes' unable to resolve. Using default value " + Value);
             }
             else
             {
-                System.Diagnostics.Trace.WriteLine("'" + i.ToString() + "minutes' resolved to " + Value);
+                System.Diagnostics.Trace.WriteLine("'" + Minutes.ToString() + "minutes' resolved to " + Value);
             }
         
             return Value;
@@ -192,35 +192,35 @@ namespace DesktopDockUI.Simulation
             string CurrentStep = "";
             try
             {
-                DateTime i = DateTime.Now;
+                DateTime ParsedTime = DateTime.Now;
                 // This is a case-insensitive substring match on the localized words. "Noon" is
                 // tested before "Midnight", so text containing both counts as noon.
                 if (value.ToLower().Contains(Localization.NSLocalizedString("Noon").ToLower()))
                 {
                     CurrentStep = "Parsed noon";
-                    i = new DateTime(1984, 8, 29, 12, 0, 0);
+                    ParsedTime = new DateTime(1984, 8, 29, 12, 0, 0);
                 }
                 else if (value.ToLower().Contains(Localization.NSLocalizedString("Midnight").ToLower()))
                 {
                     CurrentStep = "Parsed midnight";
-                    i = new DateTime(1984, 8, 29, 0, 0, 0);
+                    ParsedTime = new DateTime(1984, 8, 29, 0, 0, 0);
                 }
                 else
                 {
                     CurrentStep = "Parsing full value";
                     // The text is parsed with the current culture. Any date part is ignored,
                     // because only Hour and Minute are kept below.
-                    i = DateTime.Parse(value);
+                    ParsedTime = DateTime.Parse(value);
                 }
 
                 System.Diagnostics.Trace.WriteLine("Parsed date from " + value);
-                System.Diagnostics.Trace.WriteLine(value + " parsed to " + i.ToString() + " (" + i.Hour + ":" + i.Minute + ")");
+                System.Diagnostics.Trace.WriteLine(value + " parsed to " + ParsedTime.ToString() + " (" + ParsedTime.Hour + ":" + ParsedTime.Minute + ")");
 
                 // For example, 13:30 gives 13 * 60 + 30 = 810. Seconds are dropped, so the range
                 // is 0 to 1439.
-                ulong ii = (ulong)(i.Hour * 60 + i.Minute);
-                if (ParamIndex == 1) Param = ii;
-                else if (ParamIndex == 2) ParamString = ii + "";
+                ulong Minutes = (ulong)(ParsedTime.Hour * 60 + ParsedTime.Minute);
+                if (ParamIndex == 1) Param = Minutes;
+                else if (ParamIndex == 2) ParamString = Minutes + "";
             }
             catch (Exception e)
             {
@@ -338,11 +338,11 @@ namespace DesktopDockUI.Simulation
         /// </summary>
         string ToStringParam(int ParamIndex)
         {
-            int v = (int)Param;
-            if (ParamIndex == 2) v = (int)Param2;
-            if (v < 0) v = 0;
-            else if (v > 6) v = 0;
-            return DefaultParams[v];
+            int DayIndex = (int)Param;
+            if (ParamIndex == 2) DayIndex = (int)Param2;
+            if (DayIndex < 0) DayIndex = 0;
+            else if (DayIndex > 6) DayIndex = 0;
+            return DefaultParams[DayIndex];
         }
 
         public override string ToStringParam1()
@@ -365,21 +365,21 @@ namespace DesktopDockUI.Simulation
             value = value.Trim().ToLower();
             try
             {
-                int v = -1;
+                int DayIndex = -1;
 
                 for (int i = 0; i < 7; i++)
                 {
                     if (value.ToLower() == DefaultParams[i].ToLower())
                     {
-                        v = i;
+                        DayIndex = i;
                         break;
                     }
                 }
 
-                if (v < 0) throw new Exception(Localization.NSLocalizedString("Not a valid day."));
+                if (DayIndex < 0) throw new Exception(Localization.NSLocalizedString("Not a valid day."));
 
-                if (ParamIndex == 1) Param = (ulong)v;
-                else if (ParamIndex == 2) ParamString = v + "";
+                if (ParamIndex == 1) Param = (ulong)DayIndex;
+                else if (ParamIndex == 2) ParamString = DayIndex + "";
             }
             catch (Exception e)
             {
@@ -619,12 +619,12 @@ namespace DesktopDockUI.Simulation
         {
             if (obj == null) return false;
             if (!(obj is RuleSettings)) return false;
-            RuleSettings OtherO = (RuleSettings)obj;
-            if (OtherO.Rules.Count != Rules.Count) return false;
+            RuleSettings Other = (RuleSettings)obj;
+            if (Other.Rules.Count != Rules.Count) return false;
 
             for (int i = 0; i < Rules.Count; i++)
             {
-                if (!OtherO.Rules[i].Equals(Rules[i]))
+                if (!Other.Rules[i].Equals(Rules[i]))
                     return false;
             }
 
@@ -938,14 +938,14 @@ namespace DesktopDockUI.Simulation
             if (obj == null) return false;
             if (!(obj is Rule)) return false;
 
-            Rule O = (Rule)obj;
+            Rule Other = (Rule)obj;
 
-            if (O.Name != this.Name) return false;
-            if (O.ToString_Target() != this.ToString_Target()) return false;
-            if (O.Criterion.Count != this.Criterion.Count) return false;
+            if (Other.Name != this.Name) return false;
+            if (Other.ToString_Target() != this.ToString_Target()) return false;
+            if (Other.Criterion.Count != this.Criterion.Count) return false;
             for (int i = 0; i < this.Criterion.Count; i++)
             {
-                if (!O.Criterion[i].Equals(this.Criterion[i]))
+                if (!Other.Criterion[i].Equals(this.Criterion[i]))
                     return false;
             }
 

@@ -343,7 +343,7 @@ namespace DesktopDockUI.Dialogs.Panes
 
         private void Operator_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            ContextMenu FenceContextMenu = new ContextMenu();
+            ContextMenu OperatorMenu = new ContextMenu();
             foreach (var Verb in CriteriaInUse.CriteriaOperatorVerbList)
             {
                 // This local shadows the Operator link label inside the loop, and each menu
@@ -353,7 +353,7 @@ namespace DesktopDockUI.Dialogs.Panes
 
                 // Menu text treats a single & as a mnemonic marker, so it is doubled to show
                 // literally.
-                FenceContextMenu.MenuItems.Add(VerbStr.Replace("&", "&&"),
+                OperatorMenu.MenuItems.Add(VerbStr.Replace("&", "&&"),
                     delegate
                     {
                         // Picking the current operator again does nothing, with no save and no
@@ -364,12 +364,12 @@ namespace DesktopDockUI.Dialogs.Panes
                         RefreshCriteria();
                         Settings.UpdateDesktop_ReloadRules();
                     });
-                FenceContextMenu.MenuItems[FenceContextMenu.MenuItems.Count - 1].Checked
+                OperatorMenu.MenuItems[OperatorMenu.MenuItems.Count - 1].Checked
                     = (CriteriaInUse.Operator == Operator);
             }
             // An empty verb list shows no menu.
-            if (FenceContextMenu.MenuItems.Count > 0)
-                FenceContextMenu.Show(TopLevelControl,
+            if (OperatorMenu.MenuItems.Count > 0)
+                OperatorMenu.Show(TopLevelControl,
                     OrganizeRuleAdvanced.GetContextMenuPoint(this));
         }
         #endregion

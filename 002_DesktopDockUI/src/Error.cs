@@ -125,7 +125,7 @@ namespace DesktopDockUI
             string ddockPath64 = System.IO.Path.Combine(Program.CurrentFolder, "DesktopDock64.dll");
 
             string FENCESUIVersion = "<not found>";
-            string FENCES64Version = "<not found>";
+            string DLL64Version = "<not found>";
 
             try
             {
@@ -138,7 +138,7 @@ namespace DesktopDockUI
                     DLLVersion = new FileInfo(ddockPath).Length.ToString() + " - " + new FileInfo(ddockPath).LastWriteTime.ToString();
 
                 if (File.Exists(ddockPath64))
-                    FENCES64Version = new FileInfo(ddockPath64).Length.ToString() + " - " + new FileInfo(ddockPath64).LastWriteTime.ToString();
+                    DLL64Version = new FileInfo(ddockPath64).Length.ToString() + " - " + new FileInfo(ddockPath64).LastWriteTime.ToString();
             }
             catch { }
 
@@ -157,7 +157,7 @@ namespace DesktopDockUI
             if (LaunchInfo == "")
                 LaunchInfo = "None";
 
-            string NewHeader = FencesVersion.VersionBase + " " + FENCESUIVersion + " " + DLLVersion + " " + FENCES64Version + LaunchInfo;
+            string NewHeader = FencesVersion.VersionBase + " " + FENCESUIVersion + " " + DLLVersion + " " + DLL64Version + LaunchInfo;
 
             // The header is skipped when nothing changed since it was last written and the file
             // still exists.
@@ -186,7 +186,7 @@ namespace DesktopDockUI
             Lines.Add("Timestamp:\t" + DateTime.Now.ToString());
             Lines.Add("Fences Ver:\t" + FencesVersion.VersionBase);
             Lines.Add("DDock Info:\t" + DLLVersion);
-            Lines.Add("DDock64 Info:\t" + FENCES64Version);
+            Lines.Add("DDock64 Info:\t" + DLL64Version);
             Lines.Add("FenceUI Info:\t" + FENCESUIVersion);
 
             // This is always true, because LaunchInfo was set to "None" when no atom was found.

@@ -29,16 +29,16 @@ namespace DesktopDockUI
         /// </summary>
         internal static string GetWL(int value)
         {
-            StringBuilder test = new StringBuilder(1024);
+            StringBuilder output = new StringBuilder(1024);
             try
             {
                 if (Program.Is64BitMode())
-                    GetWL64(value, test);
+                    GetWL64(value, output);
                 else
-                    GetWL32(value, test);
+                    GetWL32(value, output);
             }
             catch { }
-            return test.ToString();
+            return output.ToString();
         }
         /// <summary>
         /// False when the library cannot be loaded or the call throws.
@@ -459,13 +459,13 @@ namespace DesktopDockUI
                 try
                 {
                     var key = Microsoft.Win32.Registry.ClassesRoot.CreateSubKey(URLSchemeName);
-                    var key2 = key.CreateSubKey("shell");
-                    var key3 = key2.CreateSubKey("open");
-                    var key4 = key3.CreateSubKey("command");
+                    var shellKey = key.CreateSubKey("shell");
+                    var openKey = shellKey.CreateSubKey("open");
+                    var commandKey = openKey.CreateSubKey("command");
 
                     key.SetValue(null, "URL:Fences for Torritix Canvas Configuration Protocol");
                     key.SetValue("URL Protocol", "");
-                    key4.SetValue(null, "\"" + Application.ExecutablePath + "\"");
+                    commandKey.SetValue(null, "\"" + Application.ExecutablePath + "\"");
                 }
                 catch { }
             }
@@ -512,7 +512,7 @@ namespace DesktopDockUI
             {
                 get
                 {
-                    var value = Utils.SettingsHelp.LoadCU("SOFTWARE\\Torritix\\Canvas", "MaxFencesLeft", 4);
+                    var value = Utils.SettingsHelp.LoadCU("SOFTWARE\\Torritix\\Canvas", "MaxFencesLeft", DefaultMaxFenceCountLeft);
                     // A missing value reads as 4, and a stored 1 reads back as 2.
                     return Math.Max(BaseFenceCountLeft, value);
                 }
@@ -527,7 +527,7 @@ namespace DesktopDockUI
             {
                 get
                 {
-                    var value = Utils.SettingsHelp.LoadCU("SOFTWARE\\Torritix\\Canvas", "MaxFencesRight", 4);
+                    var value = Utils.SettingsHelp.LoadCU("SOFTWARE\\Torritix\\Canvas", "MaxFencesRight", DefaultMaxFenceCountRight);
                     // A missing value reads as 4, and anything below 2 reads back as 2.
                     return Math.Max(BaseFenceCountLeft, value);
                 }

@@ -315,8 +315,8 @@ namespace DesktopDockUI
             /// Reads a DWORD where only 1 counts as true, so a stored 2 gives false. A value of
             /// another kind makes the cast throw.
             /// </summary>
-            public static bool LoadCU(string SubKey, string ValueName, bool DefaultValue) { return (int)1 == (int)Load(SubKey, ValueName, DefaultValue ? 1 : 0, Microsoft.Win32.Registry.CurrentUser); }
-            public static bool LoadLM(string SubKey, string ValueName, bool DefaultValue) { return (int)1 == (int)Load(SubKey, ValueName, DefaultValue ? 1 : 0, Microsoft.Win32.Registry.LocalMachine); }
+            public static bool LoadCU(string SubKey, string ValueName, bool DefaultValue) { return 1 == (int)Load(SubKey, ValueName, DefaultValue ? 1 : 0, Microsoft.Win32.Registry.CurrentUser); }
+            public static bool LoadLM(string SubKey, string ValueName, bool DefaultValue) { return 1 == (int)Load(SubKey, ValueName, DefaultValue ? 1 : 0, Microsoft.Win32.Registry.LocalMachine); }
 
             private static byte[] IntArrayToByteArray(int[] ArrayConvert)
             {

@@ -39,7 +39,7 @@ namespace DesktopDockUI.Dialogs
             UpdateDelayed = new Timer();
             UpdateDelayed.Interval = 150;
             // The tick stops the timer first, so each burst of changes gives only one full reload.
-            UpdateDelayed.Tick += (A_1, A_2) =>
+            UpdateDelayed.Tick += (sender, e) =>
                 {
                     UpdateDelayed.Stop();
                     Settings.UpdateDesktop_FullReload();
@@ -69,7 +69,7 @@ namespace DesktopDockUI.Dialogs
             // Only OK_Click sets OK, so any other way of closing reports Cancel.
             this.DialogResult = DialogResult.Cancel;
             // Any close other than OK restores the original wallpaper settings.
-            this.FormClosing += (A_1, A_2) =>
+            this.FormClosing += (sender, e) =>
                 {
                     if (this.DialogResult != DialogResult.OK &&
                         (Settings.Win7Starter_CustomWallpaper != OriginalWallpaper ||

@@ -374,14 +374,14 @@ namespace DesktopDockUI.Helpers
                                 // key.
                                 if (langIni != "")
                                 {
-                                    string dstbNameLocalized = dstbName;
-                                    dstbName = Localization.Ini_GetString(langIni, dstbNameLocalized, "xx_xx", dstbName);
-                                    dstbName = Localization.Ini_GetString(langIni, dstbNameLocalized, Languages[0] + "_xx", dstbName);
-                                    dstbName = Localization.Ini_GetString(langIni, dstbNameLocalized, Languages[0] + "_" + Languages[1], dstbName);
-                                    string dstbToolTipLocalized = dstbToolTip;
-                                    dstbToolTip = Localization.Ini_GetString(langIni, dstbToolTipLocalized, "xx_xx", dstbToolTip);
-                                    dstbToolTip = Localization.Ini_GetString(langIni, dstbToolTipLocalized, Languages[0] + "_xx", dstbToolTip);
-                                    dstbToolTip = Localization.Ini_GetString(langIni, dstbToolTipLocalized, Languages[0] + "_" + Languages[1], dstbToolTip);
+                                    string dstbNameOriginal = dstbName;
+                                    dstbName = Localization.Ini_GetString(langIni, dstbNameOriginal, "xx_xx", dstbName);
+                                    dstbName = Localization.Ini_GetString(langIni, dstbNameOriginal, Languages[0] + "_xx", dstbName);
+                                    dstbName = Localization.Ini_GetString(langIni, dstbNameOriginal, Languages[0] + "_" + Languages[1], dstbName);
+                                    string dstbToolTipOriginal = dstbToolTip;
+                                    dstbToolTip = Localization.Ini_GetString(langIni, dstbToolTipOriginal, "xx_xx", dstbToolTip);
+                                    dstbToolTip = Localization.Ini_GetString(langIni, dstbToolTipOriginal, Languages[0] + "_xx", dstbToolTip);
+                                    dstbToolTip = Localization.Ini_GetString(langIni, dstbToolTipOriginal, Languages[0] + "_" + Languages[1], dstbToolTip);
                                 }
                             }
 
@@ -521,7 +521,7 @@ namespace DesktopDockUI.Helpers
             if (outputNamesAndGuids)
             {
                 string outFileName = Path.Combine(desktopDir, "AllAdvisorXmls.csv");
-                List<string> filNamesAndGuidsFileOutputStream = new List<string>();
+                List<string> outputLines = new List<string>();
 
                 Dictionary<string, List<string>> foundLinksInfoSorted = new Dictionary<string, List<string>>();
                 // Selection sort by ordinal-style CompareTo. It relies on Dictionary keeping
@@ -544,7 +544,7 @@ namespace DesktopDockUI.Helpers
 
                 // The file is named .csv but is tab-separated. Each field is quoted, and embedded
                 // quotes are doubled.
-                filNamesAndGuidsFileOutputStream.Add("Name\tGuid\tPath\tArguments\tIcon\tTooltip");
+                outputLines.Add("Name\tGuid\tPath\tArguments\tIcon\tTooltip");
                 foreach (KeyValuePair<string, List<string>> kvp in foundLinksInfoSorted)
                 {
                     string outputLine = "";
@@ -555,14 +555,14 @@ namespace DesktopDockUI.Helpers
                         outputLine += curInfo.Replace(@"""", @"""""");
                         outputLine += @"""";
                     }
-                    filNamesAndGuidsFileOutputStream.Add(outputLine);
+                    outputLines.Add(outputLine);
                 }
 
                 try
                 {
                     // Written as UTF-16 so spreadsheet tools keep non-ASCII names. A failure is
                     // shown to the user, because this mode is interactive.
-                    File.WriteAllLines(outFileName, filNamesAndGuidsFileOutputStream.ToArray(), Encoding.Unicode);
+                    File.WriteAllLines(outFileName, outputLines.ToArray(), Encoding.Unicode);
                 }
                 catch (Exception err)
                 {

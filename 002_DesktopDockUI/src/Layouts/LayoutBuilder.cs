@@ -19,8 +19,8 @@ namespace DesktopDockUI.Layouts
 
             // Escape goes through CloseBtn_Click, so the close-without-saving prompt still
             // applies. Enter opens the save dialog.
-            this.CancelButton = (System.Windows.Forms.IButtonControl)this.CloseBtn;
-            this.AcceptButton = (System.Windows.Forms.IButtonControl)this.SaveBtn;
+            this.CancelButton = this.CloseBtn;
+            this.AcceptButton = this.SaveBtn;
 
             if(InitalLoad != "")
             {

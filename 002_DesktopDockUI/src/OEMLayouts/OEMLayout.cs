@@ -219,14 +219,14 @@ namespace DesktopDockUI.OEMLayouts
                 if (bestFit != null) break; // We found one; stop looking
                 // Ratios are compared as exact doubles. 1920x1080 and 1280x720 both give 1.777...,
                 // but 1366x768 does not match them.
-                double orientation = (double)Resolution.Width / (double)Resolution.Height;
+                double aspectRatio = (double)Resolution.Width / (double)Resolution.Height;
                 foreach (OEMLayoutFenceResolution res in this)
                 {
                     // Does it have the same aspect ratio?
                     if (i == 0 || i == 1)
                     {
-                        double candidateOrientation = (double)res.Resolution.Width / (double)res.Resolution.Height;
-                        if (candidateOrientation != orientation)
+                        double candidateAspectRatio = (double)res.Resolution.Width / (double)res.Resolution.Height;
+                        if (candidateAspectRatio != aspectRatio)
                         {
                             continue; // Go to the next item
                         }
@@ -557,7 +557,7 @@ namespace DesktopDockUI.OEMLayouts
         public int TransparencyInt
         {
             // Maps 0..1 to 0..255 with truncation. For example, 0.5 gives 127.
-            get { return (int)((double)_Transparency * 255); }
+            get { return (int)(_Transparency * 255); }
             set { _Transparency = (double)value / (double)255; }
         }
 
@@ -654,7 +654,7 @@ namespace DesktopDockUI.OEMLayouts
         [XmlIgnore()]
         public int TransparencyInt
         {
-            get { return (int)((double)_Transparency * 255); }
+            get { return (int)(_Transparency * 255); }
             set { _Transparency = (double)value / (double)255; }
         }
     }

@@ -318,32 +318,32 @@ namespace DesktopDockUI.OEMLayouts
                 Layout.Visuals.VariationDark.Transparency = Settings.VisibilityOnDark;
                 Layout.Visuals.VariationDark.TextColor = Settings.TextColorOnDark;
             }
-            DeskGroupSettings Settings1 = new DeskGroupSettings();
-            Dictionary<int, OEMLayoutFence> SourceLayouts = new Dictionary<int, OEMLayoutFence>();
+            DeskGroupSettings Groups = new DeskGroupSettings();
+            Dictionary<int, OEMLayoutFence> FencesByGroupID = new Dictionary<int, OEMLayoutFence>();
 
             //
             //  Copy the fence data over to the destination layout
-            foreach (DeskGroup GroupData in Settings1.Groups)
+            foreach (DeskGroup GroupData in Groups.Groups)
             {
-                OEMLayoutFence Layout2 = new OEMLayoutFence();
-                Layout2.Label = GroupData.szTitle;
-                Layout2.FolderPath = GroupData.szFolder;
+                OEMLayoutFence LayoutFence = new OEMLayoutFence();
+                LayoutFence.Label = GroupData.szTitle;
+                LayoutFence.FolderPath = GroupData.szFolder;
 
                 //
                 //  Put into the currently editing resolution
-                Layout2.SupportedResolutions[CurrentlyEditingResolution].Location = new Point(GroupData.x, GroupData.y);
-                Layout2.SupportedResolutions[CurrentlyEditingResolution].Size = new Size(GroupData.cx, GroupData.cy);
+                LayoutFence.SupportedResolutions[CurrentlyEditingResolution].Location = new Point(GroupData.x, GroupData.y);
+                LayoutFence.SupportedResolutions[CurrentlyEditingResolution].Size = new Size(GroupData.cx, GroupData.cy);
 
                 // This marks the fence whose ID equals the setting that a test apply records as
                 // the default fence.
-                Layout2.FillWithLeftoverIcons = GroupData.ID == Settings.OEMLayoutDefaultFence;
+                LayoutFence.FillWithLeftoverIcons = GroupData.ID == Settings.OEMLayoutDefaultFence;
 
                 //
                 //  Add the fence to the layout
-                Layout.Fences.Add(Layout2);
+                Layout.Fences.Add(LayoutFence);
                 // Fences are looked up by the live group ID so that icons can be attached to them
                 // below.
-                SourceLayouts[GroupData.ID] = Layout2;
+                FencesByGroupID[GroupData.ID] = LayoutFence;
             }
 
             //
@@ -357,8 +357,8 @@ namespace DesktopDockUI.OEMLayouts
 
             //
             //  Copy the shortcut data over
-            IconElementSettings Settings2 = new IconElementSettings();
-            foreach (IconElement Icon in Settings2.Icons)
+            IconElementSettings Icons = new IconElementSettings();
+            foreach (IconElement Icon in Icons.Icons)
             {
                 // A GroupID of -1 means the icon sits loose on the desktop, and those icons are
                 // not part of any fence.
@@ -366,7 +366,7 @@ namespace DesktopDockUI.OEMLayouts
                     continue;
 
                 //Make sure its a valid fence
-                if (!SourceLayouts.ContainsKey(Icon.GroupID))
+                if (!FencesByGroupID.ContainsKey(Icon.GroupID))
                     continue;
 
                 //Some shortuct information
@@ -402,7 +402,7 @@ namespace DesktopDockUI.OEMLayouts
                 }
 
                 //Copy over the shortcut        
-                SourceLayouts[Icon.GroupID].Shortcuts.Add(Shortcut);
+                FencesByGroupID[Icon.GroupID].Shortcuts.Add(Shortcut);
             }
 
             //
@@ -869,47 +869,47 @@ namespace DesktopDockUI.OEMLayouts
                 List<string> OldTempFiles = new List<string>();
                 // Leftover .xml files from earlier placeholder runs are deleted first. A file that
                 // fails to delete is skipped and left in place.
-                foreach (string File1 in Directory.GetFiles(TempFolder, "*.xml"))
-                    OldTempFiles.Add(File1);
-                foreach (string File1 in OldTempFiles)
+                foreach (string OldTempFile in Directory.GetFiles(TempFolder, "*.xml"))
+                    OldTempFiles.Add(OldTempFile);
+                foreach (string OldTempFile in OldTempFiles)
                 {
-                    try { System.IO.File.Delete(File1); }
+                    try { System.IO.File.Delete(OldTempFile); }
                     catch { }
                 }
 
-                foreach (OEMShortcut OEMShortcut in UnusedShortcuts)
+                foreach (OEMShortcut Shortcut in UnusedShortcuts)
                 {
-                    string SafeFileName = OEMShortcut.SafeFileName;
+                    string SafeFileName = Shortcut.SafeFileName;
 
                     string IconFilePath = Path.Combine(Constants.Dirs.OEMLayoutIconCache, SafeFileName + ".ico");
                     string XmlFilePath = Path.Combine(TempFolder, SafeFileName + ".xml");
 
                     //Find a file name that is not taken yet
-                    int i2 = 1;
+                    int CopyNumber = 1;
                     // Names are made unique with a counter that starts at " [2]". For example,
                     // "Mail.xml" then becomes "Mail [2].xml", and the .lnk names below follow the
                     // same pattern.
                     while (File.Exists(XmlFilePath))
                     {
-                        i2++;
-                        XmlFilePath = Path.Combine(TempFolder, SafeFileName + " [" + i2.ToString() + "].xml");
+                        CopyNumber++;
+                        XmlFilePath = Path.Combine(TempFolder, SafeFileName + " [" + CopyNumber.ToString() + "].xml");
                     }
 
                     //Serialize the OEM Shortcut to .xml
                     try
                     {
-                        ObjectSerializer.Serialize(OEMShortcut, XmlFilePath);
+                        ObjectSerializer.Serialize(Shortcut, XmlFilePath);
                     }
                     catch { }
 
                     //Create a shortcut to the serialized file
                     string LinkFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), SafeFileName + ".lnk");
 
-                    i2 = 1;
+                    CopyNumber = 1;
                     while (File.Exists(LinkFile))
                     {
-                        i2++;
-                        LinkFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), SafeFileName + " [" + i2.ToString() + "].lnk");
+                        CopyNumber++;
+                        LinkFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), SafeFileName + " [" + CopyNumber.ToString() + "].lnk");
                     }
 
                     // The placeholder is a .lnk whose target is the serialized shortcut XML and
@@ -981,28 +981,28 @@ namespace DesktopDockUI.OEMLayouts
                 ShrinkEmpty = false;
             if (Program.FullArgumentString.ToLower().Contains("/removeempty"))
                 ShrinkEmpty = true;
-            Dictionary<int, DeskGroup> DeletedIcons = new Dictionary<int, DeskGroup>();
-            // DeletedIcons starts with every group and drops each group that holds at least one
+            Dictionary<int, DeskGroup> EmptyGroups = new Dictionary<int, DeskGroup>();
+            // EmptyGroups starts with every group and drops each group that holds at least one
             // icon. What remains is the set of empty groups.
             foreach (DeskGroup Group in Groups.Groups)
-                DeletedIcons[Group.ID] = Group;
+                EmptyGroups[Group.ID] = Group;
             foreach (IconElement Icon in Icons.Icons)
             {
-                if (DeletedIcons.ContainsKey(Icon.GroupID))
-                    DeletedIcons.Remove(Icon.GroupID);
+                if (EmptyGroups.ContainsKey(Icon.GroupID))
+                    EmptyGroups.Remove(Icon.GroupID);
             }
 
             //If we're merging load the ids of existing fences & remove
             //any other fences that have matching properties as well (they'll doublly empty)
             if (MergeApply)
             {
-                DeskGroupSettings SP = new DeskGroupSettings();
+                DeskGroupSettings ExistingGroups = new DeskGroupSettings();
                 // In merge mode, groups that existed before the apply are never treated as empty.
                 // Only groups newly created by this layout can be removed.
-                foreach (DeskGroup Grp in SP.Groups)
+                foreach (DeskGroup Grp in ExistingGroups.Groups)
                 {
-                    if (DeletedIcons.ContainsKey(Grp.ID))
-                        DeletedIcons.Remove(Grp.ID);
+                    if (EmptyGroups.ContainsKey(Grp.ID))
+                        EmptyGroups.Remove(Grp.ID);
                 }
             }
 
@@ -1010,13 +1010,13 @@ namespace DesktopDockUI.OEMLayouts
             // visible even when none of its shortcuts were found.
             if (!IsATestApply & ShrinkEmpty)
             {
-                foreach (DeskGroup Group in DeletedIcons.Values)
+                foreach (DeskGroup Group in EmptyGroups.Values)
                 {
                     Trace.WriteLine(string.Format("OEMLayout, Removing Empty Fence NAME:{0}, ID:{1}", Group.szTitle, Group.ID));
                     Groups.Groups.Remove(Group);
                 }
             }
-            if (DeletedIcons.Values.Count > 0)
+            if (EmptyGroups.Values.Count > 0)
             {
                 Trace.WriteLine("----------------");
                 Trace.WriteLine("----------------");
@@ -1029,7 +1029,7 @@ namespace DesktopDockUI.OEMLayouts
                 // The file is converted to Unicode before any INI lookup reads from it.
                 Localization.ConvertFileToUnicode(LocalizationFile);
                 string LangCode = System.Globalization.CultureInfo.CurrentUICulture.Name;
-                string[] LangCodeClean1 = LangCode.Split("-".ToCharArray());
+                string[] CultureNameParts = LangCode.Split("-".ToCharArray());
                 if (Settings.CurrentLanguage != "")
                     LangCode += ", " + Settings.CurrentLanguage;
                 LangCode += ", " + System.Globalization.CultureInfo.CurrentUICulture.ThreeLetterWindowsLanguageName;
@@ -1041,7 +1041,7 @@ namespace DesktopDockUI.OEMLayouts
                 // then the three- and two-letter language names. A name such as "zh-Hans-CN" has
                 // three parts, and the invariant culture's empty name gives one part, so both are
                 // skipped.
-                if (LangCodeClean1.Length == 2)
+                if (CultureNameParts.Length == 2)
                 {
                     if (!File.Exists(LocalizationFile))
                         Trace.WriteLine("FenceNameLocalization-Langfile not found: " + LocalizationFile);
@@ -1053,9 +1053,9 @@ namespace DesktopDockUI.OEMLayouts
                         {
                             string NewTitle = "";
                             if (NewTitle == "")
-                                NewTitle = Localization.Ini_GetString(LocalizationFile, Grp.szTitle, LangCodeClean1[0] + "_" + LangCodeClean1[1], "");
+                                NewTitle = Localization.Ini_GetString(LocalizationFile, Grp.szTitle, CultureNameParts[0] + "_" + CultureNameParts[1], "");
                             if (NewTitle == "")
-                                NewTitle = Localization.Ini_GetString(LocalizationFile, Grp.szTitle, LangCodeClean1[0] + "_xx", "");
+                                NewTitle = Localization.Ini_GetString(LocalizationFile, Grp.szTitle, CultureNameParts[0] + "_xx", "");
                             if (NewTitle == "")
                                 NewTitle = Localization.Ini_GetString(LocalizationFile, Grp.szTitle, "xx_xx", "");
                             if (NewTitle == "" && Settings.CurrentLanguage != null && Settings.CurrentLanguage != "")

@@ -121,7 +121,7 @@ namespace DesktopDockUI.Dialogs.Panes {
         #region Dragging functionality
 
         private Point MouseAtStart;
-        private Point UsAtStart;
+        private Point ParentAtStart;
         private bool IsDragging = false;
 
         private void FencesProPanePromo_MouseDown(object sender, MouseEventArgs e) {
@@ -133,7 +133,7 @@ namespace DesktopDockUI.Dialogs.Panes {
             // Screen coordinates are used because moving the parent would shift the
             // control-relative ones.
             MouseAtStart = Control.MousePosition;
-            UsAtStart = this.Parent.Location;
+            ParentAtStart = this.Parent.Location;
         }
 
         private void FencesProPanePromo_MouseMove(object sender, MouseEventArgs e) {
@@ -155,8 +155,8 @@ namespace DesktopDockUI.Dialogs.Panes {
             // The parent form moves by the mouse's screen offset. For example, mouse
             // (500,300)→(530,290) with the parent at (100,100) gives (130,90).
             this.Parent.Location = new System.Drawing.Point(
-                UsAtStart.X + (Control.MousePosition.X - MouseAtStart.X),
-                UsAtStart.Y + (Control.MousePosition.Y - MouseAtStart.Y)
+                ParentAtStart.X + (Control.MousePosition.X - MouseAtStart.X),
+                ParentAtStart.Y + (Control.MousePosition.Y - MouseAtStart.Y)
             );
         }
 

@@ -293,7 +293,7 @@ namespace DesktopDockUI.Dialogs.Panes
             #endregion
 
             IntPtr DesktopProgman = Settings.GetDesktopProgmanWindow();
-            IntPtr DesktopSHELLDLLDefViewWindow = Settings.GetDesktopListViewWindow(); // This one has handle to items, but its not reliable for window size or visibility
+            IntPtr DesktopListViewWindow = Settings.GetDesktopListViewWindow(); // This one has handle to items, but its not reliable for window size or visibility
             
 
 
@@ -374,13 +374,13 @@ namespace DesktopDockUI.Dialogs.Panes
                                         if (!(Control.ModifierKeys == (Keys.Shift | Keys.Control | Keys.Alt)))
                                             PrintWindow(DesktopProgman, hdc, 0);
 
-                                        if (DesktopSHELLDLLDefViewWindow != IntPtr.Zero)
+                                        if (DesktopListViewWindow != IntPtr.Zero)
                                         {
-                                            IntPtr ParentWindow1 = GetAncestor(DesktopSHELLDLLDefViewWindow, GA_ROOT);
+                                            IntPtr ListViewRootWindow = GetAncestor(DesktopListViewWindow, GA_ROOT);
 
-                                            if (ParentWindow1 != GetAncestor(DesktopProgman, GA_ROOT))
+                                            if (ListViewRootWindow != GetAncestor(DesktopProgman, GA_ROOT))
                                             {
-                                                PrintWindow(DesktopSHELLDLLDefViewWindow, hdc, PW_CLIENTONLY);
+                                                PrintWindow(DesktopListViewWindow, hdc, PW_CLIENTONLY);
                                             }
                                         }
 

@@ -337,7 +337,7 @@ namespace DesktopDockUI.Helpers.Shell
                 public int dwReserved0;
                 public int dwReserved1;
 
-                [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
+                [MarshalAs(UnmanagedType.ByValTStr, SizeConst = MAX_PATH)]
                 public string cFileName;
                 [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 14)]
                 public string cAlternateFileName;

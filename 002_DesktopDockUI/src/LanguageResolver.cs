@@ -6,14 +6,14 @@ using System.Diagnostics;
 public static partial class LanguageResolver
 {
     /// <summary>
-    /// Resolves once and caches the result in rb, so later calls return the cached value even if
+    /// Resolves once and caches the result in ResolvedLanguage, so later calls return the cached value even if
     /// the UI culture has changed since.
     /// </summary>
     public static string ResolveLanguage()
     {
-        if (rb != null)
+        if (ResolvedLanguage != null)
         {
-            return rb;
+            return ResolvedLanguage;
         }
 
         // Order is preference: rd-mapped codes first, then the raw culture codes, then a fixed
@@ -51,20 +51,20 @@ public static partial class LanguageResolver
                 continue;
             }
 
-            string languageStandardFolder =
+            string languageFilePath =
                 System.IO.Path.Combine(System.IO.Path.Combine(AppPaths.btt(), StringTable.ahq(-389513159)), languageCode + StringTable.ahq(-389513162));
 
             // Tries a file named after the code first, then a fixed file inside a per-code
             // subfolder.
-            if (!System.IO.File.Exists(languageStandardFolder))
+            if (!System.IO.File.Exists(languageFilePath))
             {
-                languageStandardFolder =
+                languageFilePath =
                     System.IO.Path.Combine(
                         System.IO.Path.Combine(System.IO.Path.Combine(AppPaths.btt(), StringTable.ahq(-389513159)), languageCode),
                         StringTable.ahq(-389513214));
             }
 
-            if (System.IO.File.Exists(languageStandardFolder))
+            if (System.IO.File.Exists(languageFilePath))
             {
                 appropriateFolder = languageCode;
 
@@ -81,10 +81,10 @@ public static partial class LanguageResolver
             Trace.WriteLine(StringTable.ahq(-389513017));
         }
 
-        // When nothing matches, the empty string is cached, so rb is non-null and the search is
+        // When nothing matches, the empty string is cached, so ResolvedLanguage is non-null and the search is
         // not repeated.
-        rb = appropriateFolder;
+        ResolvedLanguage = appropriateFolder;
 
-        return rb;
+        return ResolvedLanguage;
     }
 }

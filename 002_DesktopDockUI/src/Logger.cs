@@ -8,7 +8,7 @@ using System.Text;
 public static partial class Logger
 {
     /// <summary>
-    /// Appends one message to the log file amh in UTF-16. Failures are traced and never thrown, and
+    /// Appends one message to the log file ErrorLogFullPath in UTF-16. Failures are traced and never thrown, and
     /// the Tracing.bvr/bvl pair is always run.
     /// </summary>
     public static void Write(string message, bool prependTickCount)
@@ -22,9 +22,9 @@ public static partial class Logger
                 message = string.Format(StringTable.ahq(-389487968), Environment.TickCount) + StringTable.ahq(-389487949) + message;
             }
 
-            if (!Directory.Exists(amg))
+            if (!Directory.Exists(ErrorLogFolder))
             {
-                Directory.CreateDirectory(amg);
+                Directory.CreateDirectory(ErrorLogFolder);
             }
 
             // Makes sure every entry ends with the terminator so that consecutive writes stay
@@ -36,7 +36,7 @@ public static partial class Logger
 
             bzp();
 
-            File.AppendAllText(amh, message, Encoding.Unicode);
+            File.AppendAllText(ErrorLogFullPath, message, Encoding.Unicode);
         }
         catch (Exception exception)
         {
@@ -63,61 +63,61 @@ public static partial class Logger
             extendedMessage = string.Empty;
         }
 
-        StringBuilder bl = new StringBuilder();
+        StringBuilder sb = new StringBuilder();
 
         try
         {
-            if (!Directory.Exists(amg))
+            if (!Directory.Exists(ErrorLogFolder))
             {
-                Directory.CreateDirectory(amg);
+                Directory.CreateDirectory(ErrorLogFolder);
             }
 
             // Adds a separating blank line only when the file already exists, so a new log never
             // starts with an empty line.
-            if (File.Exists(amh))
+            if (File.Exists(ErrorLogFullPath))
             {
-                bl.Append(Environment.NewLine);
+                sb.Append(Environment.NewLine);
             }
 
             string header = StringTable.ahq(-389487329);
 
-            bl.AppendLine(header);
-            bl.AppendLine(StringTable.ahq(-389487132) + SystemInfo.amr() + SystemInfo.bzq());
+            sb.AppendLine(header);
+            sb.AppendLine(StringTable.ahq(-389487132) + SystemInfo.amr() + SystemInfo.bzq());
 
             // The executable's last write time (UTC) is logged to identify the build.
-            bl.AppendLine(StringTable.ahq(-389488004) + new FileInfo(Process.GetCurrentProcess().MainModule.FileName).LastWriteTimeUtc.ToShortDateString() + StringTable.ahq(-389497019) + new FileInfo(Process.GetCurrentProcess().MainModule.FileName).LastWriteTimeUtc.ToLongTimeString());
+            sb.AppendLine(StringTable.ahq(-389488004) + new FileInfo(Process.GetCurrentProcess().MainModule.FileName).LastWriteTimeUtc.ToShortDateString() + StringTable.ahq(-389497019) + new FileInfo(Process.GetCurrentProcess().MainModule.FileName).LastWriteTimeUtc.ToLongTimeString());
 
             if (message.Length > 0)
             {
                 // The two replacements leave every occurrence of either string as the first one,
                 // so all text is written with a single separator form.
-                bl.AppendLine(StringTable.ahq(-389487116) + message.Replace(StringTable.ahq(-389499237), StringTable.ahq(-389513133)).Replace(StringTable.ahq(-389513133), StringTable.ahq(-389499237)));
+                sb.AppendLine(StringTable.ahq(-389487116) + message.Replace(StringTable.ahq(-389499237), StringTable.ahq(-389513133)).Replace(StringTable.ahq(-389513133), StringTable.ahq(-389499237)));
             }
 
             if (extendedMessage.Length > 0)
             {
-                bl.AppendLine(StringTable.ahq(-389487164) + extendedMessage.Replace(StringTable.ahq(-389499237), StringTable.ahq(-389513133)).Replace(StringTable.ahq(-389513133), StringTable.ahq(-389499237)));
+                sb.AppendLine(StringTable.ahq(-389487164) + extendedMessage.Replace(StringTable.ahq(-389499237), StringTable.ahq(-389513133)).Replace(StringTable.ahq(-389513133), StringTable.ahq(-389499237)));
             }
 
             if (ex != null)
             {
-                bl.AppendLine(StringTable.ahq(-389487148) + ex.Message.Replace(StringTable.ahq(-389499237), StringTable.ahq(-389513133)).Replace(StringTable.ahq(-389513133), StringTable.ahq(-389499237)));
+                sb.AppendLine(StringTable.ahq(-389487148) + ex.Message.Replace(StringTable.ahq(-389499237), StringTable.ahq(-389513133)).Replace(StringTable.ahq(-389513133), StringTable.ahq(-389499237)));
             }
 
             if (ex != null && ex.InnerException != null)
             {
-                bl.AppendLine(StringTable.ahq(-389487174) + ex.InnerException.Message.Replace(StringTable.ahq(-389499237), StringTable.ahq(-389513133)).Replace(StringTable.ahq(-389513133), StringTable.ahq(-389499237)));
+                sb.AppendLine(StringTable.ahq(-389487174) + ex.InnerException.Message.Replace(StringTable.ahq(-389499237), StringTable.ahq(-389513133)).Replace(StringTable.ahq(-389513133), StringTable.ahq(-389499237)));
             }
 
             if (ex != null)
             {
-                bl.AppendLine(StringTable.ahq(-389487230));
-                bl.AppendLine((ex.StackTrace ?? string.Empty).Replace(StringTable.ahq(-389499237), StringTable.ahq(-389513133)).Replace(StringTable.ahq(-389513133), StringTable.ahq(-389499237)));
+                sb.AppendLine(StringTable.ahq(-389487230));
+                sb.AppendLine((ex.StackTrace ?? string.Empty).Replace(StringTable.ahq(-389499237), StringTable.ahq(-389513133)).Replace(StringTable.ahq(-389513133), StringTable.ahq(-389499237)));
 
                 if (ex.InnerException != null)
                 {
-                    bl.AppendLine(StringTable.ahq(-389487209));
-                    bl.AppendLine((ex.InnerException.StackTrace ?? string.Empty).Replace(StringTable.ahq(-389499237), StringTable.ahq(-389513133)).Replace(StringTable.ahq(-389513133), StringTable.ahq(-389499237)));
+                    sb.AppendLine(StringTable.ahq(-389487209));
+                    sb.AppendLine((ex.InnerException.StackTrace ?? string.Empty).Replace(StringTable.ahq(-389499237), StringTable.ahq(-389513133)).Replace(StringTable.ahq(-389513133), StringTable.ahq(-389499237)));
                 }
             }
 
@@ -126,14 +126,14 @@ public static partial class Logger
             // longer than the header is left as is.
             bottomLine = bottomLine.PadRight(header.Length, '-');
 
-            bl.AppendLine(bottomLine);
-            bl.Append(Environment.NewLine);
+            sb.AppendLine(bottomLine);
+            sb.Append(Environment.NewLine);
 
             // When bzp() is true, also echoes the block to Trace line by line, dropping blank
             // lines.
             if (bzp())
             {
-                foreach (string line in bl.ToString().Replace(StringTable.ahq(-389499237), StringTable.ahq(-389513133)).Replace(StringTable.ahq(-389487553), StringTable.ahq(-389513133)).Split(StringTable.ahq(-389513133).ToCharArray()))
+                foreach (string line in sb.ToString().Replace(StringTable.ahq(-389499237), StringTable.ahq(-389513133)).Replace(StringTable.ahq(-389487553), StringTable.ahq(-389513133)).Split(StringTable.ahq(-389513133).ToCharArray()))
                 {
                     string lineTrimmed = line.Trim();
 
@@ -150,7 +150,7 @@ public static partial class Logger
 
             Tracing.bvr();
 
-            File.AppendAllText(amh, bl.ToString(), Encoding.Unicode);
+            File.AppendAllText(ErrorLogFullPath, sb.ToString(), Encoding.Unicode);
         }
         catch (IOException)
         {

@@ -19,9 +19,9 @@ public sealed partial class ShortcutLayoutApplier
         Tracing.bwu();
 
         // kx is indexed by fence position below, so it must hold at least Fences.Count groups.
-        DeskGroupSet newMs8s = new DeskGroupSet(oemLayout.Fences.Count); // During processing, this list will hold the Fences.
+        DeskGroupSet newGroupSettings = new DeskGroupSet(oemLayout.Fences.Count); // During processing, this list will hold the Fences.
 
-        ShortcutSet dLs = new ShortcutSet();
+        ShortcutSet desktopShortcuts = new ShortcutSet();
 
         string[] dirs =
             new string[]
@@ -45,9 +45,9 @@ public sealed partial class ShortcutLayoutApplier
                 {
                     bool alreadyExists = false;
 
-                    foreach (ShortcutItem dirInfo in dLs.mi)
+                    foreach (ShortcutItem shortcutItem in desktopShortcuts.mi)
                     {
-                        if (dirInfo.od.ToLower() != file.ToLower())
+                        if (shortcutItem.od.ToLower() != file.ToLower())
                         {
                             continue;
                         }
@@ -57,10 +57,10 @@ public sealed partial class ShortcutLayoutApplier
 
                     if (!alreadyExists)
                     {
-                        ShortcutItem dirInfo = new ShortcutItem();
-                        dirInfo.od = file;
+                        ShortcutItem shortcutItem = new ShortcutItem();
+                        shortcutItem.od = file;
 
-                        dLs.mi.Add(dirInfo);
+                        desktopShortcuts.mi.Add(shortcutItem);
                     }
                 }
             }
@@ -76,23 +76,23 @@ public sealed partial class ShortcutLayoutApplier
 
         for (int i = 0; i < oemLayout.Fences.Count; i++)
         {
-            newMs8s.kx[i].bsw(i);
-            newMs8s.kx[i].bsw(oemLayout.Fences[i].bsj());
-            newMs8s.kx[i].bsx(oemLayout.Fences[i].cct().X);
-            newMs8s.kx[i].bsy(oemLayout.Fences[i].cct().Y);
-            newMs8s.kx[i].bsz(oemLayout.Fences[i].ccs().Width);
-            newMs8s.kx[i].bta(oemLayout.Fences[i].ccs().Height);
+            newGroupSettings.kx[i].bsw(i);
+            newGroupSettings.kx[i].bsw(oemLayout.Fences[i].bsj());
+            newGroupSettings.kx[i].bsx(oemLayout.Fences[i].cct().X);
+            newGroupSettings.kx[i].bsy(oemLayout.Fences[i].cct().Y);
+            newGroupSettings.kx[i].bsz(oemLayout.Fences[i].ccs().Width);
+            newGroupSettings.kx[i].bta(oemLayout.Fences[i].ccs().Height);
 
             // Negative coordinates count from the right or bottom edge of the primary screen. For
             // example, X = -300 on a 1920-wide screen gives 1620.
-            if (newMs8s.kx[i].bsx() < 0)
+            if (newGroupSettings.kx[i].bsx() < 0)
             {
-                newMs8s.kx[i].bsx(Screen.PrimaryScreen.Bounds.Width + newMs8s.kx[i].bsx());
+                newGroupSettings.kx[i].bsx(Screen.PrimaryScreen.Bounds.Width + newGroupSettings.kx[i].bsx());
             }
 
-            if (newMs8s.kx[i].bsy() < 0)
+            if (newGroupSettings.kx[i].bsy() < 0)
             {
-                newMs8s.kx[i].bsy(Screen.PrimaryScreen.Bounds.Height + newMs8s.kx[i].bsy());
+                newGroupSettings.kx[i].bsy(Screen.PrimaryScreen.Bounds.Height + newGroupSettings.kx[i].bsy());
             }
         }
 
@@ -107,7 +107,7 @@ public sealed partial class ShortcutLayoutApplier
                 continue;
             }
 
-            newLocationFenceIDtoAddItemsWithUnknownLocation = newMs8s.kx[i].bsw();
+            newLocationFenceIDtoAddItemsWithUnknownLocation = newGroupSettings.kx[i].bsw();
 
             break;
         }
@@ -118,9 +118,9 @@ public sealed partial class ShortcutLayoutApplier
         }
 
         // oe == -1 marks a desktop item as unassigned. Every item is reset before matching.
-        foreach (ShortcutItem dirInfo in dLs.mi)
+        foreach (ShortcutItem shortcutItem in desktopShortcuts.mi)
         {
-            dirInfo.oe = -1;
+            shortcutItem.oe = -1;
         }
 
         // Holds each layout shortcut once. Entries are removed as they match, so what remains has
@@ -140,71 +140,71 @@ public sealed partial class ShortcutLayoutApplier
             }
         }
 
-        Dictionary<int, List<ShortcutItem>> dirInfos = new Dictionary<int, List<ShortcutItem>>();
+        Dictionary<int, List<ShortcutItem>> itemsByFenceID = new Dictionary<int, List<ShortcutItem>>();
 
         for (int oemLayoutFenceIdx = 0; oemLayoutFenceIdx < oemLayout.Fences.Count; oemLayoutFenceIdx++)
         {
-            int newFenceID = newMs8s.kx[oemLayoutFenceIdx].bsw();
+            int newFenceID = newGroupSettings.kx[oemLayoutFenceIdx].bsw();
 
             DesktopDockUI.OEMLayouts.OEMLayoutFence oemLayoutFence = oemLayout.Fences[oemLayoutFenceIdx];
 
             foreach (DesktopDockUI.OEMLayouts.OEMShortcut oemShortcut in oemLayoutFence.ccu())
             {
-                ShortcutItem dirInfo = null;
+                ShortcutItem shortcutItem = null;
 
-                foreach (ShortcutItem dirInfo2 in dLs.mi)
+                foreach (ShortcutItem candidate in desktopShortcuts.mi)
                 {
                     // Each desktop item joins at most one group. Earlier fences in layout order
                     // claim items first.
-                    if (dirInfo2.oe != -1 || !oemShortcut.Matches(dirInfo2))
+                    if (candidate.oe != -1 || !oemShortcut.Matches(candidate))
                     {
                         continue;
                     }
 
-                    dirInfo = dirInfo2;
+                    shortcutItem = candidate;
 
                     break;
                 }
 
-                if (dirInfo == null)
+                if (shortcutItem == null)
                 {
                     continue;
                 }
 
-                dirInfo.oe = newFenceID;
+                shortcutItem.oe = newFenceID;
 
                 if (listOEMshortcuts.Contains(oemShortcut))
                 {
                     listOEMshortcuts.Remove(oemShortcut);
                 }
 
-                if (!dirInfos.ContainsKey(newFenceID))
+                if (!itemsByFenceID.ContainsKey(newFenceID))
                 {
-                    dirInfos[newFenceID] = new List<ShortcutItem>();
+                    itemsByFenceID[newFenceID] = new List<ShortcutItem>();
                 }
 
-                dirInfos[newFenceID].Add(dirInfo);
+                itemsByFenceID[newFenceID].Add(shortcutItem);
             }
         }
 
         // Unmatched items go to the catch-all group only when skins are not being applied.
         if (!shouldApplySkins && newLocationFenceIDtoAddItemsWithUnknownLocation >= 0)
         {
-            foreach (ShortcutItem dirInfo in dLs.mi)
+            foreach (ShortcutItem shortcutItem in desktopShortcuts.mi)
             {
-                if (dirInfo.oe != -1)
+                if (shortcutItem.oe != -1)
                 {
                     continue;
                 }
 
-                dirInfo.oe = newLocationFenceIDtoAddItemsWithUnknownLocation;
+                shortcutItem.oe = newLocationFenceIDtoAddItemsWithUnknownLocation;
 
-                if (!dirInfos.ContainsKey(dirInfo.oe))
+                if (!itemsByFenceID.ContainsKey(shortcutItem.oe))
                 {
-                    dirInfos[dirInfo.oe] = new List<ShortcutItem>();
+                    itemsByFenceID[shortcutItem.oe] = new List<ShortcutItem>();
                 }
 
-                dirInfos[dirInfo.oe].Add(dirInfo);
+                itemsByFenceID[shortcutItem.oe].Add(shortcutItem);
             }
         }
 
@@ -265,17 +265,17 @@ public sealed partial class ShortcutLayoutApplier
             return;
         }
 
-        foreach (KeyValuePair<int, List<ShortcutItem>> kvp in dirInfos)
+        foreach (KeyValuePair<int, List<ShortcutItem>> kvp in itemsByFenceID)
         {
             // countY never changes, so each group's items lie in one row 266 apart: 0, 266, 532...
             int countX = 0;
             int countY = 0;
 
-            foreach (ShortcutItem dirInfo in kvp.Value)
+            foreach (ShortcutItem shortcutItem in kvp.Value)
             {
-                dirInfo.oh = countX;
-                dirInfo.oi = countY;
-                dirInfo.oj = 0;
+                shortcutItem.oh = countX;
+                shortcutItem.oi = countY;
+                shortcutItem.oj = 0;
 
                 countX += 266;
             }
@@ -284,24 +284,24 @@ public sealed partial class ShortcutLayoutApplier
         // Groups that received no item are dropped before saving.
         Dictionary<int, DesktopDockUI.Simulation.DeskGroup> unusedDeskGroups = new Dictionary<int, DesktopDockUI.Simulation.DeskGroup>();
 
-        foreach (DesktopDockUI.Simulation.DeskGroup deskGroup in newMs8s.kx)
+        foreach (DesktopDockUI.Simulation.DeskGroup deskGroup in newGroupSettings.kx)
         {
             unusedDeskGroups[deskGroup.bsw()] = deskGroup;
         }
 
-        foreach (ShortcutItem dirInfo in dLs.mi)
+        foreach (ShortcutItem shortcutItem in desktopShortcuts.mi)
         {
-            if (!unusedDeskGroups.ContainsKey(dirInfo.oe))
+            if (!unusedDeskGroups.ContainsKey(shortcutItem.oe))
             {
                 continue;
             }
 
-            unusedDeskGroups.Remove(dirInfo.oe);
+            unusedDeskGroups.Remove(shortcutItem.oe);
         }
 
         foreach (DesktopDockUI.Simulation.DeskGroup deskGroup in unusedDeskGroups.Values)
         {
-            newMs8s.kx.Remove(deskGroup);
+            newGroupSettings.kx.Remove(deskGroup);
         }
 
         // Localized skin names are applied only when skins are not being applied and a default
@@ -317,20 +317,20 @@ public sealed partial class ShortcutLayoutApplier
             {
                 LanguageResolver.ResolveLanguage();
 
-                // Skipped when no language folder was found, because rb is then empty.
-                if (LanguageResolver.rb != null && LanguageResolver.rb != string.Empty)
+                // Skipped when no language folder was found, because ResolvedLanguage is then empty.
+                if (LanguageResolver.ResolvedLanguage != null && LanguageResolver.ResolvedLanguage != string.Empty)
                 {
-                    foreach (DesktopDockUI.Simulation.DeskGroup deskGroup in newMs8s.kx)
+                    foreach (DesktopDockUI.Simulation.DeskGroup deskGroup in newGroupSettings.kx)
                     {
-                        string newDynamicSkinName = LanguageResolver.rd(defaultDynamicSkinName, deskGroup.cda(), LanguageResolver.rb, deskGroup.cda());
+                        string newDynamicSkinName = LanguageResolver.rd(defaultDynamicSkinName, deskGroup.cda(), LanguageResolver.ResolvedLanguage, deskGroup.cda());
 
                         if (deskGroup.cda() != newDynamicSkinName)
                         {
-                            Trace.WriteLine(StringTable.ahq(-389491664) + deskGroup.cda() + StringTable.ahq(-389501657) + newDynamicSkinName + StringTable.ahq(-389491695) + LanguageResolver.rb + StringTable.ahq(-389491473) + defaultDynamicSkinName + StringTable.ahq(-389500736));
+                            Trace.WriteLine(StringTable.ahq(-389491664) + deskGroup.cda() + StringTable.ahq(-389501657) + newDynamicSkinName + StringTable.ahq(-389491695) + LanguageResolver.ResolvedLanguage + StringTable.ahq(-389491473) + defaultDynamicSkinName + StringTable.ahq(-389500736));
                         }
                         else
                         {
-                            Trace.WriteLine(StringTable.ahq(-389491484) + deskGroup.cda() + StringTable.ahq(-389491695) + LanguageResolver.rb + StringTable.ahq(-389491473) + defaultDynamicSkinName + StringTable.ahq(-389500736));
+                            Trace.WriteLine(StringTable.ahq(-389491484) + deskGroup.cda() + StringTable.ahq(-389491695) + LanguageResolver.ResolvedLanguage + StringTable.ahq(-389491473) + defaultDynamicSkinName + StringTable.ahq(-389500736));
                         }
 
                         deskGroup.bsw(newDynamicSkinName);
@@ -340,9 +340,9 @@ public sealed partial class ShortcutLayoutApplier
         }
 
         // Groups are saved before the shortcut set.
-        newMs8s.btm();
+        newGroupSettings.btm();
 
-        dLs.ml();
+        desktopShortcuts.ml();
 
         Tracing.bwl();
     }

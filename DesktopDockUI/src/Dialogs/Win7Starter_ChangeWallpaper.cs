@@ -68,7 +68,8 @@ namespace DesktopDockUI.Dialogs
 
             // Only OK_Click sets OK, so any other way of closing reports Cancel.
             this.DialogResult = DialogResult.Cancel;
-            // Any close other than OK restores the original wallpaper settings.
+            // Any close other than OK restores both values captured above, and reloads only if
+            // either one changed.
             this.FormClosing += (sender, e) =>
                 {
                     if (this.DialogResult != DialogResult.OK &&
@@ -146,15 +147,7 @@ namespace DesktopDockUI.Dialogs
 
 		private void Cancel_Click(object sender, System.EventArgs e)
 		{
-            // Restores both values captured in the constructor, and reloads only if either one
-            // changed.
-            if (Settings.Win7Starter_CustomWallpaper != OriginalWallpaper ||
-                Settings.Win7Starter_CustomWallpaperMode != OriginalWallpaperMode)
-            {
-                Settings.Win7Starter_CustomWallpaper = OriginalWallpaper;
-                Settings.Win7Starter_CustomWallpaperMode = OriginalWallpaperMode;
-                Settings.UpdateDesktop_FullReload();
-            }
+            // The FormClosing handler restores the original settings.
             this.DialogResult = DialogResult.Cancel; 
             Close();
 		}

@@ -56,17 +56,14 @@ namespace Tests
         static ListView LoadedList(FeaturesSnapshots Page)
         {
             ListView List = Get<ListView>(Page, "BackupsList");
-            for (int i = 0; i < 200 && List.View != View.LargeIcon; i++)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(25);
-            }
+            Pump(5000, () => List.View == View.LargeIcon);
             return List;
         }
 
-        static void Pump(int Milliseconds)
+        /// <summary>Handles this thread's messages for the given time, or until Done.</summary>
+        static void Pump(int Milliseconds, Func<bool> Done = null)
         {
-            for (int i = 0; i < Milliseconds / 25; i++)
+            for (int i = 0; i < Milliseconds / 25 && (Done == null || !Done()); i++)
             {
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(25);

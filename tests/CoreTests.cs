@@ -67,6 +67,10 @@ namespace Tests
                 Assert.Equal("de-DE", Localization.LangIdUsing);
                 Assert.Equal("Folders", Localization.NSLocalizedString("Folders"));
                 Assert.Equal("recommended", Localization.Translate(13, 13, "recommended"));
+                // A control that the fallback left in English is found and hidden.
+                System.Windows.Forms.Label Header = new System.Windows.Forms.Label { Text = "Folders", Tag = "13,1" };
+                Localization.HideIfTranslationMissing(Header);
+                Assert.False(Header.Visible);
             }
             finally
             {

@@ -379,9 +379,12 @@ namespace DesktopDockUI
             if (!String.IsNullOrEmpty(Orgtext))
             {
                 string T = LocalizeStringInternal(Orgtext);
-                // Assigns only when the text changes, so untranslated controls are left untouched.
+                // Assigns only when the text changes, so the text of untranslated controls is left
+                // untouched. The tag marks whether the first translation changed it.
                 if (Orgtext != T)
                     control.Text = T;
+                if (GetTranslationState(control) == ControlTranslationState.NotYetTranslated)
+                    control.Tag = Orgtext != T ? WASTRANSLATED_WASCHANGE : WASTRANSLATED_NOCHANGE;
             }
 
             DesktopDockUI.Dialogs.Panes.OrganizePaneRuleGroup RuleGroup = control as DesktopDockUI.Dialogs.Panes.OrganizePaneRuleGroup;

@@ -102,7 +102,7 @@ namespace Tests
             OEMLayoutFence Work = new OEMLayoutFence { Label = "Work", Location = new Point(20, 30), Dimensions = new Size(400, 300) };
             Work.Shortcuts.Add(new OEMShortcut { OriginalTitle = "Mail", Path = "http://mail.example/inbox" });
             Work.Shortcuts.Add(new OEMShortcut { OriginalTitle = "Notes", Path = @"%ProgramFiles%\Notes\notes.exe", Arguments = "/new" });
-            OEMLayoutFence Games = new OEMLayoutFence { Label = "Games", Location = new Point(500, 30), Dimensions = new Size(300, 200) };
+            OEMLayoutFence Games = new OEMLayoutFence { Label = "Games", Location = new Point(-320, 30), Dimensions = new Size(300, 200) };
             Games.Shortcuts.Add(new OEMShortcut { OriginalTitle = "Chess", Path = @"C:\Games\Chess\chess.exe" });
             Layout.Fences.Add(Work);
             Layout.Fences.Add(Games);
@@ -246,6 +246,9 @@ namespace Tests
 
             Run("/oemlayout", "Desk: Set", "/allowempty");
             Assert.Equal(new[] { "Work", "Games" }, FenceTitles());
+            // "Games" is saved anchored to the right edge and placed from it.
+            Assert.Equal(new Point(-320, 30), OEMLayoutController.LoadAllLayouts().Single(l => l.Name == "Desk: Set").Fences[1].Location);
+            Assert.Equal(new Rectangle(Win32.PrimaryScreenSize.Width - 320, 30, 300, 200), Geometry(new DeskGroupSettings().Groups[1]));
 
             Run("/oemlayout", "Desk: Set", "/allowempty", "/removeempty");
             Assert.Equal(new[] { "Work" }, FenceTitles());
@@ -309,6 +312,11 @@ namespace Tests
             Assert.Equal(new Size(50, 50), Stored[new Size(1366, 768)].Size);
             Assert.Same(Stored[new Size(1366, 768)], Stored[new Size(1366, 768)]);
             Assert.Equal(6, Stored.Count);
+
+            // A fence anchored to the right edge stays anchored at a size derived from another.
+            OEMLayoutFenceResolutionList Anchored = new OEMLayoutFenceResolutionList();
+            Anchored.Add(new OEMLayoutFenceResolution(new Size(1920, 1080)) { Location = new Point(-400, 30) });
+            Assert.Equal(new Point(880, 30), Anchored[new Size(1280, 720)].Location);
         }
 
         [Fact]

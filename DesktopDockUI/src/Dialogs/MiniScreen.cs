@@ -46,9 +46,11 @@ namespace DesktopDockUI.Dialogs
 
         private Rectangle FenceArea(OEMLayoutFence Fence)
         {
+            // Where the first resolution places the fence: a negative coordinate counts from the edge.
+            Point Location = Fence.SupportedResolutions.Count > 0 ? Fence.SupportedResolutions[0].Location : Fence.Location;
             return new Rectangle(
-                RenderArea.Left + (int)(Fence.Location.X * ScaleToCurrentScreenX),
-                RenderArea.Top + (int)(Fence.Location.Y * ScaleToCurrentScreenY),
+                RenderArea.Left + (int)(Location.X * ScaleToCurrentScreenX),
+                RenderArea.Top + (int)(Location.Y * ScaleToCurrentScreenY),
                 (int)(Fence.Dimensions.Width * ScaleToCurrentScreenX),
                 (int)(Fence.Dimensions.Height * ScaleToCurrentScreenY));
         }

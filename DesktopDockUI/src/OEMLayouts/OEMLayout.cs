@@ -143,12 +143,13 @@ namespace DesktopDockUI.OEMLayouts
 
         /// <summary>
         /// Mirrors Dimensions for the first resolution: reads (0,0) when the list is empty, and
-        /// ignores (0,0) on set.
+        /// ignores (0,0) on set. Reads the stored value, so a negative coordinate stays anchored
+        /// to the right or bottom edge in the saved layout.
         /// </summary>
         public Point Location
         {
             get { 
-                if (SupportedResolutions.Count > 0) return SupportedResolutions[0].Location;
+                if (SupportedResolutions.Count > 0) return SupportedResolutions[0].StoredLocation;
                 else return new Point(0, 0);
             }
             set { 
@@ -269,9 +270,10 @@ namespace DesktopDockUI.OEMLayouts
                 double scaleH = (double)scaledTo.Height / (double)scaledFrom.Height;
                 scaleW = 1;
                 scaleH = 1;
-                // The location and size are copied from the chosen entry using the factors above.
-                // When nothing matched, the new entry keeps a zero size and location.
-                newOne.Location = new Point((int)((double)bestFit.Location.X * scaleW), (int)((double)bestFit.Location.Y * scaleH));
+                // The location and size are copied from the chosen entry using the factors above;
+                // the stored location keeps an edge-anchored fence anchored at the new size. When
+                // nothing matched, the new entry keeps a zero size and location.
+                newOne.Location = new Point((int)((double)bestFit.StoredLocation.X * scaleW), (int)((double)bestFit.StoredLocation.Y * scaleH));
                 newOne.Size = new Size((int)((double)bestFit.Size.Width * scaleW), (int)((double)bestFit.Size.Height * scaleH));
             }
             Add(newOne);
@@ -374,6 +376,15 @@ namespace DesktopDockUI.OEMLayouts
             set { 
                 _Location = value; 
             }
+        }
+
+        /// <summary>
+        /// The location as set, before a negative coordinate is counted from the edge.
+        /// </summary>
+        [XmlIgnore()]
+        public Point StoredLocation
+        {
+            get { return _Location; }
         }
 
         /// <summary>
